@@ -233,15 +233,3 @@ namespace Lanviro.Flash.SWF{
 			HuffmanOnly
 	};
 }
-namespace Lanviro.Plugin.Photoshop{
-	/* Interfaces */ 
-	/// <summary>
-	/// channel_port_read_pixels_proc_delegate
-	/// </summary>
-	public unsafe delegate int channel_port_read_pixels_proc_delegate(SPPlugInRef plugInRef, SPChannelPortRef portRef, VRect* readRect, VRect* writeRect, PSPixelFormat* format, void * dstPixelData , int* rowBytes);
-	public unsafe delegate int channel_port_read_port_for_write_port_proc_delegate(SPChannelPortRef* readPortRef, SPChannelPortRef writePortRef, void * readPortProcsPtr);
-	/// <summary>
-	/// channel_port_write_base_pixels_proc_delegate
-	/// </summary>
-	public unsafe delegate int channel_port_write_base_pixels_proc_delegate(SPPlugInRef plugInRef, SPChannelPortRef portRef, VRect* writeRect, void * srcPixelData, int* rowBytes, PSPixelFormat* format);
-}

@@ -64,7 +64,7 @@ namespace Lanviro
         private System.Windows.Forms.GroupBox colorGroup;
 
 
-        private System.Windows.Forms.Label colorLable;
+        internal System.Windows.Forms.Label colorLable;
         private System.Windows.Forms.GroupBox SelectionControlBtGroup;
       
         private System.Windows.Forms.Button ApplyRegionBt;
