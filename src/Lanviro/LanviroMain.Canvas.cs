@@ -71,6 +71,19 @@ namespace Lanviro
         /// </summary>
         internal void OnCanvasChanged(PhotoPanel panel)
         {
+            LayersChanged(panel);
+            ThumbsChanged(panel);
         }
+
+        // Each part of the form joins the start and the canvas changes through these.
+        partial void LayersChanged(PhotoPanel panel);
+        partial void ThumbsChanged(PhotoPanel panel);
+        partial void StartLayers();
+        partial void StartSelections();
+        partial void StartPaintTools();
+        partial void StartColors();
+        partial void StartPlugins();
+        partial void StartCapture();
+        partial void StartViews();
     }
 }

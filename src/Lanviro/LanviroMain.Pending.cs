@@ -8,8 +8,6 @@ namespace Lanviro
         // The canvas and its files
         private void ActiveCanvaseTab_Click(object sender, System.EventArgs e) { }
         private void AddNewCanvasTabBt_Click(object sender, System.EventArgs e) { }
-        private void LanviroMain_Closing(object sender, System.ComponentModel.CancelEventArgs e) { }
-        private void LanviroMain_Load(object sender, System.EventArgs e) { }
         private void LastWorkedFileEntry1_Click(object sender, System.EventArgs e) { }
         private void PhotoCanvasStyleMI_Click(object sender, System.EventArgs e) { }
         private void SaveAsItem_Click(object sender, System.EventArgs e) { }
