@@ -27,11 +27,11 @@ namespace Lanviro
             pci.cbSize = Marshal.SizeOf(typeof(User32.CURSORINFO));
             User32.GetCursorInfo(out pci);
             System.Windows.Forms.Cursor cursor = new System.Windows.Forms.Cursor(pci.hCursor);
-            Bitmap bmp = new Bitmap(System.Windows.Forms.Cursor.Current.Size.Width, System.Windows.Forms.Cursor.Current.Size.Height);
+            Bitmap bmp = new Bitmap(SystemInformation.CursorSize.Width, SystemInformation.CursorSize.Height);
             Graphics g = Graphics.FromImage(bmp);
 
             Point pt = new Point(0, 0);
-            cursor.Draw(g, new Rectangle(pt, System.Windows.Forms.Cursor.Current.Size));
+            User32.DrawIcon(g, pt.X, pt.Y, pci.hCursor);
             g.Dispose();
 
             return bmp;
@@ -55,7 +55,7 @@ namespace Lanviro
             // The cursor image is drawn at its position, less half its size, plus 5. Example: a
             // 32x32 cursor at (100, 200) is drawn at (89, 189).
             Point pt = new Point(System.Windows.Forms.Cursor.Position.X - (System.Windows.Forms.Cursor.Current.Size.Width / 2) + 5, System.Windows.Forms.Cursor.Position.Y - (System.Windows.Forms.Cursor.Current.Size.Height / 2) + 5);
-            cursor.Draw(g, new Rectangle(pt, System.Windows.Forms.Cursor.Current.Size));
+            User32.DrawIcon(g, pt.X, pt.Y, pci.hCursor);
 
             g.Dispose();
 
