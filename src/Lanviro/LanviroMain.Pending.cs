@@ -196,11 +196,6 @@ namespace Lanviro
         private void frame3DMI_Click(object sender, System.EventArgs e) { }
         private void grayScaleEdit_Click(object sender, System.EventArgs e) { }
         // Photoshop 8BF plug-ins
-        private void PSPlugInAddEntryMI_Click(object sender, System.EventArgs e) { }
-        private void PhotoshopClearCacheAndReload_Click(object sender, System.EventArgs e) { }
-        private void PhotoshopPluginAddDirMI_Click(object sender, System.EventArgs e) { }
-        private void PhotoshopPluginAutoLoadMI_Click(object sender, System.EventArgs e) { }
-        private void PhotoshopPluginManagerMI_Click(object sender, System.EventArgs e) { }
         // Screen capture
         private void CaptureAsNewLayerMI_Click(object sender, System.EventArgs e) { }
         private void HotkeySetupMI_Click(object sender, System.EventArgs e) { }
