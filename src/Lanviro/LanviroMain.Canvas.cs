@@ -75,6 +75,125 @@ namespace Lanviro
             ThumbsChanged(panel);
         }
 
+        /// <summary>
+        /// Sets the zoom ratio of the current canvas (1 is 100 %).
+        /// </summary>
+        internal void Zoom(float ratio)
+        {
+            if (RequirePanel() != null) curPanel.ZoomRatio = ratio;
+        }
+
+        private void zi125_Click(object sender, System.EventArgs e) { Zoom(1.25f); }
+        private void zi150_Click(object sender, System.EventArgs e) { Zoom(1.5f); }
+        private void zi200_Click(object sender, System.EventArgs e) { Zoom(2.0f); }
+        private void zi250_Click(object sender, System.EventArgs e) { Zoom(2.5f); }
+        private void zi300_Click(object sender, System.EventArgs e) { Zoom(3.0f); }
+        private void zi350_Click(object sender, System.EventArgs e) { Zoom(3.5f); }
+        private void zi400_Click(object sender, System.EventArgs e) { Zoom(4.0f); }
+        private void zi600_Click(object sender, System.EventArgs e) { Zoom(6.0f); }
+        private void zi1000_Click(object sender, System.EventArgs e) { Zoom(10.0f); }
+        private void zo12_Click(object sender, System.EventArgs e) { Zoom(0.125f); }
+        private void zo15_Click(object sender, System.EventArgs e) { Zoom(0.15f); }
+        private void zo20_Click(object sender, System.EventArgs e) { Zoom(0.2f); }
+        private void zo25_Click(object sender, System.EventArgs e) { Zoom(0.25f); }
+        private void zo30_Click(object sender, System.EventArgs e) { Zoom(0.3f); }
+        private void zo33_Click(object sender, System.EventArgs e) { Zoom(0.3333f); }
+        private void zo40_Click(object sender, System.EventArgs e) { Zoom(0.4f); }
+        private void zo50_Click(object sender, System.EventArgs e) { Zoom(0.5f); }
+        private void zo66_Click(object sender, System.EventArgs e) { Zoom(0.6666f); }
+        private void zo75_Click(object sender, System.EventArgs e) { Zoom(0.75f); }
+        private void zo80_Click(object sender, System.EventArgs e) { Zoom(0.8f); }
+        private void zo90_Click(object sender, System.EventArgs e) { Zoom(0.9f); }
+        private void zo95_Click(object sender, System.EventArgs e) { Zoom(0.95f); }
+
+        internal static float[] ZoomSteps = { 0.125f, 0.25f, 0.5f, 0.75f, 1f, 1.5f, 2f, 3f, 4f, 6f, 10f };
+
+        /// <summary>
+        /// One zoom step in (+1) or out (-1) from the current ratio.
+        /// </summary>
+        internal void ZoomStep(int direction)
+        {
+            if (RequirePanel() == null) return;
+            float ratio = curPanel.ZoomRatio;
+            if (direction > 0) { foreach (float z in ZoomSteps) if (z > ratio + 0.001f) { Zoom(z); return; } }
+            else for (int i = ZoomSteps.Length - 1; i >= 0; i--) if (ZoomSteps[i] < ratio - 0.001f) { Zoom(ZoomSteps[i]); return; }
+        }
+
+        private void photoToolBar1_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+        {
+            ToolBarButton b = e.Button;
+            if (b == tbNew) newItem_Click(sender, e);
+            else if (b == tbOpen) openItem_Click(sender, e);
+            else if (b == tbSave) saveItem_Click(sender, e);
+            else if (b == tbUndo) undoMI_Click(sender, e);
+            else if (b == tbRedo) redoMI_Click(sender, e);
+            else if (b == tbCrop) cropEdit_Click(sender, e);
+            else if (b == tbCopy) copyEdit_Click(sender, e);
+            else if (b == tbCut) cutEdit_Click(sender, e);
+            else if (b == tbPaste) pasteEdit_Click(sender, e);
+            else if (b == tbPasteNew) pasteNewEdit_Click(sender, e);
+            else if (b == tbZoomIn) ZoomStep(1);
+            else if (b == tbZoomOut) ZoomStep(-1);
+            else if (b == btZoomOrigin) Zoom(1f);
+        }
+
+        private void tileHorizWindowBt_Click(object sender, System.EventArgs e)
+        {
+            LayoutMdi(MdiLayout.TileHorizontal);
+        }
+
+        private void tileVertWindowBt_Click(object sender, System.EventArgs e)
+        {
+            LayoutMdi(MdiLayout.TileVertical);
+        }
+
+        private void casecadeWindowBt_Click(object sender, System.EventArgs e)
+        {
+            LayoutMdi(MdiLayout.Cascade);
+        }
+
+        private void PhotoCanvasStyleMI_Click(object sender, System.EventArgs e)
+        {
+            PhotoCanvasStyleMI.Checked = !PhotoCanvasStyleMI.Checked;
+            LanviroSetup.photoPanelStyle = PhotoCanvasStyleMI.Checked ? BorderStyle.Fixed3D : BorderStyle.None;
+            foreach (Form f in MdiChildren)
+                if (f is PhotoPanel) ((PhotoPanel)f).SetCanvasStyle(LanviroSetup.photoPanelStyle);
+        }
+
+        private void ActiveCanvaseTab_Click(object sender, System.EventArgs e)
+        {
+            if (ActiveCanvaseTab.SelectedTab == null) return;
+            foreach (Form f in MdiChildren)
+                if (f is PhotoPanel && f.Text == ActiveCanvaseTab.SelectedTab.Text) f.Activate();
+        }
+
+        private void AddNewCanvasTabBt_Click(object sender, System.EventArgs e)
+        {
+            NewImage();
+        }
+
+        /// <summary>
+        /// One thumbnail button per open canvas in the thumbnail bar; a click activates its canvas.
+        /// </summary>
+        partial void ThumbsChanged(PhotoPanel panel)
+        {
+            thumbImageItemPanel.Items.Clear();
+            thumbImageList.Images.Clear();
+            foreach (Form f in MdiChildren)
+            {
+                PhotoPanel p = f as PhotoPanel;
+                if (p == null || p.IsDisposed) continue;
+                thumbImageList.Images.Add(new Bitmap(p.Composite, thumbImageList.ImageSize));
+                DevComponents.DotNetBar.ButtonItem item = new DevComponents.DotNetBar.ButtonItem();
+                item.Image = thumbImageList.Images[thumbImageList.Images.Count - 1];
+                item.Tooltip = p.Text;
+                item.Click += delegate { p.Activate(); };
+                thumbImageItemPanel.Items.Add(item);
+            }
+            thumbImageItemPanel.Invalidate();
+        }
+
+
         // Each part of the form joins the start and the canvas changes through these.
         partial void LayersChanged(PhotoPanel panel);
         partial void ThumbsChanged(PhotoPanel panel);

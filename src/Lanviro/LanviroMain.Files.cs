@@ -1,8 +1,13 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using Lanviro.GifTools;
+using SimplePsd;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Lanviro
@@ -66,6 +71,8 @@ namespace Lanviro
                 LanviroSetup.TranslateControlRecursive(this);
             }
             LastWorkedFileEntry1.Text = LanviroSetup.LastWorkedFile == null ? "(none)" : LanviroSetup.LastWorkedFile;
+            DragEnter += delegate(object s, DragEventArgs de) { if (de.Data.GetDataPresent(DataFormats.FileDrop)) de.Effect = DragDropEffects.Copy; };
+            DragDrop += delegate(object s, DragEventArgs de) { foreach (string f in (string[])de.Data.GetData(DataFormats.FileDrop)) OpenImageFile(f); };
             StartLayers();
             StartSelections();
             StartPaintTools();
@@ -85,6 +92,260 @@ namespace Lanviro
             {
                 MessageBox.Show(ex.Message, LanviroSetup.SoftwareTitle);
             }
+        }
+
+        internal static string OpenFilter = "Image files|*.bmp;*.jpg;*.jpeg;*.png;*.gif;*.tif;*.tiff;*.ico;*.psd;*" + LanviroSetup.DefaultFileExt
+            + "|Lanviro files (*" + LanviroSetup.DefaultFileExt + ")|*" + LanviroSetup.DefaultFileExt + "|All files (*.*)|*.*";
+        internal static string SaveFilter = "Lanviro file (*" + LanviroSetup.DefaultFileExt + ")|*" + LanviroSetup.DefaultFileExt
+            + "|JPEG (*.jpg)|*.jpg|PNG (*.png)|*.png|Bitmap (*.bmp)|*.bmp|GIF (*.gif)|*.gif|TIFF (*.tif)|*.tif|Icon (*.ico)|*.ico";
+
+        private void newItem_Click(object sender, System.EventArgs e)
+        {
+            NewImage();
+        }
+
+        internal PhotoPanel NewImage()
+        {
+            Bitmap bg = new Bitmap(LanviroSetup.DefaultWidth, LanviroSetup.DefaultHeight);
+            using (Graphics g = Graphics.FromImage(bg)) g.Clear(LanviroSetup.DefualtBackColor);
+            return NewPanel(bg, null);
+        }
+
+        private void openItem_Click(object sender, System.EventArgs e)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.InitialDirectory = LanviroSetup.LastOpenDir;
+                dlg.Filter = OpenFilter;
+                dlg.Multiselect = true;
+                if (dlg.ShowDialog() != DialogResult.OK) return;
+                foreach (string file in dlg.FileNames) OpenImageFile(file);
+            }
+        }
+
+        /// <summary>
+        /// Opens an image or Lanviro file as a new canvas; a GIF's frames and a Lanviro file's layers become layers.
+        /// A missing or unreadable file is reported and gives null.
+        /// </summary>
+        internal PhotoPanel OpenImageFile(string file)
+        {
+            PhotoPanel panel;
+            try
+            {
+                string ext = Path.GetExtension(file).ToLower();
+                using (FileStream fs = File.OpenRead(file))
+                {
+                    if (ext == LanviroSetup.DefaultFileExt)
+                    {
+                        PhotoPanel.Document doc = (PhotoPanel.Document)new BinaryFormatter().Deserialize(fs);
+                        panel = NewPanel(new Bitmap(doc.size.Width, doc.size.Height), file);
+                        panel.Restore(doc);
+                    }
+                    else if (ext == ".psd")
+                        panel = NewPanel(new CPSD(fs).Composite, file);
+                    else
+                        panel = OpenBitmap(new Bitmap(fs), file);
+                }
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is IOException || ex is ArgumentException || ex is UnauthorizedAccessException
+                    || ex is System.Runtime.Serialization.SerializationException || ex is InvalidCastException)) throw;
+                MessageBox.Show(LanviroSetup.Translate("Can not open the file") + " " + file + ": " + ex.Message, LanviroSetup.SoftwareTitle);
+                return null;
+            }
+            LanviroSetup.LastOpenDir = Path.GetDirectoryName(Path.GetFullPath(file));
+            SetLastWorkedFile(file);
+            return panel;
+        }
+
+        private PhotoPanel OpenBitmap(Bitmap bmp, string file)
+        {
+            FrameDimension time = new FrameDimension(FrameDimension.Time.Guid);
+            int frames = Array.IndexOf(bmp.FrameDimensionsList, time.Guid) >= 0 ? bmp.GetFrameCount(time) : 1;
+            bmp.SelectActiveFrame(time.Guid == bmp.FrameDimensionsList[0] ? time : FrameDimension.Page, 0);
+            PhotoPanel panel = NewPanel(PhotoPanel.To32(bmp), file);
+            for (int i = 1; i < frames; i++)
+            {
+                bmp.SelectActiveFrame(time, i);
+                panel.AddLayer(new Layer(PhotoPanel.To32(bmp), Point.Empty));
+            }
+            panel.curLayerIndex = 0;
+            return panel;
+        }
+
+        private void SetLastWorkedFile(string file)
+        {
+            LanviroSetup.LastWorkedFile = Path.GetFullPath(file);
+            LastWorkedFileEntry1.Text = LanviroSetup.LastWorkedFile;
+        }
+
+        private void LastWorkedFileEntry1_Click(object sender, System.EventArgs e)
+        {
+            if (LanviroSetup.LastWorkedFile != null) OpenImageFile(LanviroSetup.LastWorkedFile);
+        }
+
+        private void saveItem_Click(object sender, System.EventArgs e)
+        {
+            if (RequirePanel() == null) return;
+            if (curPanel.photoFile == null) SaveAsItem_Click(sender, e);
+            else SaveImageFile(curPanel, curPanel.photoFile);
+        }
+
+        private void SaveAsItem_Click(object sender, System.EventArgs e)
+        {
+            if (RequirePanel() == null) return;
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.InitialDirectory = LanviroSetup.LastSaveDir;
+                dlg.Filter = SaveFilter;
+                dlg.DefaultExt = LanviroSetup.LastSaveFileExt;
+                if (dlg.ShowDialog() == DialogResult.OK) SaveImageFile(curPanel, dlg.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Writes the canvas in the format of the file's extension: a Lanviro file keeps the layers, an image file the
+        /// composite at the output resolution.
+        /// </summary>
+        internal bool SaveImageFile(PhotoPanel panel, string file)
+        {
+            string ext = Path.GetExtension(file).ToLower();
+            try
+            {
+                using (FileStream fs = File.Create(file))
+                {
+                    if (ext == LanviroSetup.DefaultFileExt) new BinaryFormatter().Serialize(fs, panel.Save());
+                    else SaveImage(panel.Composite, ext, fs);
+                }
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is ExternalException)) throw;
+                MessageBox.Show(LanviroSetup.Translate("Can not save the file") + " " + file + ": " + ex.Message, LanviroSetup.SoftwareTitle);
+                return false;
+            }
+            panel.photoFile = file;
+            panel.Text = Path.GetFileName(file);
+            LanviroSetup.LastSaveDir = Path.GetDirectoryName(Path.GetFullPath(file));
+            LanviroSetup.LastSaveFileExt = ext;
+            SetLastWorkedFile(file);
+            return true;
+        }
+
+        internal static void SaveImage(Bitmap image, string ext, Stream s)
+        {
+            Bitmap bmp = (Bitmap)image.Clone();
+            bmp.SetResolution(LanviroSetup.DefaultResolution, LanviroSetup.DefaultResolution);
+            if (ext == ".gif")
+            {
+                AnimatedGifEncoder age = new AnimatedGifEncoder();
+                age.Start(s);
+                ArrayList transp;
+                age.AddFrame(bmp, ImageUtil.containsTransparentColor(bmp, out transp) ? transp : null, Point.Empty);
+                age.Finish();
+            }
+            else if (ext == ".ico") SaveIcon(bmp, s);
+            else if (ext == ".jpg" || ext == ".jpeg") bmp.Save(s, ImageFormat.Jpeg);
+            else if (ext == ".bmp") bmp.Save(s, ImageFormat.Bmp);
+            else if (ext == ".tif" || ext == ".tiff") bmp.Save(s, ImageFormat.Tiff);
+            else bmp.Save(s, ImageFormat.Png);
+            bmp.Dispose();
+        }
+
+        /// <summary>
+        /// An icon with one PNG image for each size chosen in the output setup.
+        /// </summary>
+        internal static void SaveIcon(Bitmap bmp, Stream s)
+        {
+            ArrayList images = new ArrayList();
+            int[] sizes = { 16, 32, 48, 64 };
+            bool[] chosen = { LanviroSetup.Icon16, LanviroSetup.Icon32, LanviroSetup.Icon48, LanviroSetup.Icon64 };
+            for (int i = 0; i < sizes.Length; i++)
+            {
+                if (!chosen[i]) continue;
+                MemoryStream ms = new MemoryStream();
+                using (Bitmap icon = new Bitmap(bmp, sizes[i], sizes[i])) icon.Save(ms, ImageFormat.Png);
+                images.Add(new object[] { sizes[i], ms.ToArray() });
+            }
+            BinaryWriter w = new BinaryWriter(s);
+            w.Write((short)0); w.Write((short)1); w.Write((short)images.Count);
+            int offset = 6 + 16 * images.Count;
+            foreach (object[] img in images)
+            {
+                byte[] data = (byte[])img[1];
+                w.Write((byte)(int)img[0]); w.Write((byte)(int)img[0]); w.Write((short)0);
+                w.Write((short)1); w.Write((short)32); w.Write(data.Length); w.Write(offset);
+                offset += data.Length;
+            }
+            foreach (object[] img in images) w.Write((byte[])img[1]);
+            w.Flush();
+        }
+
+        private void printEdit_Click(object sender, System.EventArgs e)
+        {
+            if (RequirePanel() == null) return;
+            string pdf = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(curPanel.Text) + ".pdf");
+            using (FileStream fs = File.Create(pdf)) WritePdf(curPanel.Composite, fs);
+            try
+            {
+                System.Diagnostics.Process.Start(pdf);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(LanviroSetup.Translate("No PDF viewer could open") + " " + pdf + ": " + ex.Message, LanviroSetup.SoftwareTitle);
+            }
+        }
+
+        /// <summary>
+        /// A one-page PDF showing the image as a JPEG at the output resolution.
+        /// </summary>
+        internal static void WritePdf(Bitmap image, Stream s)
+        {
+            MemoryStream jpg = new MemoryStream();
+            using (Bitmap flat = new Bitmap(image.Width, image.Height))
+            {
+                using (Graphics g = Graphics.FromImage(flat)) { g.Clear(Color.White); g.DrawImage(image, 0, 0, image.Width, image.Height); }
+                flat.Save(jpg, ImageFormat.Jpeg);
+            }
+            float w = image.Width * 72f / LanviroSetup.DefaultResolution, h = image.Height * 72f / LanviroSetup.DefaultResolution;
+            string content = string.Format(System.Globalization.CultureInfo.InvariantCulture, "q {0:0.##} 0 0 {1:0.##} 0 0 cm /Im0 Do Q", w, h);
+            string[] objects = {
+                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                string.Format(System.Globalization.CultureInfo.InvariantCulture, "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 {0:0.##} {1:0.##}] /Resources << /XObject << /Im0 5 0 R >> >> /Contents 4 0 R >>", w, h),
+                "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream",
+                "<< /Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height
+                    + " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode /Length " + jpg.Length + " >>\nstream\n" };
+            BinaryWriter bw = new BinaryWriter(s);
+            Action<string> put = delegate(string text) { bw.Write(System.Text.Encoding.ASCII.GetBytes(text)); };
+            long[] offsets = new long[objects.Length];
+            put("%PDF-1.4\n");
+            for (int i = 0; i < objects.Length; i++)
+            {
+                bw.Flush();
+                offsets[i] = s.Position;
+                put((i + 1) + " 0 obj\n" + objects[i]);
+                if (i == 4) { bw.Write(jpg.ToArray()); put("\nendstream"); }
+                put("\nendobj\n");
+            }
+            bw.Flush();
+            long xref = s.Position;
+            put("xref\n0 " + (objects.Length + 1) + "\n0000000000 65535 f \n");
+            foreach (long o in offsets) put(o.ToString("0000000000") + " 00000 n \n");
+            put("trailer\n<< /Size " + (objects.Length + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
+            bw.Flush();
+        }
+
+        private void exitItem_Click(object sender, System.EventArgs e)
+        {
+            LanviroSetup.ApplicationQuit = true;
+            Close();
+        }
+
+        private void notifyExitItem_Click(object sender, System.EventArgs e)
+        {
+            exitItem_Click(sender, e);
         }
     }
 }

@@ -6,43 +6,6 @@ namespace Lanviro
     public partial class LanviroMain
     {
         // The canvas and its files
-        private void ActiveCanvaseTab_Click(object sender, System.EventArgs e) { }
-        private void AddNewCanvasTabBt_Click(object sender, System.EventArgs e) { }
-        private void LastWorkedFileEntry1_Click(object sender, System.EventArgs e) { }
-        private void PhotoCanvasStyleMI_Click(object sender, System.EventArgs e) { }
-        private void SaveAsItem_Click(object sender, System.EventArgs e) { }
-        private void casecadeWindowBt_Click(object sender, System.EventArgs e) { }
-        private void exitItem_Click(object sender, System.EventArgs e) { }
-        private void newItem_Click(object sender, System.EventArgs e) { }
-        private void notifyExitItem_Click(object sender, System.EventArgs e) { }
-        private void openItem_Click(object sender, System.EventArgs e) { }
-        private void photoToolBar1_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) { }
-        private void printEdit_Click(object sender, System.EventArgs e) { }
-        private void saveItem_Click(object sender, System.EventArgs e) { }
-        private void tileHorizWindowBt_Click(object sender, System.EventArgs e) { }
-        private void tileVertWindowBt_Click(object sender, System.EventArgs e) { }
-        private void zi1000_Click(object sender, System.EventArgs e) { }
-        private void zi125_Click(object sender, System.EventArgs e) { }
-        private void zi150_Click(object sender, System.EventArgs e) { }
-        private void zi200_Click(object sender, System.EventArgs e) { }
-        private void zi250_Click(object sender, System.EventArgs e) { }
-        private void zi300_Click(object sender, System.EventArgs e) { }
-        private void zi350_Click(object sender, System.EventArgs e) { }
-        private void zi400_Click(object sender, System.EventArgs e) { }
-        private void zi600_Click(object sender, System.EventArgs e) { }
-        private void zo12_Click(object sender, System.EventArgs e) { }
-        private void zo15_Click(object sender, System.EventArgs e) { }
-        private void zo20_Click(object sender, System.EventArgs e) { }
-        private void zo25_Click(object sender, System.EventArgs e) { }
-        private void zo30_Click(object sender, System.EventArgs e) { }
-        private void zo33_Click(object sender, System.EventArgs e) { }
-        private void zo40_Click(object sender, System.EventArgs e) { }
-        private void zo50_Click(object sender, System.EventArgs e) { }
-        private void zo66_Click(object sender, System.EventArgs e) { }
-        private void zo75_Click(object sender, System.EventArgs e) { }
-        private void zo80_Click(object sender, System.EventArgs e) { }
-        private void zo90_Click(object sender, System.EventArgs e) { }
-        private void zo95_Click(object sender, System.EventArgs e) { }
         // Layers
         private void LayerAddMI_Click(object sender, System.EventArgs e) { }
         private void LayerBatchResizeMI_Click(object sender, System.EventArgs e) { }

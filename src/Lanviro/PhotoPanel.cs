@@ -60,7 +60,7 @@ namespace Lanviro
 			{
 				MdiParent = main;
 				canvas.BackColor = Color.Gray;
-				((CanvasControl)canvas).BorderStyle = LanviroSetup.photoPanelStyle;
+				SetCanvasStyle(LanviroSetup.photoPanelStyle);
 			}
 			ClientSize = new Size(Math.Min(bgSize.Width + 4, 900), Math.Min(bgSize.Height + 4, 700));
 		}
@@ -119,6 +119,12 @@ namespace Lanviro
 			bgSize = size;
 			ZoomRatio = zoom;
 			Changed();
+		}
+
+		public void SetCanvasStyle(BorderStyle style)
+		{
+			((CanvasControl)canvas).BorderStyle = style;
+			canvas.Invalidate();
 		}
 
 		public Point ToImage(Point p)
@@ -272,35 +278,48 @@ namespace Lanviro
 			}
 		}
 
-		// Undo and redo keep whole snapshots of the layers and the canvas size.
+		/// <summary>
+		/// The layers and the canvas size: what a Lanviro file keeps, and each undo step.
+		/// </summary>
 		[Serializable]
-		private class Snapshot
+		public class Document
 		{
 			public ArrayList layers;
 			public Size size;
 			public int cur;
 		}
 
+		public Document Save()
+		{
+			Document d = new Document();
+			d.layers = Layers;
+			d.size = bgSize;
+			d.cur = curLayerIndex;
+			return d;
+		}
+
+		public void Restore(Document d)
+		{
+			Layers = d.layers;
+			curLayerIndex = d.cur;
+			nextLayerID = 0;
+			foreach (Layer layer in Layers) nextLayerID = Math.Max(nextLayerID, layer.layerProp.ID + 1);
+			if (d.size != bgSize) SetBgImageSize(d.size);
+			Changed();
+		}
+
 		private byte[] TakeSnapshot()
 		{
-			Snapshot s = new Snapshot();
-			s.layers = Layers;
-			s.size = bgSize;
-			s.cur = curLayerIndex;
 			using (MemoryStream ms = new MemoryStream())
 			{
-				new BinaryFormatter().Serialize(ms, s);
+				new BinaryFormatter().Serialize(ms, Save());
 				return ms.ToArray();
 			}
 		}
 
 		private void RestoreSnapshot(byte[] data)
 		{
-			Snapshot s = (Snapshot)new BinaryFormatter().Deserialize(new MemoryStream(data));
-			Layers = s.layers;
-			curLayerIndex = s.cur;
-			if (s.size != bgSize) SetBgImageSize(s.size);
-			Changed();
+			Restore((Document)new BinaryFormatter().Deserialize(new MemoryStream(data)));
 		}
 
 		/// <summary>
