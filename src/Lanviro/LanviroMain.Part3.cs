@@ -18,9 +18,7 @@ namespace Lanviro
         private void InitializeComponentPart3()
         {
             System.Drawing.Color optionBack = System.Drawing.Color.FromArgb(((int)(((byte)(72)))), ((int)(((byte)(72)))), ((int)(((byte)(80)))));
-            // 
             // mainToolbarPanel
-            // 
             this.mainToolbarPanel.Controls.Add(this.DynamicPanel);
             this.mainToolbarPanel.Controls.Add(this.photoToolBar1);
             this.mainToolbarPanel.Controls.Add(this.systemTransColorLb);
@@ -38,18 +36,12 @@ namespace Lanviro
             this.ColorTip.SetToolTip(this.systemTransColorLb, "global transparent color");
             this.TransparentColorLb.Location = new System.Drawing.Point(466, 4);
             this.TransparentColorLb.Size = new System.Drawing.Size(28, 20);
-            // 
-            // DynamicPanel
-            // 
             this.DynamicPanel.BackColor = optionBack;
             this.DynamicPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.DynamicPanel.Location = new System.Drawing.Point(0, 30);
             this.DynamicPanel.Name = "DynamicPanel";
             this.DynamicPanel.Size = new System.Drawing.Size(848, 36);
             this.DynamicPanel.TabIndex = 4;
-            // 
-            // noGlobalBt
-            // 
             this.noGlobalBt.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.noGlobalBt.Location = new System.Drawing.Point(498, 4);
             this.noGlobalBt.Name = "noGlobalBt";
@@ -57,18 +49,13 @@ namespace Lanviro
             this.noGlobalBt.TabIndex = 2;
             this.noGlobalBt.Text = "none";
             this.ColorTip.SetToolTip(this.noGlobalBt, "no global transparent color");
-            // 
             // SelectionContrlPanel
-            // 
             this.SelectionContrlPanel.BackColor = optionBack;
             this.SelectionContrlPanel.Controls.Add(this.SelectionControlBtGroup);
-            this.SelectionContrlPanel.Location = new System.Drawing.Point(2, 500);
+            this.SelectionContrlPanel.Location = new System.Drawing.Point(2, 30);
             this.SelectionContrlPanel.Name = "SelectionContrlPanel";
             this.SelectionContrlPanel.Size = new System.Drawing.Size(240, 36);
             this.SelectionContrlPanel.TabIndex = 5;
-            // 
-            // SelectionControlBtGroup
-            // 
             this.SelectionControlBtGroup.Controls.Add(this.SelectionInvertBt);
             this.SelectionControlBtGroup.Controls.Add(this.SelectionClearBt);
             this.SelectionControlBtGroup.Controls.Add(this.SelectionCombineModeLB);
@@ -78,9 +65,6 @@ namespace Lanviro
             this.SelectionControlBtGroup.Size = new System.Drawing.Size(240, 36);
             this.SelectionControlBtGroup.TabIndex = 0;
             this.SelectionControlBtGroup.TabStop = false;
-            // 
-            // SelectionInvertBt
-            // 
             this.SelectionInvertBt.BackColor = System.Drawing.SystemColors.Control;
             this.SelectionInvertBt.Location = new System.Drawing.Point(6, 11);
             this.SelectionInvertBt.Name = "SelectionInvertBt";
@@ -90,9 +74,6 @@ namespace Lanviro
             this.SelectionInvertBt.Text = "Invert";
             this.ColorTip.SetToolTip(this.SelectionInvertBt, "invert the current selection");
             this.SelectionInvertBt.Click += new System.EventHandler(this.SelectionInvertBt_Click);
-            // 
-            // SelectionClearBt
-            // 
             this.SelectionClearBt.BackColor = System.Drawing.SystemColors.Control;
             this.SelectionClearBt.Location = new System.Drawing.Point(56, 11);
             this.SelectionClearBt.Name = "SelectionClearBt";
@@ -102,28 +83,19 @@ namespace Lanviro
             this.SelectionClearBt.Text = "Clear";
             this.ColorTip.SetToolTip(this.SelectionClearBt, "clear the current selection");
             this.SelectionClearBt.Click += new System.EventHandler(this.SelectionClearBt_Click);
-            // 
-            // SelectionCombineModeLB
-            // 
             this.SelectionCombineModeLB.ForeColor = System.Drawing.Color.White;
             this.SelectionCombineModeLB.Location = new System.Drawing.Point(108, 15);
             this.SelectionCombineModeLB.Name = "SelectionCombineModeLB";
             this.SelectionCombineModeLB.Size = new System.Drawing.Size(42, 14);
             this.SelectionCombineModeLB.TabIndex = 3;
             this.SelectionCombineModeLB.Text = "mode:";
-            // 
-            // FuzzyContrlPanel
-            // 
             this.FuzzyContrlPanel.BackColor = optionBack;
             this.FuzzyContrlPanel.Controls.Add(this.FuzzySelectionControlGroup);
             this.FuzzyContrlPanel.Location = new System.Drawing.Point(244, 30);
             this.FuzzyContrlPanel.Name = "FuzzyContrlPanel";
             this.FuzzyContrlPanel.Size = new System.Drawing.Size(140, 36);
             this.FuzzyContrlPanel.TabIndex = 6;
-            this.FuzzyContrlPanel.Visible = true;
-            // 
-            // FuzzySelectionControlGroup
-            // 
+            this.FuzzyContrlPanel.Visible = false;
             this.FuzzySelectionControlGroup.Controls.Add(this.FuzzySensitiveCB);
             this.FuzzySelectionControlGroup.Controls.Add(this.FuzzySensitiveLB);
             this.FuzzySelectionControlGroup.Location = new System.Drawing.Point(0, 0);
@@ -131,18 +103,13 @@ namespace Lanviro
             this.FuzzySelectionControlGroup.Size = new System.Drawing.Size(140, 36);
             this.FuzzySelectionControlGroup.TabIndex = 0;
             this.FuzzySelectionControlGroup.TabStop = false;
-            // 
-            // FuzzySensitiveLB
-            // 
             this.FuzzySensitiveLB.ForeColor = System.Drawing.Color.White;
             this.FuzzySensitiveLB.Location = new System.Drawing.Point(68, 15);
             this.FuzzySensitiveLB.Name = "FuzzySensitiveLB";
             this.FuzzySensitiveLB.Size = new System.Drawing.Size(68, 14);
             this.FuzzySensitiveLB.TabIndex = 1;
             this.FuzzySensitiveLB.Text = "sensitivity";
-            // 
             // DrawShapeControlPanel
-            // 
             this.DrawShapeControlPanel.BackColor = optionBack;
             this.DrawShapeControlPanel.Controls.Add(this.LineStyleGroup);
             this.DrawShapeControlPanel.Controls.Add(this.PenSizeGroup);
@@ -151,10 +118,7 @@ namespace Lanviro
             this.DrawShapeControlPanel.Name = "DrawShapeControlPanel";
             this.DrawShapeControlPanel.Size = new System.Drawing.Size(580, 36);
             this.DrawShapeControlPanel.TabIndex = 7;
-            this.DrawShapeControlPanel.Visible = true;
-            // 
-            // LineStyleGroup
-            // 
+            this.DrawShapeControlPanel.Visible = false;
             this.LineStyleGroup.Controls.Add(this.LineStyleCB);
             this.LineStyleGroup.Controls.Add(this.LineCapCB);
             this.LineStyleGroup.Location = new System.Drawing.Point(0, 0);
@@ -162,15 +126,8 @@ namespace Lanviro
             this.LineStyleGroup.Size = new System.Drawing.Size(180, 36);
             this.LineStyleGroup.TabIndex = 0;
             this.LineStyleGroup.TabStop = false;
-            // 
-            // LineStyleCB
-            // 
             this.LineStyleCB.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.LineStyleCB.Items.AddRange(new object[] {
-                                                             this.comboItem5,
-                                                             this.comboItem6,
-                                                             this.comboItem7,
-                                                             this.comboItem8});
+            this.LineStyleCB.Items.AddRange(new object[] {this.comboItem5, this.comboItem6, this.comboItem7, this.comboItem8});
             this.LineStyleCB.Location = new System.Drawing.Point(6, 11);
             this.LineStyleCB.Name = "LineStyleCB";
             this.LineStyleCB.Size = new System.Drawing.Size(80, 21);
@@ -181,14 +138,8 @@ namespace Lanviro
             this.comboItem7.Text = "Dot";
             this.comboItem8.Text = "DashDot";
             this.LineStyleCB.SelectedIndex = 0;
-            // 
-            // LineCapCB
-            // 
             this.LineCapCB.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.LineCapCB.Items.AddRange(new object[] {
-                                                           this.noCap,
-                                                           this.oneWayArrow,
-                                                           this.twoWayArrow});
+            this.LineCapCB.Items.AddRange(new object[] {this.noCap, this.oneWayArrow, this.twoWayArrow});
             this.LineCapCB.Location = new System.Drawing.Point(90, 11);
             this.LineCapCB.Name = "LineCapCB";
             this.LineCapCB.Size = new System.Drawing.Size(84, 21);
@@ -198,9 +149,6 @@ namespace Lanviro
             this.oneWayArrow.Text = "one way arrow";
             this.twoWayArrow.Text = "two way arrow";
             this.LineCapCB.SelectedIndex = 0;
-            // 
-            // PenSizeGroup
-            // 
             this.PenSizeGroup.Controls.Add(this.PenSizeLB);
             this.PenSizeGroup.Controls.Add(this.PenSizeTextBox);
             this.PenSizeGroup.Controls.Add(this.PenSizeBar);
@@ -209,26 +157,17 @@ namespace Lanviro
             this.PenSizeGroup.Size = new System.Drawing.Size(124, 36);
             this.PenSizeGroup.TabIndex = 1;
             this.PenSizeGroup.TabStop = false;
-            // 
-            // PenSizeLB
-            // 
             this.PenSizeLB.ForeColor = System.Drawing.Color.White;
             this.PenSizeLB.Location = new System.Drawing.Point(4, 15);
             this.PenSizeLB.Name = "PenSizeLB";
             this.PenSizeLB.Size = new System.Drawing.Size(28, 14);
             this.PenSizeLB.TabIndex = 0;
             this.PenSizeLB.Text = "pen:";
-            // 
-            // PenSizeTextBox
-            // 
             this.PenSizeTextBox.Location = new System.Drawing.Point(32, 11);
             this.PenSizeTextBox.Name = "PenSizeTextBox";
             this.PenSizeTextBox.Size = new System.Drawing.Size(28, 20);
             this.PenSizeTextBox.TabIndex = 1;
             this.PenSizeTextBox.Text = "2";
-            // 
-            // PenSizeBar
-            // 
             this.PenSizeBar.LargeChange = 1;
             this.PenSizeBar.Location = new System.Drawing.Point(64, 14);
             this.PenSizeBar.Maximum = 50;
@@ -237,9 +176,6 @@ namespace Lanviro
             this.PenSizeBar.Size = new System.Drawing.Size(56, 16);
             this.PenSizeBar.TabIndex = 2;
             this.PenSizeBar.Value = 2;
-            // 
-            // GradientGroup
-            // 
             this.GradientGroup.Controls.Add(this.DrawShapeGradientCheck);
             this.GradientGroup.Controls.Add(this.DrawShapeGradientRegionTextBox);
             this.GradientGroup.Controls.Add(this.DrawShapeGradientDirectionCB);
@@ -249,21 +185,14 @@ namespace Lanviro
             this.GradientGroup.Size = new System.Drawing.Size(264, 36);
             this.GradientGroup.TabIndex = 2;
             this.GradientGroup.TabStop = false;
-            // 
-            // comboBox1
-            // 
-            this.comboBox1.Items.AddRange(new object[] {
-                                                           "Single",
-                                                           "Double"});
+            this.comboBox1.Items.AddRange(new object[] {"Single", "Double"});
             this.comboBox1.Location = new System.Drawing.Point(188, 8);
             this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new System.Drawing.Size(68, 22);
             this.comboBox1.TabIndex = 32;
             this.comboBox1.Text = "Single";
             this.ColorTip.SetToolTip(this.comboBox1, "gradient mode");
-            // 
             // ImageBrushControlPanel
-            // 
             this.ImageBrushControlPanel.BackColor = optionBack;
             this.ImageBrushControlPanel.Controls.Add(this.SizeLB);
             this.ImageBrushControlPanel.Controls.Add(this.sizeBar);
@@ -278,11 +207,11 @@ namespace Lanviro
             this.ImageBrushControlPanel.Controls.Add(this.modeLB);
             this.ImageBrushControlPanel.Controls.Add(this.brushModeCB);
             this.ImageBrushControlPanel.Controls.Add(this.panel5);
-            this.ImageBrushControlPanel.Location = new System.Drawing.Point(2, 400);
+            this.ImageBrushControlPanel.Location = new System.Drawing.Point(2, 30);
             this.ImageBrushControlPanel.Name = "ImageBrushControlPanel";
             this.ImageBrushControlPanel.Size = new System.Drawing.Size(624, 36);
             this.ImageBrushControlPanel.TabIndex = 8;
-            this.ImageBrushControlPanel.Visible = true;
+            this.ImageBrushControlPanel.Visible = false;
             this.SizeLB.ForeColor = System.Drawing.Color.White;
             this.SizeLB.Location = new System.Drawing.Point(4, 1);
             this.SizeLB.Name = "SizeLB";
@@ -337,15 +266,7 @@ namespace Lanviro
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(56, 13);
             this.label5.Text = "angle";
-            this.brushAngleCB.Items.AddRange(new object[] {
-                                                              "0",
-                                                              "45",
-                                                              "90",
-                                                              "135",
-                                                              "180",
-                                                              "225",
-                                                              "270",
-                                                              "315"});
+            this.brushAngleCB.Items.AddRange(new object[] {"0", "45", "90", "135", "180", "225", "270", "315"});
             this.brushAngleCB.Location = new System.Drawing.Point(276, 14);
             this.brushAngleCB.Name = "brushAngleCB";
             this.brushAngleCB.Size = new System.Drawing.Size(56, 21);
@@ -356,16 +277,12 @@ namespace Lanviro
             this.modeLB.Name = "modeLB";
             this.modeLB.Size = new System.Drawing.Size(80, 13);
             this.modeLB.Text = "mode";
-            this.brushModeCB.Items.AddRange(new object[] {
-                                                             "Normal"});
+            this.brushModeCB.Items.AddRange(new object[] {"Normal"});
             this.brushModeCB.Location = new System.Drawing.Point(336, 14);
             this.brushModeCB.Name = "brushModeCB";
             this.brushModeCB.Size = new System.Drawing.Size(80, 21);
             this.brushModeCB.TabIndex = 5;
             this.brushModeCB.Text = "Normal";
-            // 
-            // panel5
-            // 
             this.panel5.Controls.Add(this.randomSizeCheck);
             this.panel5.Controls.Add(this.randomFlipCheck);
             this.panel5.Controls.Add(this.randomRotateCheck);
@@ -398,19 +315,18 @@ namespace Lanviro
             this.mixColorCheck.Size = new System.Drawing.Size(100, 16);
             this.mixColorCheck.TabIndex = 3;
             this.mixColorCheck.Text = "mix color";
-            // 
             // SelectionRegionPanel
-            // 
             this.SelectionRegionPanel.Controls.Add(this.panelEx1);
             this.SelectionRegionPanel.Dock = System.Windows.Forms.DockStyle.Right;
             this.SelectionRegionPanel.Location = new System.Drawing.Point(848, 0);
             this.SelectionRegionPanel.Name = "SelectionRegionPanel";
             this.SelectionRegionPanel.Size = new System.Drawing.Size(104, 703);
             this.SelectionRegionPanel.TabIndex = 0;
-            // 
-            // panelEx1
-            // 
             this.panelEx1.CanvasColor = System.Drawing.SystemColors.Control;
+            this.regionListControlCache.BackColor = System.Drawing.SystemColors.Window;
+            this.regionListControlCache.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.regionListControlCust.BackColor = System.Drawing.SystemColors.Window;
+            this.regionListControlCust.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panelEx1.Controls.Add(this.regionListControlCache);
             this.panelEx1.Controls.Add(this.AddRegionBt);
             this.panelEx1.Controls.Add(this.RemoveRegionBt);
@@ -428,9 +344,7 @@ namespace Lanviro
             this.panelEx1.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
             this.panelEx1.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
             this.panelEx1.TabIndex = 0;
-            // 
             // VerticalToolBarPanel
-            // 
             this.VerticalToolBarPanel.Controls.Add(this.panel3);
             this.VerticalToolBarPanel.Controls.Add(this.expandableSplitter3);
             this.VerticalToolBarPanel.Controls.Add(this.expandablePanel4);
@@ -441,9 +355,6 @@ namespace Lanviro
             this.VerticalToolBarPanel.Name = "VerticalToolBarPanel";
             this.VerticalToolBarPanel.Size = new System.Drawing.Size(108, 637);
             this.VerticalToolBarPanel.TabIndex = 3;
-            // 
-            // expandablePanel1
-            // 
             this.expandablePanel1.CanvasColor = System.Drawing.SystemColors.Control;
             this.expandablePanel1.Controls.Add(this.bgPanelPaint);
             this.expandablePanel1.Dock = System.Windows.Forms.DockStyle.Top;
@@ -452,10 +363,7 @@ namespace Lanviro
             this.expandablePanel1.Size = new System.Drawing.Size(108, 168);
             this.expandablePanel1.TabIndex = 0;
             this.expandablePanel1.TitleHeight = 20;
-            this.expandablePanel1.TitleText = "Paint & Select";
-            // 
-            // bgPanelPaint
-            // 
+            this.expandablePanel1.TitleText = "Tools";
             this.bgPanelPaint.Controls.Add(this.PaintToolBar);
             this.bgPanelPaint.Controls.Add(this.SelectionTB);
             this.bgPanelPaint.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -463,9 +371,6 @@ namespace Lanviro
             this.bgPanelPaint.Name = "bgPanelPaint";
             this.bgPanelPaint.Size = new System.Drawing.Size(108, 148);
             this.bgPanelPaint.TabIndex = 0;
-            // 
-            // expandableSplitter4
-            // 
             this.expandableSplitter4.Dock = System.Windows.Forms.DockStyle.Top;
             this.expandableSplitter4.ExpandableControl = this.expandablePanel1;
             this.expandableSplitter4.Location = new System.Drawing.Point(0, 168);
@@ -473,9 +378,6 @@ namespace Lanviro
             this.expandableSplitter4.Size = new System.Drawing.Size(108, 5);
             this.expandableSplitter4.TabIndex = 1;
             this.expandableSplitter4.TabStop = false;
-            // 
-            // expandablePanel4
-            // 
             this.expandablePanel4.CanvasColor = System.Drawing.SystemColors.Control;
             this.expandablePanel4.Controls.Add(this.PaletteTBPanel);
             this.expandablePanel4.Controls.Add(this.colorGroup);
@@ -486,9 +388,6 @@ namespace Lanviro
             this.expandablePanel4.TabIndex = 2;
             this.expandablePanel4.TitleHeight = 20;
             this.expandablePanel4.TitleText = "Colors";
-            // 
-            // colorGroup
-            // 
             this.colorGroup.Controls.Add(this.colorLable);
             this.colorGroup.Controls.Add(this.secColorLable);
             this.colorGroup.Controls.Add(this.SwitchColorPB);
@@ -501,9 +400,6 @@ namespace Lanviro
             this.colorGroup.Size = new System.Drawing.Size(108, 152);
             this.colorGroup.TabIndex = 0;
             this.colorGroup.TabStop = false;
-            // 
-            // colorHexTextBox
-            // 
             this.colorHexTextBox.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.colorHexTextBox.Location = new System.Drawing.Point(44, 14);
             this.colorHexTextBox.MaxLength = 7;
@@ -511,9 +407,6 @@ namespace Lanviro
             this.colorHexTextBox.Size = new System.Drawing.Size(58, 20);
             this.colorHexTextBox.TabIndex = 22;
             this.ColorTip.SetToolTip(this.colorHexTextBox, "hex value of the active color");
-            // 
-            // PaletteTBPanel
-            // 
             this.PaletteTBPanel.Controls.Add(this.PaletteTB);
             this.PaletteTBPanel.Controls.Add(this.colorPaletteControl1);
             this.PaletteTBPanel.Dock = System.Windows.Forms.DockStyle.Top;
@@ -522,9 +415,6 @@ namespace Lanviro
             this.PaletteTBPanel.Size = new System.Drawing.Size(108, 88);
             this.PaletteTBPanel.TabIndex = 1;
             this.colorPaletteControl1.Location = new System.Drawing.Point(2, 30);
-            // 
-            // expandableSplitter3
-            // 
             this.expandableSplitter3.Dock = System.Windows.Forms.DockStyle.Top;
             this.expandableSplitter3.ExpandableControl = this.expandablePanel4;
             this.expandableSplitter3.Location = new System.Drawing.Point(0, 433);
@@ -532,32 +422,21 @@ namespace Lanviro
             this.expandableSplitter3.Size = new System.Drawing.Size(108, 5);
             this.expandableSplitter3.TabIndex = 3;
             this.expandableSplitter3.TabStop = false;
-            // 
-            // panel3
-            // 
             this.panel3.Controls.Add(this.VerticalDynamicPanel);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel3.TabIndex = 4;
-            // 
-            // VerticalDynamicPanel
-            // 
             this.VerticalDynamicPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.VerticalDynamicPanel.Location = new System.Drawing.Point(0, 0);
             this.VerticalDynamicPanel.Name = "VerticalDynamicPanel";
             this.VerticalDynamicPanel.Size = new System.Drawing.Size(108, 199);
             this.VerticalDynamicPanel.TabIndex = 0;
-            // 
             // ImageBrushPanel
-            // 
             this.ImageBrushPanel.Controls.Add(this.tabControlBrushes);
             this.ImageBrushPanel.Dock = System.Windows.Forms.DockStyle.Right;
             this.ImageBrushPanel.Location = new System.Drawing.Point(610, 66);
             this.ImageBrushPanel.Name = "ImageBrushPanel";
             this.ImageBrushPanel.Size = new System.Drawing.Size(130, 637);
             this.ImageBrushPanel.TabIndex = 9;
-            // 
-            // tabControlBrushes
-            // 
             this.tabControlBrushes.CanReorderTabs = true;
             this.tabControlBrushes.Controls.Add(this.tabControlPanel1);
             this.tabControlBrushes.Controls.Add(this.tabControlPanel7);
@@ -577,9 +456,6 @@ namespace Lanviro
             this.tabItemMain.Tooltip = "shape brushes";
             this.BrushTab.AttachedControl = this.tabControlPanel7;
             this.tabControlPanel7.TabItem = this.BrushTab;
-            // 
-            // tabControlPanel1
-            // 
             this.tabControlPanel1.Controls.Add(this.shapeBrushList);
             this.tabControlPanel1.Controls.Add(this.expandableSplitter5);
             this.tabControlPanel1.Controls.Add(this.brushImageUnderPane);
@@ -590,9 +466,6 @@ namespace Lanviro
             this.tabControlPanel1.Size = new System.Drawing.Size(130, 615);
             this.tabControlPanel1.TabIndex = 1;
             this.tabControlPanel1.TabItem = this.tabItemMain;
-            // 
-            // shapeBrushList
-            // 
             this.shapeBrushList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.shapeBrushList.HideSelection = false;
             this.shapeBrushList.LargeImageList = this.ImageBrushLargeIL;
@@ -609,9 +482,6 @@ namespace Lanviro
             this.ImageBrushLargeIL.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.ImageBrushLargeIL.ImageSize = new System.Drawing.Size(64, 64);
             this.ImageBrushLargeIL.TransparentColor = System.Drawing.Color.Transparent;
-            // 
-            // expandableSplitter5
-            // 
             this.expandableSplitter5.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.expandableSplitter5.ExpandableControl = this.brushImageUnderPane;
             this.expandableSplitter5.Location = new System.Drawing.Point(1, 480);
@@ -619,9 +489,6 @@ namespace Lanviro
             this.expandableSplitter5.Size = new System.Drawing.Size(128, 5);
             this.expandableSplitter5.TabIndex = 1;
             this.expandableSplitter5.TabStop = false;
-            // 
-            // brushImageUnderPane
-            // 
             this.brushImageUnderPane.Controls.Add(this.refreshBt);
             this.brushImageUnderPane.Controls.Add(this.addImageBrushBt);
             this.brushImageUnderPane.Controls.Add(this.removeImageBrushBt);
@@ -652,16 +519,11 @@ namespace Lanviro
             this.ImageBrushOriginImage.TabIndex = 4;
             this.ImageBrushOriginImage.Text = "original image";
             this.ColorTip.SetToolTip(this.ImageBrushOriginImage, "paint the brush image as it is");
-            // 
             // LayerDockSite
-            // 
             this.LayerDockSite.Controls.Add(this.dockLayerWin);
             this.LayerDockSite.Dock = System.Windows.Forms.DockStyle.Left;
             this.LayerDockSite.Size = new System.Drawing.Size(172, 557);
             this.LayerDockSite.TabIndex = 10;
-            // 
-            // dockLayerWin
-            // 
             this.dockLayerWin.Controls.SetChildIndex(this.ALayerCanvasTab, 0);
             this.dockLayerWin.Controls.Add(this.layerEditToolbarHolder);
             this.dockLayerWin.Controls.Add(this.layerToolTipDesc);
@@ -685,9 +547,7 @@ namespace Lanviro
             this.layerEditTB.Name = "layerEditTB";
             this.layerEditTB.ShowToolTips = true;
             this.layerEditTB.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.layerEditTB_ButtonClick);
-            // 
             // MainOperationDockSite
-            // 
             this.MainOperationDockSite.Controls.Add(this.dockMainOperationWin);
             this.MainOperationDockSite.Dock = System.Windows.Forms.DockStyle.Top;
             this.MainOperationDockSite.Size = new System.Drawing.Size(438, 50);
@@ -714,9 +574,6 @@ namespace Lanviro
             this.colorPickupFlatPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pictureBox1.Location = new System.Drawing.Point(342, 2);
             this.pictureBox1.Size = new System.Drawing.Size(2, 46);
-            // 
-            // panel1
-            // 
             this.panel1.Controls.Add(this.showMergedLayer);
             this.panel1.Controls.Add(this.operationLb);
             this.panel1.Controls.Add(this.opMixRadioXY);
@@ -741,9 +598,6 @@ namespace Lanviro
             this.opMixRadioY.Location = new System.Drawing.Point(206, 2);
             this.div0Lbel.Location = new System.Drawing.Point(226, 5);
             this.div0Lbel.Size = new System.Drawing.Size(40, 15);
-            // 
-            // paintPerformTB
-            // 
             this.paintPerformTB.Controls.Add(this.apply2Lb);
             this.paintPerformTB.Controls.Add(this.opMixRadio1);
             this.paintPerformTB.Controls.Add(this.opMixRadio2);
@@ -754,9 +608,7 @@ namespace Lanviro
             this.apply2Lb.Size = new System.Drawing.Size(80, 15);
             this.opMixRadio1.Location = new System.Drawing.Point(106, 2);
             this.opMixRadio2.Location = new System.Drawing.Point(152, 2);
-            // 
             // ImageCanvasPool
-            // 
             this.ImageCanvasPool.Controls.Add(this.ActiveCanvaseTab);
             this.ImageCanvasPool.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.ImageCanvasPool.Size = new System.Drawing.Size(438, 24);
@@ -764,9 +616,7 @@ namespace Lanviro
             this.ActiveCanvaseTab.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ActiveCanvaseTab.Tabs.Add(this.tabItem1);
             this.panel2.Controls.Add(this.flatCanvasPanel);
-            // 
             // FlatToolBarDockSite
-            // 
             this.FlatToolBarDockSite.Controls.Add(this.explode3);
             this.FlatToolBarDockSite.Controls.Add(this.explode2);
             this.FlatToolBarDockSite.Controls.Add(this.explode1);
@@ -778,9 +628,6 @@ namespace Lanviro
             this.flatTB1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flatTB2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flatTB3.Dock = System.Windows.Forms.DockStyle.Fill;
-            // 
-            // flatDockWinManager
-            // 
             this.flatDockWinManager.Controls.Add(this.dockMainFlatTab);
             this.flatDockWinManager.Controls.Add(this.dockingSideFloatWin1);
             this.flatDockWinManager.Controls.Add(this.dockingSideFloatWin2);
@@ -795,9 +642,6 @@ namespace Lanviro
             this.dockingSideFloatWin2.Controls.Add(this.autoPanel);
             this.dockingSideFloatWin2.Controls.Add(this.rightClickAreaPanel);
             this.dockingSideFloatWin2.Dock = System.Windows.Forms.DockStyle.Left;
-            // 
-            // MainoperationTab
-            // 
             this.MainoperationTab.Controls.Add(this.floatingLayerTab);
             this.MainoperationTab.Controls.Add(this.floatingGadgetTab);
             this.MainoperationTab.Controls.Add(this.dockTabOnlyContainer2);
@@ -822,9 +666,7 @@ namespace Lanviro
             this.floatingGadgetMenu.Dock = System.Windows.Forms.DockStyle.Top;
             this.floatingGadgetMenu.Size = new System.Drawing.Size(100, 24);
             this.dockTabOnlyContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
-            // 
             // LanviroMain
-            // 
             this.Controls.Add(this.ImageCanvasPool);
             this.Controls.Add(this.MainOperationDockSite);
             this.Controls.Add(this.LayerDockSite);
