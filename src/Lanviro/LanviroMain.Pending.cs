@@ -71,14 +71,6 @@ namespace Lanviro
         private void showActiveAsFloatingMenu_Click(object sender, System.EventArgs e) { }
         private void showActiveLayerMenu_Click(object sender, System.EventArgs e) { }
         private void showMergedLayer_Click(object sender, System.EventArgs e) { }
-        // Edit
-        private void copyEdit_Click(object sender, System.EventArgs e) { }
-        private void cropEdit_Click(object sender, System.EventArgs e) { }
-        private void cutEdit_Click(object sender, System.EventArgs e) { }
-        private void pasteEdit_Click(object sender, System.EventArgs e) { }
-        private void pasteNewEdit_Click(object sender, System.EventArgs e) { }
-        private void redoMI_Click(object sender, System.EventArgs e) { }
-        private void undoMI_Click(object sender, System.EventArgs e) { }
         // Selections
         private void AddCustSelectionBt_Click(object sender, System.EventArgs e) { }
         private void AddRegionBt_Click(object sender, System.EventArgs e) { }
