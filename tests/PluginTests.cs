@@ -1,0 +1,84 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Lanviro.Plugin.Photoshop;
+using Xunit;
+
+namespace Lanviro.Tests
+{
+    public class PluginTests
+    {
+        static string StandIn
+        {
+            get { return Path.GetFullPath("../../../../src/bin/Debug/net48/plugin/invert.8bf"); }
+        }
+
+        static string Dir(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lanviro-plugins", name);
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void ManagerListSavesAndOpensAgain()
+        {
+            string list = Path.Combine(Dir("list"), "plugin_list.xml");
+            PSPluginCollection pc = new PSPluginCollection();
+            pc.LoadPlugins(list);
+            PSPluginEntry entry = new PSPluginEntry();
+            entry.Name = "Invert";
+            entry.Path = StandIn;
+            entry.Preload = true;
+            pc.ht["Colour"] = new ArrayList(new object[] { entry });
+            pc.SavePlugins(list);
+            using (LanviroMain main = FormDriver.Open())
+            using (PSPluginManager manager = new PSPluginManager(list, main))
+            {
+                ArrayList again = (ArrayList)manager.pc.ht["Colour"];
+                Assert.Equal("Invert", ((PSPluginEntry)again[0]).Name);
+                Assert.True(((PSPluginEntry)again[0]).Preload);
+                Assert.Equal(StandIn, ((PSPluginEntry)again[0]).Path);
+            }
+        }
+
+        [Fact]
+        public void CaptionComesFromThePiPL()
+        {
+            using (LanviroMain main = FormDriver.Open())
+            {
+                Assert.False(string.IsNullOrEmpty(main.PSPluginGetPluginCaption(StandIn)));
+                string bad = Path.Combine(Dir("bad"), "bad.8bf");
+                File.WriteAllText(bad, "no plug-in");
+                Assert.Throws<BadImageFormatException>(() => main.PSPluginGetPluginCaption(bad));
+                Assert.False(main.AddPSPluginEntry(bad));
+                Assert.Contains("not a Photoshop filter plug-in", File.ReadAllText(LanviroSetup.PluginLoadLogFileName.Replace('\\', '/')));
+            }
+        }
+
+        [Fact]
+        public void DirectoryFillsTheMenuAndAnEntryRunsUndoably()
+        {
+            string dir = Dir("dir");
+            File.Copy(StandIn, Path.Combine(dir, "invert.8bf"));
+            using (LanviroMain main = FormDriver.Open())
+            {
+                Assert.Equal(1, main.AddPSPluginDir(dir));
+                MenuItem entry = null;
+                foreach (MenuItem mi in FormDriver.Get<MenuItem>(main, "menuItem47").MenuItems)
+                    foreach (MenuItem sub in mi.MenuItems) entry = sub.Tag is PSFilterRunner ? sub : entry;
+                Bitmap bg = new Bitmap(20, 20);
+                using (Graphics g = Graphics.FromImage(bg)) g.Clear(Color.FromArgb(10, 200, 30));
+                PhotoPanel panel = main.NewPanel(bg, null);
+                entry.PerformClick();
+                Assert.Equal(Color.FromArgb(245, 55, 225), panel.CurLayer.bmp.GetPixel(19, 19));
+                FormDriver.Click(main, "undoMI");
+                Assert.Equal(Color.FromArgb(10, 200, 30), panel.CurLayer.bmp.GetPixel(19, 19));
+            }
+        }
+    }
+}
