@@ -79,31 +79,6 @@ namespace Lanviro
         private void pasteNewEdit_Click(object sender, System.EventArgs e) { }
         private void redoMI_Click(object sender, System.EventArgs e) { }
         private void undoMI_Click(object sender, System.EventArgs e) { }
-        // Selections
-        private void AddCustSelectionBt_Click(object sender, System.EventArgs e) { }
-        private void AddRegionBt_Click(object sender, System.EventArgs e) { }
-        private void ApplyCustSelectionBt_Click(object sender, System.EventArgs e) { }
-        private void ApplyCustomizedSelectionMI_Click(object sender, System.EventArgs e) { }
-        private void ApplyRegionBt_Click(object sender, System.EventArgs e) { }
-        private void ColorSensitiveBx_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void FillRegionMI_Click(object sender, System.EventArgs e) { }
-        private void FillShapeSelectedRegionMI_Click(object sender, System.EventArgs e) { }
-        private void PushToCacheBt_Click(object sender, System.EventArgs e) { }
-        private void PushToCustBt_Click(object sender, System.EventArgs e) { }
-        private void RemoveCustSelectionBt_Click(object sender, System.EventArgs e) { }
-        private void RemoveRegionBt_Click(object sender, System.EventArgs e) { }
-        private void RotateSelectionMI_Click(object sender, System.EventArgs e) { }
-        private void SaveCustomizedSelectionMI_Click(object sender, System.EventArgs e) { }
-        private void SelectAllEditMI_Click(object sender, System.EventArgs e) { }
-        private void SelectLayerAllMI_Click(object sender, System.EventArgs e) { }
-        private void SelectModeBx_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void SelectionClearBt_Click(object sender, System.EventArgs e) { }
-        private void SelectionInvertBt_Click(object sender, System.EventArgs e) { }
-        private void SelectionTB_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) { }
-        private void centerMI_Click(object sender, System.EventArgs e) { }
-        private void regionListControlCache_Load(object sender, System.EventArgs e) { }
-        private void regionListControlCust_Load(object sender, System.EventArgs e) { }
-        private void selectionMaskColorMI_Click(object sender, System.EventArgs e) { }
         // Paint tools
         private void AirBrushHeightBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) { }
         private void AirBrushWidthBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) { }
