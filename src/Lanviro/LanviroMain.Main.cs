@@ -21,7 +21,7 @@ namespace Lanviro
 
         public bool PreFilterMessage(ref System.Windows.Forms.Message m)
         {
-            return false;
+            return HotkeyMessage(ref m);
         }
 
         [STAThread]

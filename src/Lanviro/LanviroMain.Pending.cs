@@ -201,22 +201,6 @@ namespace Lanviro
         private void PhotoshopPluginAddDirMI_Click(object sender, System.EventArgs e) { }
         private void PhotoshopPluginAutoLoadMI_Click(object sender, System.EventArgs e) { }
         private void PhotoshopPluginManagerMI_Click(object sender, System.EventArgs e) { }
-        // Screen capture
-        private void CaptureAsNewLayerMI_Click(object sender, System.EventArgs e) { }
-        private void HotkeySetupMI_Click(object sender, System.EventArgs e) { }
-        private void IncludeCursorMI_Click_1(object sender, System.EventArgs e) { }
-        private void LanviroNotify_DoubleClick(object sender, System.EventArgs e) { }
-        private void notifyCircleItem_Click(object sender, System.EventArgs e) { }
-        private void notifyColorItem_Click(object sender, System.EventArgs e) { }
-        private void notifyFreehandItem_Click(object sender, System.EventArgs e) { }
-        private void notifyHotkeySetup_Click(object sender, System.EventArgs e) { }
-        private void notifyOvalItem_Click(object sender, System.EventArgs e) { }
-        private void notifyPolygonItem_Click(object sender, System.EventArgs e) { }
-        private void notifyRectItem_Click(object sender, System.EventArgs e) { }
-        private void notifyRestoreItem_Click(object sender, System.EventArgs e) { }
-        private void notifyRoundRectItem_Click(object sender, System.EventArgs e) { }
-        private void notifyScreenItem_Click(object sender, System.EventArgs e) { }
-        private void notifySquareItem_Click(object sender, System.EventArgs e) { }
         // GIF animation and output setup
         private void ShowAnimationMI_Click(object sender, System.EventArgs e) { }
         private void iconGifMI_Click(object sender, System.EventArgs e) { }
