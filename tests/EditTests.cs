@@ -57,6 +57,7 @@ namespace Lanviro.Tests
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "cropEdit")));
                 p.AddLayer(new Layer(new Bitmap(10, 10), new Point(30, 20)));
                 using (Graphics g = Graphics.FromImage(p.CurLayer.bmp)) g.Clear(Color.Blue);
+                p.Changed();
                 p.Selection = new GraphicsPath();
                 p.Selection.AddEllipse(20, 10, 20, 20);
                 FormDriver.Click(main, "cropEdit");
