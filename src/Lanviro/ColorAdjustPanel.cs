@@ -572,7 +572,7 @@ namespace Lanviro
 			// and the image turns grey.
 			float[][] fs={
 							 new float[] {1*R*satA+sat+c_scalar,-1*cwFact+R*satA,	-1*cwFact+R*satA, 	0.0f, 0.0f},
-							 new float[] {cwFact+G*satA,		1*G*satA+sat+c_scalar, -1*cwFact+R*satA,	0.0f, 	0.0f},
+							 new float[] {cwFact+G*satA,		1*G*satA+sat+c_scalar, -1*cwFact+G*satA,	0.0f, 	0.0f},
 							 new float[] {cwFact+B*satA, 		cwFact+B*satA,	1*B*satA+sat+c_scalar, 		0.0f, 	 0.0f},
 							 new float[] {  rm,				gm,				bm,			alp,	0.0f},
 							 new float[] {  rb+cc, 			gb+cc,			bb+cc,0.0f, 1.0f}

@@ -170,31 +170,6 @@ namespace Lanviro
         private void secColorLable_Click(object sender, System.EventArgs e) { }
         private void systemTransColorLb_Click(object sender, System.EventArgs e) { }
         // Filters
-        private void CustomizeFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void EdgeFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void FilterApplyFlagMI_Click(object sender, System.EventArgs e) { }
-        private void FilterDropShadowMI_Click(object sender, System.EventArgs e) { }
-        private void FilterTiltingMI_Click(object sender, System.EventArgs e) { }
-        private void FiterLiftingMI_Click(object sender, System.EventArgs e) { }
-        private void GaussianFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void HorizontalDetectEdit_Click(object sender, System.EventArgs e) { }
-        private void JitterFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void LaplacianFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void LayerColorBalanceMI_Click(object sender, System.EventArgs e) { }
-        private void MedianFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void MoireFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void NegativeEdit_Click(object sender, System.EventArgs e) { }
-        private void PixelateFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void SharpenFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void SmoothFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void SphereFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void SwirlFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void VerticalDetectEdit_Click(object sender, System.EventArgs e) { }
-        private void WaterFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void WrapperFilterEdit_Click(object sender, System.EventArgs e) { }
-        private void frame3DMI2_Click(object sender, System.EventArgs e) { }
-        private void frame3DMI_Click(object sender, System.EventArgs e) { }
-        private void grayScaleEdit_Click(object sender, System.EventArgs e) { }
         // Photoshop 8BF plug-ins
         // Screen capture
         private void CaptureAsNewLayerMI_Click(object sender, System.EventArgs e) { }
