@@ -63,7 +63,7 @@ namespace Lanviro
 					boxes[i] = new NumericUpDown();
 					boxes[i].Minimum = -999; boxes[i].Maximum = 999;
 					boxes[i].Width = 55;
-					boxes[i].Location = i < 9 ? new Point(10 + i % 3 * 60, 10 + i / 3 * 28) : new Point(80 + (i - 9) * 110, 100);
+					boxes[i].Location = i < 9 ? new Point(10 + i % 3 * 60, 10 + i / 3 * 28) : new Point(65 + (i - 9) * 120, 100);
 					dlg.Controls.Add(boxes[i]);
 				}
 				boxes[4].Value = boxes[9].Value = 1;
@@ -72,7 +72,7 @@ namespace Lanviro
 				{
 					Label lb = new Label();
 					lb.Text = LanviroSetup.Translate(names[i]);
-					lb.SetBounds(10 + i * 110, 102, 68, 20);
+					lb.SetBounds(10 + i * 120, 102, 55, 20);
 					dlg.Controls.Add(lb);
 				}
 				Button ok = new Button(), cancel = new Button();
