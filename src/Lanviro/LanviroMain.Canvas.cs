@@ -177,15 +177,20 @@ namespace Lanviro
         /// </summary>
         partial void ThumbsChanged(PhotoPanel panel)
         {
+            int index = Array.IndexOf(MdiChildren, panel);
+            if (panel != null && !panel.IsDisposed && MdiChildren.Length == thumbImageItemPanel.Items.Count && index >= 0)
+            {
+                ((DevComponents.DotNetBar.ButtonItem)thumbImageItemPanel.Items[index]).Image = new Bitmap(panel.Composite, thumbImageList.ImageSize);
+                thumbImageItemPanel.Invalidate();
+                return;
+            }
             thumbImageItemPanel.Items.Clear();
-            thumbImageList.Images.Clear();
             foreach (Form f in MdiChildren)
             {
                 PhotoPanel p = f as PhotoPanel;
                 if (p == null || p.IsDisposed) continue;
-                thumbImageList.Images.Add(new Bitmap(p.Composite, thumbImageList.ImageSize));
                 DevComponents.DotNetBar.ButtonItem item = new DevComponents.DotNetBar.ButtonItem();
-                item.Image = thumbImageList.Images[thumbImageList.Images.Count - 1];
+                item.Image = new Bitmap(p.Composite, thumbImageList.ImageSize);
                 item.Tooltip = p.Text;
                 item.Click += delegate { p.Activate(); };
                 thumbImageItemPanel.Items.Add(item);
