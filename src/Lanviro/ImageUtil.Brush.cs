@@ -1,0 +1,131 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace Lanviro
+{
+	public static partial class ImageUtil
+	{
+		/// <summary>
+		/// A new 32bpp bitmap of exactly width x height holding src stretched; flag true disposes src.
+		/// </summary>
+		public static Bitmap ResizeBitmap(Bitmap src, int width, int height, bool flag)
+		{
+			Bitmap b = new Bitmap(Math.Max(1, width), Math.Max(1, height), PixelFormat.Format32bppArgb);
+			using (Graphics g = Graphics.FromImage(b))
+			{
+				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+				g.DrawImage(src, new Rectangle(0, 0, b.Width, b.Height), 0, 0, src.Width, src.Height, GraphicsUnit.Pixel);
+			}
+			if (flag) src.Dispose();
+			return b;
+		}
+
+		/// <summary>
+		/// The image file as a 32bpp bitmap read through a stream, so the file is not kept open.
+		/// </summary>
+		public static Bitmap getBitmapFromFile(string path)
+		{
+			using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+			using (Image img = Image.FromStream(fs))
+			{
+				return PhotoPanel.To32(img);
+			}
+		}
+
+		internal static void WritePixels32(Bitmap bmp, int[] px)
+		{
+			int w = bmp.Width, h = bmp.Height;
+			BitmapData bd = bmp.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+			for (int y = 0; y < h; y++) Marshal.Copy(px, y * w, new IntPtr(bd.Scan0.ToInt64() + (long)y * bd.Stride), w);
+			bmp.UnlockBits(bd);
+		}
+
+		private static int Gray(int p)
+		{
+			return (((p >> 16) & 255) * 299 + ((p >> 8) & 255) * 587 + (p & 255) * 114) / 1000;
+		}
+
+		/// <summary>
+		/// A new 32bpp copy in luminance gray; alpha kept.
+		/// </summary>
+		public static Bitmap ConvertToGrayscale(Bitmap bmp)
+		{
+			Bitmap b = PhotoPanel.To32(bmp);
+			int[] px = ReadPixels32(b);
+			for (int i = 0; i < px.Length; i++)
+			{
+				int g = Gray(px[i]);
+				px[i] = (px[i] & unchecked((int)0xFF000000)) | (g << 16) | (g << 8) | g;
+			}
+			WritePixels32(b, px);
+			return b;
+		}
+
+		/// <summary>
+		/// A new 32bpp bitmap: src box-blurred with the radius (0 gives a copy).
+		/// </summary>
+		public static Bitmap GetBluredImage(Bitmap src, int radius)
+		{
+			Bitmap b = PhotoPanel.To32(src);
+			if (radius <= 0) return b;
+			int w = b.Width, h = b.Height;
+			int[] px = ReadPixels32(b), tmp = new int[px.Length];
+			BoxPass(px, tmp, w, h, radius, 1, w);
+			BoxPass(tmp, px, h, w, radius, w, 1);
+			WritePixels32(b, px);
+			return b;
+		}
+
+		// Averages each line of n pixels (step apart; lines lineStep apart) over the window of the radius.
+		private static void BoxPass(int[] src, int[] dst, int n, int lines, int radius, int step, int lineStep)
+		{
+			for (int l = 0; l < lines; l++)
+			{
+				int o = l * lineStep;
+				for (int i = 0; i < n; i++)
+				{
+					int a = 0, r = 0, g = 0, bl = 0, c = 0;
+					for (int k = Math.Max(0, i - radius); k <= Math.Min(n - 1, i + radius); k++, c++)
+					{
+						int p = src[o + k * step];
+						a += (p >> 24) & 255; r += (p >> 16) & 255; g += (p >> 8) & 255; bl += p & 255;
+					}
+					dst[o + i * step] = (a / c << 24) | (r / c << 16) | (g / c << 8) | bl / c;
+				}
+			}
+		}
+
+		/// <summary>
+		/// In place: alpha becomes the darkness of the gray pixel (255 - gray) times opacity/255.
+		/// </summary>
+		public static void GrayScaleSetOpacity(Bitmap bmp, int opacity)
+		{
+			int[] px = ReadPixels32(bmp);
+			for (int i = 0; i < px.Length; i++)
+			{
+				int a = (255 - Gray(px[i])) * opacity / 255 * ((px[i] >> 24) & 255) / 255;
+				px[i] = (a << 24) | (px[i] & 0xFFFFFF);
+			}
+			WritePixels32(bmp, px);
+		}
+
+		/// <summary>
+		/// In place: the colour becomes c1, or with mix runs from c1 (black) to c2 (white) by the gray level; alpha kept.
+		/// </summary>
+		public static void GrayScaleToColor(Bitmap bmp, Color c1, Color c2, bool mix)
+		{
+			int[] px = ReadPixels32(bmp);
+			for (int i = 0; i < px.Length; i++)
+			{
+				int t = mix ? Gray(px[i]) : 0;
+				int r = c1.R + (c2.R - c1.R) * t / 255, g = c1.G + (c2.G - c1.G) * t / 255, b = c1.B + (c2.B - c1.B) * t / 255;
+				px[i] = (px[i] & unchecked((int)0xFF000000)) | (r << 16) | (g << 8) | b;
+			}
+			WritePixels32(bmp, px);
+		}
+	}
+}
