@@ -104,62 +104,6 @@ namespace Lanviro
         private void regionListControlCache_Load(object sender, System.EventArgs e) { }
         private void regionListControlCust_Load(object sender, System.EventArgs e) { }
         private void selectionMaskColorMI_Click(object sender, System.EventArgs e) { }
-        // Paint tools
-        private void AirBrushHeightBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) { }
-        private void AirBrushWidthBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) { }
-        private void Bold_Click(object sender, System.EventArgs e) { }
-        private void BrushTextureCheck_CheckedChanged(object sender, System.EventArgs e) { }
-        private void DistanceBx_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void DrawCircleMI_Click(object sender, System.EventArgs e) { }
-        private void DrawCurveMI_Click(object sender, System.EventArgs e) { }
-        private void DrawFreeMI_Click(object sender, System.EventArgs e) { }
-        private void DrawLineMI_Click(object sender, System.EventArgs e) { }
-        private void DrawOvalMI_Click(object sender, System.EventArgs e) { }
-        private void DrawPolygonMI_Click(object sender, System.EventArgs e) { }
-        private void DrawRectangleMI_Click(object sender, System.EventArgs e) { }
-        private void DrawRoundRectMI_Click(object sender, System.EventArgs e) { }
-        private void DrawSquareMI_Click(object sender, System.EventArgs e) { }
-        private void EraserHeightBx_TextChanged(object sender, System.EventArgs e) { }
-        private void EraserHeightScrollBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) { }
-        private void EraserPressureBx_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void EraserShapeBx_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void EraserWidthBx_TextChanged(object sender, System.EventArgs e) { }
-        private void EraserWidthScrollBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) { }
-        private void FillCircleMI_Click(object sender, System.EventArgs e) { }
-        private void FillFreeMI_Click(object sender, System.EventArgs e) { }
-        private void FillOvalMI_Click(object sender, System.EventArgs e) { }
-        private void FillPolygonMI_Click(object sender, System.EventArgs e) { }
-        private void FillRectangleMI_Click(object sender, System.EventArgs e) { }
-        private void FillRoundRectMI_Click(object sender, System.EventArgs e) { }
-        private void FillSquareMI_Click(object sender, System.EventArgs e) { }
-        private void ImageBrushRefreshBt_Click(object sender, System.EventArgs e) { }
-        private void Italic_Click(object sender, System.EventArgs e) { }
-        private void LoadTextureToListBt_Click(object sender, System.EventArgs e) { }
-        private void PaintToolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) { }
-        private void PressureBx_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void RefreshImageTextureBt_Click(object sender, System.EventArgs e) { }
-        private void RemoveTextureImageFileBt_Click(object sender, System.EventArgs e) { }
-        private void TextureCB_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void TextureImageBrushCB_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void TextureUseImageCheck_CheckedChanged(object sender, System.EventArgs e) { }
-        private void TextureUseSystemCheck_CheckedChanged(object sender, System.EventArgs e) { }
-        private void UnderLine_Click(object sender, System.EventArgs e) { }
-        private void addImageBrushBt_Click(object sender, System.EventArgs e) { }
-        private void directionBx_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void dotPen_Click(object sender, System.EventArgs e) { }
-        private void flowerPen_Click(object sender, System.EventArgs e) { }
-        private void fontCBox_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void fontSizeCBox_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void gradientCH_CheckedChanged(object sender, System.EventArgs e) { }
-        private void gradientCheckBox_CheckedChanged(object sender, System.EventArgs e) { }
-        private void gradientRangeBx_TextChanged(object sender, System.EventArgs e) { }
-        private void hollowPen_Click(object sender, System.EventArgs e) { }
-        private void modeBx_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void penHeightBx_TextChanged(object sender, System.EventArgs e) { }
-        private void penWidthBx_TextChanged(object sender, System.EventArgs e) { }
-        private void removeImageBrushBt_Click(object sender, System.EventArgs e) { }
-        private void softEraserCheck_CheckedChanged(object sender, System.EventArgs e) { }
-        private void solidPen_Click(object sender, System.EventArgs e) { }
         // Colours and palettes
         private void PaletteTB_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) { }
         private void SetColorAsLayerTransp_Click(object sender, System.EventArgs e) { }
