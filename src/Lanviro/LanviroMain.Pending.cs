@@ -116,14 +116,6 @@ namespace Lanviro
         private void softEraserCheck_CheckedChanged(object sender, System.EventArgs e) { }
         private void solidPen_Click(object sender, System.EventArgs e) { }
         // Colours and palettes
-        private void PaletteTB_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) { }
-        private void SetColorAsLayerTransp_Click(object sender, System.EventArgs e) { }
-        private void SetPanelColAsTrans_Click(object sender, System.EventArgs e) { }
-        private void SwitchColorPB_Click(object sender, System.EventArgs e) { }
-        private void colorBand_Click(object sender, System.EventArgs e) { }
-        private void colorLable_Click(object sender, System.EventArgs e) { }
-        private void secColorLable_Click(object sender, System.EventArgs e) { }
-        private void systemTransColorLb_Click(object sender, System.EventArgs e) { }
         // Filters
         private void CustomizeFilterEdit_Click(object sender, System.EventArgs e) { }
         private void EdgeFilterEdit_Click(object sender, System.EventArgs e) { }

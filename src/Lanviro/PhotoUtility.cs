@@ -10,7 +10,7 @@ namespace Lanviro
 		/// </summary>
 		public static string getCurDir()
 		{
-			return AppDomain.CurrentDomain.BaseDirectory;
+			return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + System.IO.Path.DirectorySeparatorChar;
 		}
 
 		/// <summary>
