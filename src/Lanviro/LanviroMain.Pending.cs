@@ -35,14 +35,6 @@ namespace Lanviro
         private void showActiveLayerMenu_Click(object sender, System.EventArgs e) { }
         private void showMergedLayer_Click(object sender, System.EventArgs e) { }
         // Colours and palettes
-        private void PaletteTB_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) { }
-        private void SetColorAsLayerTransp_Click(object sender, System.EventArgs e) { }
-        private void SetPanelColAsTrans_Click(object sender, System.EventArgs e) { }
-        private void SwitchColorPB_Click(object sender, System.EventArgs e) { }
-        private void colorBand_Click(object sender, System.EventArgs e) { }
-        private void colorLable_Click(object sender, System.EventArgs e) { }
-        private void secColorLable_Click(object sender, System.EventArgs e) { }
-        private void systemTransColorLb_Click(object sender, System.EventArgs e) { }
         // Filters
         // Photoshop 8BF plug-ins
         // GIF animation and output setup
