@@ -145,12 +145,6 @@ namespace Lanviro
 			if (bmp != null) DeliverCapture(bmp, !LanviroSetup.CaptureAsNewLayer);
 		}
 
-		/// <summary>The paint colour that painting uses now (primary, or secondary when that one is active).</summary>
-		internal void SetPaintColor(Color c)
-		{
-			(activeColorPanelCheck.Checked ? secColorLable : colorLable).BackColor = c;
-		}
-
 		internal void RestoreFromTray()
 		{
 			Show();

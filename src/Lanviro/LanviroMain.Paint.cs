@@ -241,12 +241,7 @@ namespace Lanviro
         /// </summary>
         internal Color ToolColor(bool other)
         {
-            return activeColorPanelCheck.Checked != other ? secColorLable.BackColor : colorLable.BackColor;
-        }
-
-        internal void SetPickedColor(Color c)
-        {
-            if (activeColorPanelCheck.Checked) secColorLable.BackColor = c; else colorLable.BackColor = c;
+            return other ? (activeColorPanelCheck.Checked ? colorLable.BackColor : secColorLable.BackColor) : PaintColor;
         }
 
         /// <summary>

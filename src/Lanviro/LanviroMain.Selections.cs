@@ -338,7 +338,7 @@ namespace Lanviro
             panel.SaveUndo();
             // filled by the region's scans: FillPath under libgdiplus covers a pixel more on the right and bottom
             using (Graphics g = Graphics.FromImage(layer.bmp))
-            using (Brush b = new SolidBrush(activeColorPanelCheck.Checked ? secColorLable.BackColor : colorLable.BackColor))
+            using (Brush b = new SolidBrush(PaintColor))
             using (Region r = new Region(panel.Selection))
             using (Matrix m = new Matrix())
             {

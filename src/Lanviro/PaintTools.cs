@@ -547,7 +547,7 @@ namespace Lanviro
 			bool inside = lp.X >= 0 && lp.Y >= 0 && lp.X < l.bmp.Width && lp.Y < l.bmp.Height;
 			if (kind == ClickKind.ColorPicker)
 			{
-				if (inside) main.SetPickedColor(Color.FromArgb(l.bmp.GetPixel(lp.X, lp.Y).ToArgb() | unchecked((int)0xFF000000)));
+				if (inside) main.SetPaintColor(Color.FromArgb(l.bmp.GetPixel(lp.X, lp.Y).ToArgb() | unchecked((int)0xFF000000)));
 			}
 			else if (kind == ClickKind.BucketFill)
 			{
