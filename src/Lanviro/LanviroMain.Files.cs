@@ -246,10 +246,10 @@ namespace Lanviro
                 age.Finish();
             }
             else if (ext == ".ico") SaveIcon(bmp, s);
-            else if (ext == ".jpg" || ext == ".jpeg") bmp.Save(s, ImageFormat.Jpeg);
-            else if (ext == ".bmp") bmp.Save(s, ImageFormat.Bmp);
+            else if (ext == ".jpg" || ext == ".jpeg") SaveWithResolution(bmp, ImageFormat.Jpeg, s);
+            else if (ext == ".bmp") SaveWithResolution(bmp, ImageFormat.Bmp, s);
             else if (ext == ".tif" || ext == ".tiff") bmp.Save(s, ImageFormat.Tiff);
-            else bmp.Save(s, ImageFormat.Png);
+            else SaveWithResolution(bmp, ImageFormat.Png, s);
             bmp.Dispose();
         }
 

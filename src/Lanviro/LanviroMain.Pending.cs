@@ -168,9 +168,6 @@ namespace Lanviro
         private void notifyScreenItem_Click(object sender, System.EventArgs e) { }
         private void notifySquareItem_Click(object sender, System.EventArgs e) { }
         // GIF animation and output setup
-        private void ShowAnimationMI_Click(object sender, System.EventArgs e) { }
-        private void iconGifMI_Click(object sender, System.EventArgs e) { }
-        private void outputImgResMI_Click(object sender, System.EventArgs e) { }
         // Browser, View and Help menus, and the flat tool tabs
         private void AcksMI_Click(object sender, System.EventArgs e) { }
         private void FlatPaintBrushpanel_CanvasSizeChanged(object sender, System.EventArgs e) { }

@@ -491,7 +491,7 @@ namespace Lanviro.GifTools
 			{
 				if(this.lanviro.curPanel.photoFile!=null&&File.Exists(this.lanviro.curPanel.photoFile))
 				{
-					animatedImage=new Bitmap(this.lanviro.curPanel.photoFile);
+					animatedImage=new Bitmap(new MemoryStream(File.ReadAllBytes(this.lanviro.curPanel.photoFile)));
 				}
 				else
 				{
@@ -539,7 +539,7 @@ namespace Lanviro.GifTools
 					{
 						fileDialog.FileName=fileDialog.FileName+"."+fileDialog.Ext;
 					}
-					FileStream fs=new FileStream(fileDialog.FileName,FileMode.OpenOrCreate);
+					FileStream fs=new FileStream(fileDialog.FileName,FileMode.Create);
 					this.writeToStream(fs);
 					fs.Close();
 				}
@@ -672,7 +672,7 @@ namespace Lanviro.GifTools
 				// Diffing against the previous frame is limited to this layer's transformed
 				// bounds, clipped to the background size, so only the area the layer can change is
 				// compared.
-				if(age.Additive || (globalTransp==false && preBitmap!=null))
+				if((age.Additive&&preBitmap!=null) || (globalTransp==false && preBitmap!=null))
 				{
 					LayerImageWrapper wrapper=this.lanviro.curPanel.GetLayer(i).GetTransformedImg();
 					Point loc=wrapper.loc;
