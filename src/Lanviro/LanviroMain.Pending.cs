@@ -38,9 +38,6 @@ namespace Lanviro
         // Filters
         // Photoshop 8BF plug-ins
         // GIF animation and output setup
-        private void ShowAnimationMI_Click(object sender, System.EventArgs e) { }
-        private void iconGifMI_Click(object sender, System.EventArgs e) { }
-        private void outputImgResMI_Click(object sender, System.EventArgs e) { }
         // Browser, View and Help menus, and the flat tool tabs
         private void AcksMI_Click(object sender, System.EventArgs e) { }
         private void FlatPaintBrushpanel_CanvasSizeChanged(object sender, System.EventArgs e) { }
