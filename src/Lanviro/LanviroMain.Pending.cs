@@ -44,33 +44,6 @@ namespace Lanviro
         private void zo90_Click(object sender, System.EventArgs e) { }
         private void zo95_Click(object sender, System.EventArgs e) { }
         // Layers
-        private void LayerAddMI_Click(object sender, System.EventArgs e) { }
-        private void LayerBatchResizeMI_Click(object sender, System.EventArgs e) { }
-        private void LayerCheckedMoveCenterMI_Click(object sender, System.EventArgs e) { }
-        private void LayerHideMI_Click(object sender, System.EventArgs e) { }
-        private void LayerManagerMI_Click(object sender, System.EventArgs e) { }
-        private void LayerMoveCenterMI_Click(object sender, System.EventArgs e) { }
-        private void LayerMoveResizeModeMI_Click(object sender, System.EventArgs e) { }
-        private void LayerNewImageMI_Click(object sender, System.EventArgs e) { }
-        private void LayerResizeDimMI_Click(object sender, System.EventArgs e) { }
-        private void LayerRotateMI_Click(object sender, System.EventArgs e) { }
-        private void LayerSetTranspColorMI_Click(object sender, System.EventArgs e) { }
-        private void LayerShuffleMI_Click(object sender, System.EventArgs e) { }
-        private void LayerTransColorEraseMI_Click(object sender, System.EventArgs e) { }
-        private void LayerUnhideMI_Click(object sender, System.EventArgs e) { }
-        private void LayersCropMI_Click(object sender, System.EventArgs e) { }
-        private void arrangeActive_Click(object sender, System.EventArgs e) { }
-        private void arrangeLayerTabMenu_Click(object sender, System.EventArgs e) { }
-        private void collapseLayersBt_Click(object sender, System.EventArgs e) { }
-        private void hideLayers_Click(object sender, System.EventArgs e) { }
-        private void importLayerNewMI_Click(object sender, System.EventArgs e) { }
-        private void importLayersMI_Click(object sender, System.EventArgs e) { }
-        private void layerControl1_Load(object sender, System.EventArgs e) { }
-        private void layerEditTB_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) { }
-        private void refreshLayer_Click(object sender, System.EventArgs e) { }
-        private void showActiveAsFloatingMenu_Click(object sender, System.EventArgs e) { }
-        private void showActiveLayerMenu_Click(object sender, System.EventArgs e) { }
-        private void showMergedLayer_Click(object sender, System.EventArgs e) { }
         // Edit
         private void copyEdit_Click(object sender, System.EventArgs e) { }
         private void cropEdit_Click(object sender, System.EventArgs e) { }
