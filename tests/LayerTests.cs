@@ -277,6 +277,13 @@ namespace Lanviro.Tests
                 Call(main, "showActiveLayerMenu_Click");
                 Assert.Equal(new Size(10, 10), FormDriver.Get<PictureBox>(main, "floatingLayerManager").Image.Size);
                 Assert.True(FormDriver.Get<Control>(main, "flatDockWinManager").Visible);
+                Call(main, "showMergedLayer_Click");
+                Assert.Equal(new Size(40, 30), FormDriver.Get<PictureBox>(main, "floatingLayerManager").Image.Size);
+                p.Layers.RemoveAt(2);
+                Call(main, "refreshLayer_Click");
+                Assert.Equal(2, list.Items.Count);
+                Call(main, "collapseLayersBt_Click");
+                Assert.False(lc.Visible);
                 Call(main, "showActiveAsFloatingMenu_Click");
                 Form floating = main.OwnedForms[0];
                 Assert.Null(floating.MdiParent);

@@ -36,8 +36,8 @@ namespace Lanviro.Controls
 			list.MultiSelect = false;
 			list.HeaderStyle = ColumnHeaderStyle.Nonclickable;
 			list.SmallImageList = thumbs;
-			list.Columns.Add(LanviroSetup.Translate("layer"), 105, HorizontalAlignment.Left);
-			list.Columns.Add(LanviroSetup.Translate("hidden"), 45, HorizontalAlignment.Left);
+			list.Columns.Add(LanviroSetup.Translate("layer"), 98, HorizontalAlignment.Left);
+			list.Columns.Add(LanviroSetup.Translate("hidden"), 52, HorizontalAlignment.Left);
 			list.ItemChecked += delegate(object s, ItemCheckedEventArgs e) { if (!filling) SetChecked((Layer)e.Item.Tag, e.Item.Checked); };
 			list.SelectedIndexChanged += new EventHandler(list_SelectedIndexChanged);
 			list.DoubleClick += delegate { if (panel != null && list.SelectedItems.Count > 0) EditProperties((Layer)list.SelectedItems[0].Tag); };
