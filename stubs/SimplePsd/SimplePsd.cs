@@ -31,8 +31,9 @@ namespace SimplePsd
 					while (n < planes[c].Length)
 					{
 						int len = (sbyte)r.ReadByte();
-						if (len >= 0) { r.Read(planes[c], n, len + 1); n += len + 1; }
-						else if (len != -128) { byte b = r.ReadByte(); for (int k = 0; k < 1 - len; k++) planes[c][n++] = b; }
+						int count = Math.Min(len >= 0 ? len + 1 : 1 - len, planes[c].Length - n);
+						if (len >= 0) { r.Read(planes[c], n, count); n += len + 1; }
+						else if (len != -128) { byte b = r.ReadByte(); for (int k = 0; k < count; k++) planes[c][n++] = b; }
 					}
 				}
 			}
