@@ -93,35 +93,22 @@ namespace Lanviro
             internal GraphicsPath Outline(bool preview)
             {
                 if (pts.Count == 0 || (preview && !dragging && shape != Shape.polygon)) return null;
-                GraphicsPath p = new GraphicsPath();
+                GraphicsPath p;
                 if (shape == Shape.polygon || shape == Shape.freehand)
                 {
                     List<Point> v = new List<Point>();
                     foreach (Point q in pts) if (v.Count == 0 || v[v.Count - 1] != q) v.Add(q);
                     if (preview && shape == Shape.polygon && v[v.Count - 1] != cur) v.Add(cur);
                     if (v.Count < 3) return null;
+                    p = new GraphicsPath();
                     p.AddPolygon(v.ToArray());
                     return p;
                 }
-                Point a = pts[0];
-                Rectangle r = Rectangle.FromLTRB(Math.Min(a.X, cur.X), Math.Min(a.Y, cur.Y), Math.Max(a.X, cur.X), Math.Max(a.Y, cur.Y));
-                if (shape == Shape.square || shape == Shape.circle)
-                {
-                    int s = Math.Max(r.Width, r.Height);
-                    r = new Rectangle(cur.X < a.X ? a.X - s : a.X, cur.Y < a.Y ? a.Y - s : a.Y, s, s);
-                }
+                Rectangle r = LanviroShapeTool.ShapeBox(shape, pts[0], cur);
                 if (r.Width < 1 || r.Height < 1) return null;
                 int d = Math.Min(r.Width, r.Height) / 2;
-                if (shape == Shape.oval || shape == Shape.circle) p.AddEllipse(r);
-                else if (shape == Shape.roundrect && d >= 2)
-                {
-                    p.AddArc(r.X, r.Y, d, d, 180, 90);
-                    p.AddArc(r.Right - d, r.Y, d, d, 270, 90);
-                    p.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90);
-                    p.AddArc(r.X, r.Bottom - d, d, d, 90, 90);
-                    p.CloseFigure();
-                }
-                else p.AddRectangle(r);
+                p = new GraphicsPath();
+                LanviroShapeTool.AddBoxShape(p, shape == Shape.roundrect && d < 2 ? Shape.rectangle : shape, r, d, d);
                 return p;
             }
         }

@@ -215,12 +215,7 @@ namespace Lanviro
 		{
 			GraphicsPath path = new GraphicsPath();
 			Point a = (Point)pts[0], b = cur;
-			Rectangle r = Rectangle.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
-			if (shape == Shape.square || shape == Shape.circle)
-			{
-				int s = Math.Max(r.Width, r.Height);
-				r = new Rectangle(b.X < a.X ? a.X - s : a.X, b.Y < a.Y ? a.Y - s : a.Y, s, s);
-			}
+			Rectangle r = LanviroShapeTool.ShapeBox(shape, a, b);
 			ArrayList list = new ArrayList(pts);
 			if (preview && Multi) list.Add(cur);
 			Point[] ps = (Point[])list.ToArray(typeof(Point));
@@ -228,20 +223,13 @@ namespace Lanviro
 			{
 				case Shape.rectangle:
 				case Shape.square:
-					if (r.Width > 0 && r.Height > 0) path.AddRectangle(r);
-					break;
 				case Shape.oval:
 				case Shape.circle:
-					if (r.Width > 0 && r.Height > 0) path.AddEllipse(r);
+					if (r.Width > 0 && r.Height > 0) LanviroShapeTool.AddBoxShape(path, shape, r, 0, 0);
 					break;
 				case Shape.roundrect:
 					if (r.Width <= 0 || r.Height <= 0) break;
-					int rx = Math.Min(r.Width, 2 * (r.Width / LanviroSetup.roundRectangleFactor + 2)), ry = Math.Min(r.Height, 2 * (r.Height / LanviroSetup.roundRectangleFactor + 2));
-					path.AddArc(r.X, r.Y, rx, ry, 180, 90);
-					path.AddArc(r.Right - rx, r.Y, rx, ry, 270, 90);
-					path.AddArc(r.Right - rx, r.Bottom - ry, rx, ry, 0, 90);
-					path.AddArc(r.X, r.Bottom - ry, rx, ry, 90, 90);
-					path.CloseFigure();
+					LanviroShapeTool.AddBoxShape(path, shape, r, Math.Min(r.Width, 2 * (r.Width / LanviroSetup.roundRectangleFactor + 2)), Math.Min(r.Height, 2 * (r.Height / LanviroSetup.roundRectangleFactor + 2)));
 					break;
 				case Shape.line:
 					if (a != b) path.AddLine(a, b);

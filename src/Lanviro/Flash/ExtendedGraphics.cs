@@ -17,11 +17,7 @@ namespace Lanviro.Flash
 		{
 			float dx = Math.Min(radiusX*2, width), dy = Math.Min(radiusY*2, height);
 			GraphicsPath path = new GraphicsPath();
-			path.AddArc(x, y, dx, dy, 180, 90);
-			path.AddArc(x+width-dx, y, dx, dy, 270, 90);
-			path.AddArc(x+width-dx, y+height-dy, dx, dy, 0, 90);
-			path.AddArc(x, y+height-dy, dx, dy, 90, 90);
-			path.CloseFigure();
+			LanviroShapeTool.AddBoxShape(path, Shape.roundrect, new RectangleF(x, y, width, height), dx, dy);
 			mGraphics.FillPath(brush, path);
 			path.Dispose();
 		}
