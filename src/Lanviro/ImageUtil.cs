@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -18,6 +19,34 @@ namespace Lanviro
 		public static object LoadFromBinaryFile(Stream s)
 		{
 			return s.Length == 0 ? null : new BinaryFormatter().Deserialize(s);
+		}
+
+		/// <summary>
+		/// The pixels of a w x h image joined to seed whose channels, alpha too, are each within tol of the seed's,
+		/// at most max pixels from it either way.
+		/// </summary>
+		internal static bool[] FloodMask(int[] px, int w, int h, Point seed, int tol, int max)
+		{
+			int c0 = px[seed.Y * w + seed.X];
+			bool[] mask = new bool[w * h];
+			Stack<int> todo = new Stack<int>();
+			todo.Push(seed.Y * w + seed.X);
+			mask[seed.Y * w + seed.X] = true;
+			while (todo.Count > 0)
+			{
+				int i = todo.Pop(), x0 = i % w, y0 = i / w;
+				for (int k = 0; k < 4; k++)
+				{
+					int x = x0 + (k == 0 ? -1 : k == 1 ? 1 : 0), y = y0 + (k == 2 ? -1 : k == 3 ? 1 : 0), j = y * w + x;
+					if (x < 0 || y < 0 || x >= w || y >= h || Math.Abs(x - seed.X) > max || Math.Abs(y - seed.Y) > max || mask[j]) continue;
+					bool near = true;
+					for (int shift = 0; shift < 32; shift += 8) near &= Math.Abs(((px[j] >> shift) & 255) - ((c0 >> shift) & 255)) <= tol;
+					if (!near) continue;
+					mask[j] = true;
+					todo.Push(j);
+				}
+			}
+			return mask;
 		}
 	}
 }

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Lanviro.Selection;
@@ -242,30 +240,7 @@ namespace Lanviro
         {
             int w = img.Width, h = img.Height, tol = LanviroSetup.FuzzyTolerance, max = LanviroSetup.FuzzyMaxSize;
             if (seed.X < 0 || seed.Y < 0 || seed.X >= w || seed.Y >= h) return null;
-            int[] px = new int[w * h];
-            BitmapData d = img.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            for (int y = 0; y < h; y++) Marshal.Copy((IntPtr)((long)d.Scan0 + (long)y * d.Stride), px, y * w, w);
-            img.UnlockBits(d);
-            int c0 = px[seed.Y * w + seed.X];
-            bool[] mask = new bool[w * h];
-            Stack<int> todo = new Stack<int>();
-            todo.Push(seed.Y * w + seed.X);
-            mask[seed.Y * w + seed.X] = true;
-            while (todo.Count > 0)
-            {
-                int i = todo.Pop(), x0 = i % w, y0 = i / w;
-                for (int k = 0; k < 4; k++)
-                {
-                    int x = x0 + (k == 0 ? -1 : k == 1 ? 1 : 0), y = y0 + (k == 2 ? -1 : k == 3 ? 1 : 0), j = y * w + x;
-                    if (x < 0 || y < 0 || x >= w || y >= h || Math.Abs(x - seed.X) > max || Math.Abs(y - seed.Y) > max || mask[j]) continue;
-                    bool near = true;
-                    for (int shift = 0; shift < 32; shift += 8) near &= Math.Abs(((px[j] >> shift) & 255) - ((c0 >> shift) & 255)) <= tol;
-                    if (!near) continue;
-                    mask[j] = true;
-                    todo.Push(j);
-                }
-            }
-            return MaskPath(mask, w, h);
+            return MaskPath(ImageUtil.FloodMask(ImageUtil.ReadPixels32(img), w, h, seed, tol, max), w, h);
         }
 
         /// <summary>

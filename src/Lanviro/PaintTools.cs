@@ -562,24 +562,15 @@ namespace Lanviro
 			Begin(p);
 			Layer l = p.CurLayer;
 			int w = l.bmp.Width, h = l.bmp.Height, tol = LanviroSetup.FuzzyTolerance;
-			int[] px = ImageUtil.ReadPixels32(l.bmp);
-			int s0 = px[seed.Y * w + seed.X];
-			bool[] done = new bool[px.Length];
-			Stack todo = new Stack();
-			todo.Push(seed.Y * w + seed.X);
-			Rectangle box = Rectangle.Empty;
-			while (todo.Count > 0)
-			{
-				int i = (int)todo.Pop();
-				if (done[i] || !Near(px[i], s0, tol)) continue;
-				done[i] = true;
-				int x = i % w, y = i / w;
-				box = box.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(box, new Rectangle(x, y, 1, 1));
-				if (x > 0) todo.Push(i - 1);
-				if (x < w - 1) todo.Push(i + 1);
-				if (y > 0) todo.Push(i - w);
-				if (y < h - 1) todo.Push(i + w);
-			}
+			bool[] done = ImageUtil.FloodMask(ImageUtil.ReadPixels32(l.bmp), w, h, seed, tol, int.MaxValue);
+			int left = w, top = h, right = 0, bottom = 0;
+			for (int i = 0; i < done.Length; i++)
+				if (done[i])
+				{
+					left = Math.Min(left, i % w); right = Math.Max(right, i % w + 1);
+					top = Math.Min(top, i / w); bottom = i / w + 1;
+				}
+			Rectangle box = Rectangle.FromLTRB(left, top, right, bottom);
 			box.Offset(l.loc);
 			using (Bitmap src = new Bitmap(w, h, PixelFormat.Format32bppArgb))
 			{
@@ -597,13 +588,6 @@ namespace Lanviro
 				});
 			}
 			p.Changed();
-		}
-
-		private static bool Near(int a, int b, int tol)
-		{
-			for (int s = 0; s < 32; s += 8)
-				if (Math.Abs(((a >> s) & 255) - ((b >> s) & 255)) > tol) return false;
-			return true;
 		}
 
 		private static string PromptText()
