@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Runtime.InteropServices;
 
 namespace Lanviro.Coloring.Filters
 {
@@ -9,19 +8,12 @@ namespace Lanviro.Coloring.Filters
 	{
 		internal static int[] Read(Bitmap b)
 		{
-			int w = b.Width, h = b.Height;
-			int[] p = new int[w * h];
-			BitmapData d = b.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-			for (int y = 0; y < h; y++) Marshal.Copy(d.Scan0 + y * d.Stride, p, y * w, w);
-			b.UnlockBits(d);
-			return p;
+			return ImageUtil.ReadPixels32(b);
 		}
 		internal static Bitmap Write(int[] p, int w, int h)
 		{
 			Bitmap b = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-			BitmapData d = b.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-			for (int y = 0; y < h; y++) Marshal.Copy(p, y * w, d.Scan0 + y * d.Stride, w);
-			b.UnlockBits(d);
+			ImageUtil.WritePixels32(b, p);
 			return b;
 		}
 		internal static int Cl(int v, int n) { return v < 0 ? 0 : v >= n ? n - 1 : v; }
