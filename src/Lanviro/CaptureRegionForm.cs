@@ -79,6 +79,7 @@ namespace Lanviro
 			if (shape == Shape.polygon && pts.Count > 0) outline.Add(mouse);
 			GraphicsPath path = LanviroShapeTool.ShapePath(shape, (Point[])outline.ToArray(typeof(Point)));
 			if (path == null) return;
+			using (path)
 			using (Pen pen = new Pen(Color.Red))
 			{
 				pen.DashStyle = DashStyle.Dash;

@@ -66,17 +66,18 @@ namespace Lanviro
 			if (hk.autoScroll) bmp = ScreenCapture.CaptureActiveWindowScroll();
 			else if (hk.activeWindow) bmp = ScreenCapture.CaptureActiveWindow();
 			else if (hk.FixWidth > 0 && hk.FixHeight > 0)
-				bmp = CaptureRegion(GrabScreen(hk.IncludeCursor), Shape.rectangle, new Point[] { new Point(hk.FixPosX, hk.FixPosY), new Point(hk.FixPosX + hk.FixWidth, hk.FixPosY + hk.FixHeight) });
+				using (Bitmap screen = GrabScreen(hk.IncludeCursor)) bmp = CaptureRegion(screen, Shape.rectangle, new Point[] { new Point(hk.FixPosX, hk.FixPosY), new Point(hk.FixPosX + hk.FixWidth, hk.FixPosY + hk.FixHeight) });
 			else bmp = SelectRegion(hk.CaptureShape, hk.IncludeCursor);
 			if (bmp == null) return;
-			if (hk.OutputImgWidth > 0 && hk.OutputImgHeight > 0) bmp = new Bitmap(bmp, hk.OutputImgWidth, hk.OutputImgHeight);
+			if (hk.OutputImgWidth > 0 && hk.OutputImgHeight > 0)
+				using (Bitmap captured = bmp) bmp = new Bitmap(captured, hk.OutputImgWidth, hk.OutputImgHeight);
 			if (hk.NewPanel || hk.Program == null || hk.Program.Trim().Length == 0)
 			{
 				DeliverCapture(bmp, !LanviroSetup.CaptureAsNewLayer);
 				return;
 			}
 			string file = Path.Combine(Path.GetTempPath(), "capture" + DateTime.Now.Ticks + ".png");
-			bmp.Save(file, ImageFormat.Png);
+			using (bmp) bmp.Save(file, ImageFormat.Png);
 			try
 			{
 				Process.Start(hk.Program, "\"" + file + "\"");
@@ -100,6 +101,7 @@ namespace Lanviro
 		{
 			Bitmap screen = GrabScreen(withCursor);
 			if (shape == Shape.unknown) return screen;
+			using (screen)
 			using (CaptureRegionForm f = new CaptureRegionForm(screen, shape))
 				return f.ShowDialog() == DialogResult.OK ? CaptureRegion(screen, shape, f.Points) : null;
 		}
@@ -114,10 +116,12 @@ namespace Lanviro
 			Rectangle r = path == null ? Rectangle.Empty : Rectangle.Intersect(Rectangle.Ceiling(path.GetBounds()), new Rectangle(Point.Empty, screen.Size));
 			if (r.Width < 1 || r.Height < 1)
 			{
+				if (path != null) path.Dispose();
 				MessageBox.Show(LanviroSetup.Translate("The region is empty: drag a box, or mark three points or more."), LanviroSetup.SoftwareTitle);
 				return null;
 			}
 			Bitmap bmp = new Bitmap(r.Width, r.Height, PixelFormat.Format32bppArgb);
+			using (path)
 			using (Graphics g = Graphics.FromImage(bmp))
 			{
 				g.TranslateTransform(-r.X, -r.Y);
@@ -184,7 +188,7 @@ namespace Lanviro
 
 		private void notifyColorItem_Click(object sender, System.EventArgs e)
 		{
-			Bitmap screen = GrabScreen(false);
+			using (Bitmap screen = GrabScreen(false))
 			using (CaptureRegionForm f = new CaptureRegionForm(screen, Shape.point))
 				if (f.ShowDialog() == DialogResult.OK) SetPaintColor(screen.GetPixel(f.Points[0].X, f.Points[0].Y));
 		}
