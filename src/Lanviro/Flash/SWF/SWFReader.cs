@@ -56,7 +56,10 @@ namespace Lanviro.Flash.SWF
 				{
 					bitBuf = stream.ReadByte();
 					if(bitBuf < 0)
+					{
+						Close();
 						throw new EndOfStreamException(path);
+					}
 					bitPos = 8;
 				}
 				bitPos--;
