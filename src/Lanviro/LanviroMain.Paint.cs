@@ -241,7 +241,7 @@ namespace Lanviro
         /// </summary>
         internal Color ToolColor(bool other)
         {
-            return other ? (activeColorPanelCheck.Checked ? colorLable.BackColor : secColorLable.BackColor) : PaintColor;
+            return other ? (ActiveColorLabel == colorLable ? secColorLable : colorLable).BackColor : PaintColor;
         }
 
         /// <summary>
@@ -368,7 +368,9 @@ namespace Lanviro
         /// </summary>
         internal void AddTextureImage(string file)
         {
-            if (LoadImage(file) == null) return;
+            Bitmap b = LoadImage(file);
+            if (b == null) return;
+            b.Dispose();
             Directory.CreateDirectory(LanviroSetup.TextureDir);
             try
             {

@@ -535,7 +535,7 @@ namespace Lanviro
 			bool inside = lp.X >= 0 && lp.Y >= 0 && lp.X < l.bmp.Width && lp.Y < l.bmp.Height;
 			if (kind == ClickKind.ColorPicker)
 			{
-				if (inside) main.SetPaintColor(Color.FromArgb(l.bmp.GetPixel(lp.X, lp.Y).ToArgb() | unchecked((int)0xFF000000)));
+				if (inside) main.SetPaintColor(l.bmp.GetPixel(lp.X, lp.Y));
 			}
 			else if (kind == ClickKind.BucketFill)
 			{
