@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Lanviro.Selection;
@@ -93,35 +91,22 @@ namespace Lanviro
             internal GraphicsPath Outline(bool preview)
             {
                 if (pts.Count == 0 || (preview && !dragging && shape != Shape.polygon)) return null;
-                GraphicsPath p = new GraphicsPath();
+                GraphicsPath p;
                 if (shape == Shape.polygon || shape == Shape.freehand)
                 {
                     List<Point> v = new List<Point>();
                     foreach (Point q in pts) if (v.Count == 0 || v[v.Count - 1] != q) v.Add(q);
                     if (preview && shape == Shape.polygon && v[v.Count - 1] != cur) v.Add(cur);
                     if (v.Count < 3) return null;
+                    p = new GraphicsPath();
                     p.AddPolygon(v.ToArray());
                     return p;
                 }
-                Point a = pts[0];
-                Rectangle r = Rectangle.FromLTRB(Math.Min(a.X, cur.X), Math.Min(a.Y, cur.Y), Math.Max(a.X, cur.X), Math.Max(a.Y, cur.Y));
-                if (shape == Shape.square || shape == Shape.circle)
-                {
-                    int s = Math.Max(r.Width, r.Height);
-                    r = new Rectangle(cur.X < a.X ? a.X - s : a.X, cur.Y < a.Y ? a.Y - s : a.Y, s, s);
-                }
+                Rectangle r = LanviroShapeTool.ShapeBox(shape, pts[0], cur);
                 if (r.Width < 1 || r.Height < 1) return null;
                 int d = Math.Min(r.Width, r.Height) / 2;
-                if (shape == Shape.oval || shape == Shape.circle) p.AddEllipse(r);
-                else if (shape == Shape.roundrect && d >= 2)
-                {
-                    p.AddArc(r.X, r.Y, d, d, 180, 90);
-                    p.AddArc(r.Right - d, r.Y, d, d, 270, 90);
-                    p.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90);
-                    p.AddArc(r.X, r.Bottom - d, d, d, 90, 90);
-                    p.CloseFigure();
-                }
-                else p.AddRectangle(r);
+                p = new GraphicsPath();
+                LanviroShapeTool.AddBoxShape(p, shape == Shape.roundrect && d < 2 ? Shape.rectangle : shape, r, d, d);
                 return p;
             }
         }
@@ -255,30 +240,7 @@ namespace Lanviro
         {
             int w = img.Width, h = img.Height, tol = LanviroSetup.FuzzyTolerance, max = LanviroSetup.FuzzyMaxSize;
             if (seed.X < 0 || seed.Y < 0 || seed.X >= w || seed.Y >= h) return null;
-            int[] px = new int[w * h];
-            BitmapData d = img.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            for (int y = 0; y < h; y++) Marshal.Copy((IntPtr)((long)d.Scan0 + (long)y * d.Stride), px, y * w, w);
-            img.UnlockBits(d);
-            int c0 = px[seed.Y * w + seed.X];
-            bool[] mask = new bool[w * h];
-            Stack<int> todo = new Stack<int>();
-            todo.Push(seed.Y * w + seed.X);
-            mask[seed.Y * w + seed.X] = true;
-            while (todo.Count > 0)
-            {
-                int i = todo.Pop(), x0 = i % w, y0 = i / w;
-                for (int k = 0; k < 4; k++)
-                {
-                    int x = x0 + (k == 0 ? -1 : k == 1 ? 1 : 0), y = y0 + (k == 2 ? -1 : k == 3 ? 1 : 0), j = y * w + x;
-                    if (x < 0 || y < 0 || x >= w || y >= h || Math.Abs(x - seed.X) > max || Math.Abs(y - seed.Y) > max || mask[j]) continue;
-                    bool near = true;
-                    for (int shift = 0; shift < 32; shift += 8) near &= Math.Abs(((px[j] >> shift) & 255) - ((c0 >> shift) & 255)) <= tol;
-                    if (!near) continue;
-                    mask[j] = true;
-                    todo.Push(j);
-                }
-            }
-            return MaskPath(mask, w, h);
+            return MaskPath(ImageUtil.FloodMask(ImageUtil.ReadPixels32(img), w, h, seed, tol, max), w, h);
         }
 
         /// <summary>

@@ -215,12 +215,7 @@ namespace Lanviro
 		{
 			GraphicsPath path = new GraphicsPath();
 			Point a = (Point)pts[0], b = cur;
-			Rectangle r = Rectangle.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
-			if (shape == Shape.square || shape == Shape.circle)
-			{
-				int s = Math.Max(r.Width, r.Height);
-				r = new Rectangle(b.X < a.X ? a.X - s : a.X, b.Y < a.Y ? a.Y - s : a.Y, s, s);
-			}
+			Rectangle r = LanviroShapeTool.ShapeBox(shape, a, b);
 			ArrayList list = new ArrayList(pts);
 			if (preview && Multi) list.Add(cur);
 			Point[] ps = (Point[])list.ToArray(typeof(Point));
@@ -228,20 +223,13 @@ namespace Lanviro
 			{
 				case Shape.rectangle:
 				case Shape.square:
-					if (r.Width > 0 && r.Height > 0) path.AddRectangle(r);
-					break;
 				case Shape.oval:
 				case Shape.circle:
-					if (r.Width > 0 && r.Height > 0) path.AddEllipse(r);
+					if (r.Width > 0 && r.Height > 0) LanviroShapeTool.AddBoxShape(path, shape, r, 0, 0);
 					break;
 				case Shape.roundrect:
 					if (r.Width <= 0 || r.Height <= 0) break;
-					int rx = Math.Min(r.Width, 2 * (r.Width / LanviroSetup.roundRectangleFactor + 2)), ry = Math.Min(r.Height, 2 * (r.Height / LanviroSetup.roundRectangleFactor + 2));
-					path.AddArc(r.X, r.Y, rx, ry, 180, 90);
-					path.AddArc(r.Right - rx, r.Y, rx, ry, 270, 90);
-					path.AddArc(r.Right - rx, r.Bottom - ry, rx, ry, 0, 90);
-					path.AddArc(r.X, r.Bottom - ry, rx, ry, 90, 90);
-					path.CloseFigure();
+					LanviroShapeTool.AddBoxShape(path, shape, r, Math.Min(r.Width, 2 * (r.Width / LanviroSetup.roundRectangleFactor + 2)), Math.Min(r.Height, 2 * (r.Height / LanviroSetup.roundRectangleFactor + 2)));
 					break;
 				case Shape.line:
 					if (a != b) path.AddLine(a, b);
@@ -547,7 +535,7 @@ namespace Lanviro
 			bool inside = lp.X >= 0 && lp.Y >= 0 && lp.X < l.bmp.Width && lp.Y < l.bmp.Height;
 			if (kind == ClickKind.ColorPicker)
 			{
-				if (inside) main.SetPaintColor(Color.FromArgb(l.bmp.GetPixel(lp.X, lp.Y).ToArgb() | unchecked((int)0xFF000000)));
+				if (inside) main.SetPaintColor(l.bmp.GetPixel(lp.X, lp.Y));
 			}
 			else if (kind == ClickKind.BucketFill)
 			{
@@ -574,24 +562,15 @@ namespace Lanviro
 			Begin(p);
 			Layer l = p.CurLayer;
 			int w = l.bmp.Width, h = l.bmp.Height, tol = LanviroSetup.FuzzyTolerance;
-			int[] px = ImageUtil.ReadPixels32(l.bmp);
-			int s0 = px[seed.Y * w + seed.X];
-			bool[] done = new bool[px.Length];
-			Stack todo = new Stack();
-			todo.Push(seed.Y * w + seed.X);
-			Rectangle box = Rectangle.Empty;
-			while (todo.Count > 0)
-			{
-				int i = (int)todo.Pop();
-				if (done[i] || !Near(px[i], s0, tol)) continue;
-				done[i] = true;
-				int x = i % w, y = i / w;
-				box = box.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(box, new Rectangle(x, y, 1, 1));
-				if (x > 0) todo.Push(i - 1);
-				if (x < w - 1) todo.Push(i + 1);
-				if (y > 0) todo.Push(i - w);
-				if (y < h - 1) todo.Push(i + w);
-			}
+			bool[] done = ImageUtil.FloodMask(ImageUtil.ReadPixels32(l.bmp), w, h, seed, tol, int.MaxValue);
+			int left = w, top = h, right = 0, bottom = 0;
+			for (int i = 0; i < done.Length; i++)
+				if (done[i])
+				{
+					left = Math.Min(left, i % w); right = Math.Max(right, i % w + 1);
+					top = Math.Min(top, i / w); bottom = i / w + 1;
+				}
+			Rectangle box = Rectangle.FromLTRB(left, top, right, bottom);
 			box.Offset(l.loc);
 			using (Bitmap src = new Bitmap(w, h, PixelFormat.Format32bppArgb))
 			{
@@ -609,13 +588,6 @@ namespace Lanviro
 				});
 			}
 			p.Changed();
-		}
-
-		private static bool Near(int a, int b, int tol)
-		{
-			for (int s = 0; s < 32; s += 8)
-				if (Math.Abs(((a >> s) & 255) - ((b >> s) & 255)) > tol) return false;
-			return true;
 		}
 
 		private static string PromptText()
