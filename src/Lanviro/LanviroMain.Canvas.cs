@@ -180,7 +180,9 @@ namespace Lanviro
             int index = Array.IndexOf(MdiChildren, panel);
             if (panel != null && !panel.IsDisposed && MdiChildren.Length == thumbImageItemPanel.Items.Count && index >= 0)
             {
-                ((DevComponents.DotNetBar.ButtonItem)thumbImageItemPanel.Items[index]).Image = new Bitmap(panel.Composite, thumbImageList.ImageSize);
+                DevComponents.DotNetBar.ButtonItem thumb = (DevComponents.DotNetBar.ButtonItem)thumbImageItemPanel.Items[index];
+                if (thumb.Image != null) thumb.Image.Dispose();
+                thumb.Image = new Bitmap(panel.Composite, thumbImageList.ImageSize);
                 thumbImageItemPanel.Invalidate();
                 return;
             }

@@ -307,7 +307,7 @@ namespace Lanviro
             if (p == null) return;
             Color c = p.CurLayer.layerProp.TPColor;
             if (c.IsEmpty) ReportLayer("The current layer has no transparent color.");
-            else (activeColorPanelCheck.Checked ? secColorLable : colorLable).BackColor = Color.FromArgb(255, c);
+            else SetPaintColor(c);
         }
 
         // L11
