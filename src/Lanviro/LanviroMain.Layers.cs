@@ -86,29 +86,13 @@ namespace Lanviro
             return null;
         }
 
-        internal static int[] GetPixels(Bitmap b)
-        {
-            BitmapData data = b.LockBits(new Rectangle(0, 0, b.Width, b.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            int[] px = new int[b.Width * b.Height];
-            System.Runtime.InteropServices.Marshal.Copy(data.Scan0, px, 0, px.Length);
-            b.UnlockBits(data);
-            return px;
-        }
-
-        internal static void SetPixels(Bitmap b, int[] px)
-        {
-            BitmapData data = b.LockBits(new Rectangle(0, 0, b.Width, b.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-            System.Runtime.InteropServices.Marshal.Copy(px, 0, data.Scan0, px.Length);
-            b.UnlockBits(data);
-        }
-
         /// <summary>
         /// The image scaled to w x h by bilinear filtering of alpha-weighted colours, edges clamped (no faded border).
         /// </summary>
         internal static Bitmap Resample(Bitmap src, int w, int h)
         {
             int sw = src.Width, sh = src.Height;
-            int[] s = GetPixels(src), d = new int[w * h];
+            int[] s = ImageUtil.ReadPixels32(src), d = new int[w * h];
             for (int y = 0; y < h; y++)
             {
                 double fy = Math.Min(sh - 1, Math.Max(0, (y + 0.5) * sh / h - 0.5)), ty = fy - (int)fy;
@@ -131,7 +115,7 @@ namespace Lanviro
                 }
             }
             Bitmap result = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-            SetPixels(result, d);
+            ImageUtil.WritePixels32(result, d);
             return result;
         }
 
@@ -280,14 +264,14 @@ namespace Lanviro
             double a = angle * Math.PI / 180, c = Math.Abs(Math.Cos(a)), s = Math.Abs(Math.Sin(a));
             int w = l.bmp.Width, h = l.bmp.Height;
             int nw = (int)Math.Ceiling(w * c + h * s - 1e-6), nh = (int)Math.Ceiling(w * s + h * c - 1e-6);
-            Bitmap b = new Bitmap(nw, nh, PixelFormat.Format32bppArgb);
+            Bitmap b;
             int q = ((int)angle % 360 + 360) % 360;
             if (angle == (int)angle && q % 90 == 0)
             {
                 b = PhotoPanel.To32(l.bmp);
                 b.RotateFlip(q == 90 ? RotateFlipType.Rotate90FlipNone : q == 180 ? RotateFlipType.Rotate180FlipNone : q == 270 ? RotateFlipType.Rotate270FlipNone : RotateFlipType.RotateNoneFlipNone);
             }
-            else using (Graphics g = Graphics.FromImage(b))
+            else using (Graphics g = Graphics.FromImage(b = new Bitmap(nw, nh, PixelFormat.Format32bppArgb)))
             {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 g.TranslateTransform(nw / 2f, nh / 2f);
@@ -326,7 +310,7 @@ namespace Lanviro
         {
             LayerProperty lp = l.layerProp;
             p.SaveUndo();
-            int[] px = GetPixels(l.bmp);
+            int[] px = ImageUtil.ReadPixels32(l.bmp);
             int count = 0;
             for (int i = 0; i < px.Length; i++)
             {
@@ -338,7 +322,7 @@ namespace Lanviro
                     count++;
                 }
             }
-            SetPixels(l.bmp, px);
+            ImageUtil.WritePixels32(l.bmp, px);
             p.Changed();
             return count;
         }
@@ -447,12 +431,12 @@ namespace Lanviro
                 order[j] = t;
             }
             int w = l.bmp.Width;
-            int[] src = GetPixels(l.bmp), px = (int[])src.Clone();
+            int[] src = ImageUtil.ReadPixels32(l.bmp), px = (int[])src.Clone();
             for (int i = 0; i < order.Length; i++)
                 for (int y = 0; y < th; y++)
                     Array.Copy(src, (order[i] / n * th + y) * w + order[i] % n * tw, px, (i / n * th + y) * w + i % n * tw, tw);
             p.SaveUndo();
-            SetPixels(l.bmp, px);
+            ImageUtil.WritePixels32(l.bmp, px);
             p.Changed();
             return true;
         }

@@ -86,9 +86,7 @@ namespace Lanviro
 			LayerProperty p = layerProp;
 			if (p.Opacity < 255 || !p.TPColor.IsEmpty)
 			{
-				BitmapData data = result.LockBits(new Rectangle(0, 0, result.Width, result.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
-				int[] px = new int[result.Width * result.Height];
-				System.Runtime.InteropServices.Marshal.Copy(data.Scan0, px, 0, px.Length);
+				int[] px = ImageUtil.ReadPixels32(result);
 				for (int i = 0; i < px.Length; i++)
 				{
 					Color c = Color.FromArgb(px[i]);
@@ -98,8 +96,7 @@ namespace Lanviro
 						a = 0;
 					px[i] = (a << 24) | (px[i] & 0xFFFFFF);
 				}
-				System.Runtime.InteropServices.Marshal.Copy(px, 0, data.Scan0, px.Length);
-				result.UnlockBits(data);
+				ImageUtil.WritePixels32(result, px);
 			}
 			return new LayerImageWrapper(result, loc, true);
 		}
