@@ -163,12 +163,17 @@ namespace Lanviro
 			{
 				Layer layer = (Layer)Layers[i];
 				if ((only >= 0 && i != only) || (layer.layerProp.Hide && !withHidden && only < 0)) continue;
-				using (Bitmap img = layer.GetTransformedImg().bmp)
-				{
-					BlendOnto(result, img, layer.loc, layer.Blend);
-				}
+				DrawLayer(result, layer);
 			}
 			return result;
+		}
+
+		private static void DrawLayer(Bitmap result, Layer layer)
+		{
+			using (Bitmap img = layer.GetTransformedImg().bmp)
+			{
+				BlendOnto(result, img, layer.loc, layer.Blend);
+			}
 		}
 
 		public Bitmap getUnZoomedImageSingle(int i)
@@ -188,10 +193,17 @@ namespace Lanviro
 			return all;
 		}
 
+		/// <summary>
+		/// getUnZoomedImageOverlay of every layer; each is the one below with its own layer drawn on.
+		/// </summary>
 		public Bitmap[] getUnzoomedImageOverlayAll()
 		{
 			Bitmap[] all = new Bitmap[Layers.Count];
-			for (int i = 0; i < all.Length; i++) all[i] = getUnZoomedImageOverlay(i);
+			for (int i = 0; i < all.Length; i++)
+			{
+				all[i] = i == 0 ? new Bitmap(bgSize.Width, bgSize.Height, PixelFormat.Format32bppArgb) : (Bitmap)all[i - 1].Clone();
+				if (!GetLayer(i).layerProp.Hide) DrawLayer(all[i], GetLayer(i));
+			}
 			return all;
 		}
 
@@ -306,7 +318,7 @@ namespace Lanviro
 			nextLayerID = 0;
 			foreach (Layer layer in Layers) nextLayerID = Math.Max(nextLayerID, layer.layerProp.ID + 1);
 			if (d.size != bgSize) SetBgImageSize(d.size);
-			Changed();
+			else Changed();
 		}
 
 		private byte[] TakeSnapshot()
