@@ -180,7 +180,10 @@ namespace Lanviro
             int index = Array.IndexOf(MdiChildren, panel);
             if (panel != null && !panel.IsDisposed && MdiChildren.Length == thumbImageItemPanel.Items.Count && index >= 0)
             {
-                ((DevComponents.DotNetBar.ButtonItem)thumbImageItemPanel.Items[index]).Image = new Bitmap(panel.Composite, thumbImageList.ImageSize);
+                DevComponents.DotNetBar.ButtonItem it = (DevComponents.DotNetBar.ButtonItem)thumbImageItemPanel.Items[index];
+                Image old = it.Image;
+                it.Image = new Bitmap(panel.Composite, thumbImageList.ImageSize);
+                old.Dispose();
                 thumbImageItemPanel.Invalidate();
                 return;
             }

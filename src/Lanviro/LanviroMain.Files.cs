@@ -144,7 +144,7 @@ namespace Lanviro
                     else if (ext == ".psd")
                         panel = NewPanel(new CPSD(fs).Composite, file);
                     else
-                        panel = OpenBitmap(new Bitmap(fs), file);
+                        using (Bitmap bmp = new Bitmap(fs)) panel = OpenBitmap(bmp, file);
                 }
             }
             catch (Exception ex)
@@ -164,7 +164,7 @@ namespace Lanviro
             FrameDimension time = new FrameDimension(FrameDimension.Time.Guid);
             int frames = Array.IndexOf(bmp.FrameDimensionsList, time.Guid) >= 0 ? bmp.GetFrameCount(time) : 1;
             bmp.SelectActiveFrame(time.Guid == bmp.FrameDimensionsList[0] ? time : FrameDimension.Page, 0);
-            PhotoPanel panel = NewPanel(PhotoPanel.To32(bmp), file);
+            PhotoPanel panel = NewPanel(bmp, file);
             for (int i = 1; i < frames; i++)
             {
                 bmp.SelectActiveFrame(time, i);

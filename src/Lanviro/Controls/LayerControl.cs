@@ -50,6 +50,7 @@ namespace Lanviro.Controls
 		public void ShowLayers(PhotoPanel p)
 		{
 			panel = p;
+			foreach (PhotoPanel old in new ArrayList(checks.Keys)) if (old.IsDisposed) checks.Remove(old);
 			filling = true;
 			list.BeginUpdate();
 			list.Items.Clear();
