@@ -17,7 +17,7 @@ namespace SimplePsd
 			if (new string(r.ReadChars(4)) != "8BPS" || BE16(r) != 1) throw new ArgumentException("not a PSD file");
 			r.ReadBytes(6);
 			int channels = BE16(r), height = BE32(r), width = BE32(r), depth = BE16(r), mode = BE16(r);
-			if (depth != 8 || (mode != 3 && mode != 1)) throw new ArgumentException("only 8-bit RGB and grayscale PSD files are read");
+			if (depth != 8 || (mode != 3 && mode != 1) || channels < mode) throw new ArgumentException("only 8-bit RGB and grayscale PSD files are read");
 			for (int i = 0; i < 3; i++) r.ReadBytes(BE32(r));
 			int compression = BE16(r);
 			byte[][] planes = new byte[channels][];
@@ -31,12 +31,13 @@ namespace SimplePsd
 					while (n < planes[c].Length)
 					{
 						int len = (sbyte)r.ReadByte();
+						if (len != -128 && n + Math.Abs(len) + 1 > planes[c].Length) throw new ArgumentException("corrupt PSD image data");
 						if (len >= 0) { r.Read(planes[c], n, len + 1); n += len + 1; }
 						else if (len != -128) { byte b = r.ReadByte(); for (int k = 0; k < 1 - len; k++) planes[c][n++] = b; }
 					}
 				}
 			}
-			else for (int c = 0; c < channels; c++) planes[c] = r.ReadBytes(width * height);
+			else for (int c = 0; c < channels; c++) if ((planes[c] = r.ReadBytes(width * height)).Length < width * height) throw new EndOfStreamException();
 			Composite = new Bitmap(width, height, PixelFormat.Format32bppArgb);
 			BitmapData data = Composite.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
 			int[] px = new int[width * height];
