@@ -80,11 +80,11 @@ namespace Lanviro.Tests
         public void OpenSelectedImagesThroughTheThumbnailDialog()
         {
             string dir = ImageDir();
-            LanviroSetup.LastOpenDir = dir;
             ImageOpenFileDialog d = LanviroSetup.ThumbOpenDialogPlug;
             using (LanviroMain main = FormDriver.Open())
             using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer())
             {
+                LanviroSetup.LastOpenDir = dir;
                 t.Interval = 100;
                 t.Tick += delegate
                 {

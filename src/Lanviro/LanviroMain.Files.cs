@@ -254,7 +254,7 @@ namespace Lanviro
         }
 
         /// <summary>
-        /// An icon with one PNG image for each size chosen in the output setup.
+        /// An icon with one 32-bit image for each size chosen in the output setup.
         /// </summary>
         internal static void SaveIcon(Bitmap bmp, Stream s)
         {
@@ -264,9 +264,19 @@ namespace Lanviro
             for (int i = 0; i < sizes.Length; i++)
             {
                 if (!chosen[i]) continue;
+                int n = sizes[i], maskRow = (n + 31) / 32 * 4;
                 MemoryStream ms = new MemoryStream();
-                using (Bitmap icon = new Bitmap(bmp, sizes[i], sizes[i])) icon.Save(ms, ImageFormat.Png);
-                images.Add(new object[] { sizes[i], ms.ToArray() });
+                BinaryWriter dib = new BinaryWriter(ms);
+                dib.Write(40); dib.Write(n); dib.Write(2 * n); dib.Write((short)1); dib.Write((short)32);
+                dib.Write(0); dib.Write(n * n * 4 + n * maskRow); dib.Write(0); dib.Write(0); dib.Write(0); dib.Write(0);
+                using (Bitmap icon = ImageUtil.ResizeBitmap(bmp, n, n, false))
+                {
+                    int[] px = ImageUtil.ReadPixels32(icon);
+                    for (int y = n - 1; y >= 0; y--)
+                        for (int x = 0; x < n; x++) dib.Write(px[y * n + x]);
+                }
+                dib.Write(new byte[n * maskRow]);
+                images.Add(new object[] { n, ms.ToArray() });
             }
             BinaryWriter w = new BinaryWriter(s);
             w.Write((short)0); w.Write((short)1); w.Write((short)images.Count);
