@@ -162,6 +162,24 @@ namespace Lanviro.Tests
         }
 
         [Fact]
+        public void AfterModeAndYMode()
+        {
+            using (LanviroMain m = FormDriver.Open())
+            {
+                PhotoPanel p = Canvas(m, Color.White);
+                m.SetModes(false, false);
+                FormDriver.Click(m, "solidPen");
+                Mouse(p, "OnMouseDown", new Point(20, 10));
+                Mouse(p, "OnMouseMove", new Point(60, 40));
+                Assert.True(Px(p, 20, 25).R == 255 && p.Composite.GetPixel(20, 25).R < 50 && p.Composite.GetPixel(40, 25).R == 255);
+                Mouse(p, "OnMouseMove", new Point(70, 60));
+                Mouse(p, "OnMouseUp", new Point(5, 60));
+                Assert.True(Px(p, 20, 25).R < 50 && Px(p, 20, 55).R < 50 && Px(p, 40, 25).R == 255 && Px(p, 60, 40).R == 255);
+                Assert.True(p.Undo() && !p.Undo() && Px(p, 20, 25).R == 255);
+            }
+        }
+
+        [Fact]
         public void AirbrushSizePressureAndSparseness()
         {
             using (LanviroMain m = FormDriver.Open())

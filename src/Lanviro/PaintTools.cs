@@ -20,6 +20,10 @@ namespace Lanviro
 		protected Point last;
 		protected static Random rnd = new Random();
 		private bool[] mask;
+		private Point press;
+		private bool stroking;
+		// the copy of the layer a stroke paints on in After mode, swapped in at mouse-up
+		private Bitmap copy;
 
 		protected PaintTool(LanviroMain main, Cursor cursor)
 		{
@@ -36,21 +40,32 @@ namespace Lanviro
 				return;
 			}
 			down = true;
-			last = pt;
+			last = press = pt;
 			Down(p, pt);
 		}
 
 		public void MouseMove(PhotoPanel p, Point pt, MouseButtons button)
 		{
 			if (p.canvas.Cursor != cursor) p.canvas.Cursor = cursor;
+			if (down && !main.DrawXY) pt.X = press.X;
 			Move(p, pt, down && button == MouseButtons.Left);
 		}
 
 		public void MouseUp(PhotoPanel p, Point pt, MouseButtons button)
 		{
 			if (!down) return;
+			if (!main.DrawXY) pt.X = press.X;
 			down = false;
 			Up(p, pt);
+			if (!stroking) return;
+			stroking = false;
+			if (copy != null)
+			{
+				p.CurLayer.bmp.Dispose();
+				p.CurLayer.bmp = copy;
+				copy = null;
+			}
+			p.Changed();
 		}
 
 		public virtual void DoubleClick(PhotoPanel p, Point pt) { }
@@ -83,12 +98,30 @@ namespace Lanviro
 		}
 
 		/// <summary>
-		/// Graphics on the current layer in image coordinates, clipped to the selection.
+		/// Begins a stroke of a live tool: in After mode it paints on a copy of the layer; mouse-up applies it.
 		/// </summary>
-		protected static Graphics LayerGraphics(PhotoPanel p)
+		protected void BeginStroke(PhotoPanel p)
+		{
+			Begin(p);
+			stroking = true;
+			if (!main.ApplyInstant) copy = (Bitmap)p.CurLayer.bmp.Clone();
+		}
+
+		/// <summary>
+		/// Shows the stroke so far on the canvas only; mouse-up tells the main form.
+		/// </summary>
+		protected void ShowStroke(PhotoPanel p)
+		{
+			p.StrokeChanged(copy);
+		}
+
+		/// <summary>
+		/// Graphics on the current layer (or its stroke copy) in image coordinates, clipped to the selection.
+		/// </summary>
+		protected Graphics LayerGraphics(PhotoPanel p)
 		{
 			Layer l = p.CurLayer;
-			Graphics g = Graphics.FromImage(l.bmp);
+			Graphics g = Graphics.FromImage(copy ?? l.bmp);
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			g.TranslateTransform(-l.loc.X, -l.loc.Y);
 			if (p.Selection != null) g.SetClip(p.Selection);
@@ -103,21 +136,22 @@ namespace Lanviro
 		protected void EachPixel(PhotoPanel p, Rectangle r, PixelFunc f)
 		{
 			Layer l = p.CurLayer;
+			Bitmap b = copy ?? l.bmp;
 			r.Offset(-l.loc.X, -l.loc.Y);
-			r.Intersect(new Rectangle(Point.Empty, l.bmp.Size));
+			r.Intersect(new Rectangle(Point.Empty, b.Size));
 			if (r.Width <= 0 || r.Height <= 0) return;
 			// the whole bitmap is locked: libgdiplus writes a locked part back to the wrong place
-			BitmapData bd = l.bmp.LockBits(new Rectangle(Point.Empty, l.bmp.Size), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+			BitmapData bd = b.LockBits(new Rectangle(Point.Empty, b.Size), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			int[] row = new int[r.Width];
 			for (int y = 0; y < r.Height; y++)
 			{
 				IntPtr ptr = new IntPtr(bd.Scan0.ToInt64() + (long)(r.Y + y) * bd.Stride + r.X * 4);
 				Marshal.Copy(ptr, row, 0, r.Width);
 				for (int x = 0; x < r.Width; x++)
-					if (mask == null || mask[(r.Y + y) * l.bmp.Width + r.X + x]) row[x] = f(r.X + x + l.loc.X, r.Y + y + l.loc.Y, row[x]);
+					if (mask == null || mask[(r.Y + y) * b.Width + r.X + x]) row[x] = f(r.X + x + l.loc.X, r.Y + y + l.loc.Y, row[x]);
 				Marshal.Copy(row, 0, ptr, r.Width);
 			}
-			l.bmp.UnlockBits(bd);
+			b.UnlockBits(bd);
 		}
 
 		/// <summary>
@@ -279,7 +313,7 @@ namespace Lanviro
 
 		protected override void Down(PhotoPanel p, Point pt)
 		{
-			Begin(p);
+			BeginStroke(p);
 			pts.Clear();
 			pts.Add(pt);
 			Segment(p, pt, pt);
@@ -312,7 +346,7 @@ namespace Lanviro
 					g.DrawLine(pn, a, b);
 				}
 			}
-			p.Changed();
+			ShowStroke(p);
 		}
 
 		protected override void Up(PhotoPanel p, Point pt)
@@ -350,7 +384,6 @@ namespace Lanviro
 					}
 				}
 			}
-			p.Changed();
 		}
 
 		// channel c shaded by t: 0 black, 128 itself, 255 white
@@ -406,7 +439,7 @@ namespace Lanviro
 				MessageBox.Show(LanviroSetup.Translate("Please choose a brush image first."), LanviroSetup.SoftwareTitle);
 				return;
 			}
-			Begin(p);
+			BeginStroke(p);
 			if (kind == DabKind.ShapeBrush) main.brushPanel.RefreshPreviewImage();
 			if (kind == DabKind.Smudge)
 			{
@@ -417,7 +450,7 @@ namespace Lanviro
 			}
 			Dab(p, pt);
 			stamped = pt;
-			p.Changed();
+			ShowStroke(p);
 		}
 
 		protected override void Move(PhotoPanel p, Point pt, bool drag)
@@ -432,7 +465,7 @@ namespace Lanviro
 			else if (kind == DabKind.AirBrush) Dab(p, pt);
 			else foreach (Point q in Steps(last, pt, Math.Max(1, Math.Min(DabSize.Width, DabSize.Height) / 4))) Dab(p, q);
 			last = pt;
-			p.Changed();
+			ShowStroke(p);
 		}
 
 		private Rectangle DabRect(Point pt)

@@ -137,10 +137,27 @@ namespace Lanviro
 		/// </summary>
 		public void Changed()
 		{
+			StrokeChanged(null);
+			if (main != null) main.OnCanvasChanged(this);
+		}
+
+		/// <summary>
+		/// The light refresh during a stroke: recomposite and repaint the canvas only. shown, if not null, stands
+		/// in for the current layer's bitmap in the composite.
+		/// </summary>
+		public void StrokeChanged(Bitmap shown)
+		{
 			if (composite != null) composite.Dispose();
 			composite = null;
+			Layer l = CurLayer;
+			if (shown != null && l != null)
+			{
+				Bitmap b = l.bmp;
+				l.bmp = shown;
+				composite = Compose(Layers.Count - 1, false, -1);
+				l.bmp = b;
+			}
 			canvas.Invalidate();
-			if (main != null) main.OnCanvasChanged(this);
 		}
 
 		public Bitmap Composite
