@@ -53,7 +53,7 @@ namespace Lanviro
                 TextureImageList.Images.Add(Swatch((HatchStyle)i));
             }
             ImageBrushControlPanel.Visible = false;
-            foreach (Control c in new Control[] { DrawShapeControlPanel, AirBrushControlPanel, EraserControlPanel, TextControlPanel })
+            foreach (Control c in new Control[] { DrawShapeControlPanel, AirBrushControlPanel, EraserControlPanel, TextControlPanel, SelectionContrlPanel, FuzzyContrlPanel })
                 DynamicPanel.Controls.Add(c);
             VerticalDynamicPanel.Controls.Add(TexturePanel);
             VerticalDynamicPanel.Controls.Add(advTextControlPanel);

@@ -91,7 +91,7 @@ namespace Lanviro
             this.SelectionCombineModeLB.Text = "mode:";
             this.FuzzyContrlPanel.BackColor = optionBack;
             this.FuzzyContrlPanel.Controls.Add(this.FuzzySelectionControlGroup);
-            this.FuzzyContrlPanel.Location = new System.Drawing.Point(244, 30);
+            this.FuzzyContrlPanel.Location = new System.Drawing.Point(244, 0);
             this.FuzzyContrlPanel.Name = "FuzzyContrlPanel";
             this.FuzzyContrlPanel.Size = new System.Drawing.Size(140, 36);
             this.FuzzyContrlPanel.TabIndex = 6;
@@ -578,10 +578,7 @@ namespace Lanviro
             this.panel1.Controls.Add(this.operationLb);
             this.panel1.Controls.Add(this.opMixRadioXY);
             this.panel1.Controls.Add(this.div2Lbel);
-            this.panel1.Controls.Add(this.opMixRadioInstant);
-            this.panel1.Controls.Add(this.div1Lbel);
             this.panel1.Controls.Add(this.opMixRadioY);
-            this.panel1.Controls.Add(this.div0Lbel);
             this.panel1.Location = new System.Drawing.Point(346, 2);
             this.panel1.Size = new System.Drawing.Size(272, 22);
             this.panel1.TabIndex = 1;
@@ -592,28 +589,32 @@ namespace Lanviro
             this.opMixRadioXY.Location = new System.Drawing.Point(106, 2);
             this.div2Lbel.Location = new System.Drawing.Point(126, 5);
             this.div2Lbel.Size = new System.Drawing.Size(24, 15);
-            this.opMixRadioInstant.Location = new System.Drawing.Point(152, 2);
-            this.div1Lbel.Location = new System.Drawing.Point(172, 5);
-            this.div1Lbel.Size = new System.Drawing.Size(32, 15);
-            this.opMixRadioY.Location = new System.Drawing.Point(206, 2);
-            this.div0Lbel.Location = new System.Drawing.Point(226, 5);
-            this.div0Lbel.Size = new System.Drawing.Size(40, 15);
+            this.opMixRadioY.Location = new System.Drawing.Point(152, 2);
+            this.opMixRadioY.Size = new System.Drawing.Size(40, 18);
+            this.opMixRadioY.Text = "Y";
             this.paintPerformTB.Controls.Add(this.apply2Lb);
             this.paintPerformTB.Controls.Add(this.opMixRadio1);
+            this.paintPerformTB.Controls.Add(this.div1Lbel);
             this.paintPerformTB.Controls.Add(this.opMixRadio2);
+            this.paintPerformTB.Controls.Add(this.div0Lbel);
             this.paintPerformTB.Location = new System.Drawing.Point(346, 26);
             this.paintPerformTB.Size = new System.Drawing.Size(272, 22);
             this.paintPerformTB.TabIndex = 2;
             this.apply2Lb.Location = new System.Drawing.Point(24, 5);
             this.apply2Lb.Size = new System.Drawing.Size(80, 15);
             this.opMixRadio1.Location = new System.Drawing.Point(106, 2);
-            this.opMixRadio2.Location = new System.Drawing.Point(152, 2);
+            this.div1Lbel.Location = new System.Drawing.Point(126, 5);
+            this.div1Lbel.Size = new System.Drawing.Size(32, 15);
+            this.opMixRadio2.Location = new System.Drawing.Point(160, 2);
+            this.div0Lbel.Location = new System.Drawing.Point(180, 5);
+            this.div0Lbel.Size = new System.Drawing.Size(40, 15);
             // ImageCanvasPool
             this.ImageCanvasPool.Controls.Add(this.ActiveCanvaseTab);
             this.ImageCanvasPool.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.ImageCanvasPool.Size = new System.Drawing.Size(438, 24);
             this.ImageCanvasPool.TabIndex = 12;
             this.ActiveCanvaseTab.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ActiveCanvaseTab.Controls.Add(this.panel2);
             this.ActiveCanvaseTab.Tabs.Add(this.tabItem1);
             this.panel2.Controls.Add(this.flatCanvasPanel);
             // FlatToolBarDockSite
@@ -653,6 +654,8 @@ namespace Lanviro
             this.floatingLayerTab.Dock = System.Windows.Forms.DockStyle.Fill;
             this.floatingLayerPnl.Controls.Add(this.floatingLayerManager);
             this.floatingLayerPnl.Controls.Add(this.floatingLayerMenu);
+            this.floatingLayerManager.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.floatingLayerManager.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.floatingLayerPnl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.floatingLayerMenu.Dock = System.Windows.Forms.DockStyle.Top;
             this.floatingLayerMenu.Size = new System.Drawing.Size(100, 24);

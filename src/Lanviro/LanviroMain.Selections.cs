@@ -119,6 +119,8 @@ namespace Lanviro
             if (i < 0) return;
             foreach (ToolBarButton b in SelectionTB.Buttons) b.Pushed = b == e.Button;
             CurrentTool = new SelectionTool(this, SelectionShapes[i]);
+            ShowToolPanels(SelectionContrlPanel, null);
+            FuzzyContrlPanel.Visible = SelectionShapes[i] == Shape.pix;
         }
 
         private void SelectModeBx_SelectedIndexChanged(object sender, System.EventArgs e)
