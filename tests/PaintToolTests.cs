@@ -329,5 +329,33 @@ namespace Lanviro.Tests
                 Assert.Equal(n, list.Items.Count);
             }
         }
+
+        [Fact]
+        public void ShapesTabChoosesTheShapeBrushInPaintOrOwnColours()
+        {
+            using (LanviroMain m = FormDriver.Open())
+            {
+                PhotoPanel p = Canvas(m, Color.White);
+                m.colorLable.BackColor = Color.Blue;
+                string file = Path.Combine(Path.GetTempPath(), "t18red.png");
+                using (Bitmap b = new Bitmap(8, 8)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red); b.Save(file); }
+                m.AddBrushImage(file);
+                int i = Array.FindIndex(LanviroSetup.ImageBrushFileInfo, f => f.Name == "t18red.jpg");
+                try
+                {
+                    F<ListView>(m, "shapeBrushList").Items[i].Selected = true;
+                    Assert.NotNull(F<PictureBox>(m, "shapeBrushPreviewBox").Image);
+                    Tool(m, "shapebrushBtn");
+                    F<CheckBox>(m, "ImageBrushOriginImage").Checked = true;
+                    Drag(p, 40, 40);
+                    Assert.True(Px(p, 12, 12).R > 200 && Px(p, 12, 12).B < 60, Px(p, 12, 12).ToString());
+                    F<CheckBox>(m, "ColorOverrideCheckbox").Checked = true;
+                    p = Canvas(m, Color.White);
+                    Drag(p, 40, 40);
+                    Assert.True(Px(p, 12, 12).B > 200 && Px(p, 12, 12).R < 120, Px(p, 12, 12).ToString());
+                }
+                finally { m.RemoveBrushImage(i); }
+            }
+        }
     }
 }

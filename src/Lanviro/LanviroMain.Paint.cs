@@ -438,6 +438,43 @@ namespace Lanviro
             brushPanel.Show();
         }
 
+        private void shapeBrushList_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            if (shapeBrushList.SelectedIndices.Count == 0) return;
+            ShowBrushPanel();
+            if (brushPanel != null) RefreshShapeBrush(shapeBrushList.SelectedIndices[0]);
+        }
+
+        private void ColorOverrideCheckbox_CheckedChanged(object sender, System.EventArgs e) { ImageBrushOriginImage.Checked = !ColorOverrideCheckbox.Checked; }
+
+        private void ImageBrushOriginImage_CheckedChanged(object sender, System.EventArgs e)
+        {
+            ColorOverrideCheckbox.Checked = !ImageBrushOriginImage.Checked;
+            if (brushPanel != null) RefreshShapeBrush(-1);
+        }
+
+        /// <summary>
+        /// Chooses brush i in the brush panel (-1 keeps its choice) and makes the shape brush's stamp there: the brush
+        /// in the paint colour, or with "original image" the brush image in its own colours at that size; the Shapes
+        /// tab shows the stamp.
+        /// </summary>
+        internal void RefreshShapeBrush(int i)
+        {
+            ListView list = (ListView)brushPanel.Controls["shapeBrushList"];
+            if (i >= 0) foreach (ListViewItem it in list.Items) it.Selected = it.Index == i;
+            brushPanel.RefreshPreviewImage();
+            PictureBox box = brushPanel.shapeBrushPreviewBox;
+            if (ImageBrushOriginImage.Checked && box.Image != null && list.SelectedIndices.Count > 0)
+            {
+                Image tinted = box.Image;
+                using (Bitmap b = (Bitmap)ImageBrushLargeIL.Images[list.SelectedIndices[0]]) box.Image = ImageUtil.ResizeBitmap(b, tinted.Width, tinted.Height, false);
+                tinted.Dispose();
+            }
+            Image old = shapeBrushPreviewBox.Image;
+            shapeBrushPreviewBox.Image = box.Image;
+            if (old != null && old != box.Image) old.Dispose();
+        }
+
         private void ImageBrushRefreshBt_Click(object sender, System.EventArgs e) { RefreshBrushes(); }
 
         private void addImageBrushBt_Click(object sender, System.EventArgs e)

@@ -476,6 +476,7 @@ namespace Lanviro
             this.shapeBrushList.SmallImageList = this.ImageBrushSmallIL;
             this.shapeBrushList.TabIndex = 0;
             this.shapeBrushList.View = System.Windows.Forms.View.SmallIcon;
+            this.shapeBrushList.SelectedIndexChanged += new System.EventHandler(this.shapeBrushList_SelectedIndexChanged);
             this.ImageBrushSmallIL.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.ImageBrushSmallIL.ImageSize = new System.Drawing.Size(24, 24);
             this.ImageBrushSmallIL.TransparentColor = System.Drawing.Color.Transparent;
@@ -512,12 +513,15 @@ namespace Lanviro
             this.ColorOverrideCheckbox.Size = new System.Drawing.Size(120, 18);
             this.ColorOverrideCheckbox.TabIndex = 3;
             this.ColorOverrideCheckbox.Text = "override color";
+            this.ColorOverrideCheckbox.Checked = true;
+            this.ColorOverrideCheckbox.CheckedChanged += new System.EventHandler(this.ColorOverrideCheckbox_CheckedChanged);
             this.ColorTip.SetToolTip(this.ColorOverrideCheckbox, "paint the brush shape with the active color");
             this.ImageBrushOriginImage.Location = new System.Drawing.Point(4, 106);
             this.ImageBrushOriginImage.Name = "ImageBrushOriginImage";
             this.ImageBrushOriginImage.Size = new System.Drawing.Size(120, 18);
             this.ImageBrushOriginImage.TabIndex = 4;
             this.ImageBrushOriginImage.Text = "original image";
+            this.ImageBrushOriginImage.CheckedChanged += new System.EventHandler(this.ImageBrushOriginImage_CheckedChanged);
             this.ColorTip.SetToolTip(this.ImageBrushOriginImage, "paint the brush image as it is");
             // LayerDockSite
             this.LayerDockSite.Controls.Add(this.dockLayerWin);

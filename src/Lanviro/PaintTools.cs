@@ -440,7 +440,7 @@ namespace Lanviro
 				return;
 			}
 			BeginStroke(p);
-			if (kind == DabKind.ShapeBrush) main.brushPanel.RefreshPreviewImage();
+			if (kind == DabKind.ShapeBrush) main.RefreshShapeBrush(-1);
 			if (kind == DabKind.Smudge)
 			{
 				Size s = DabSize;
