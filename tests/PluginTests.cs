@@ -47,6 +47,31 @@ namespace Lanviro.Tests
         }
 
         [Fact]
+        public void ManagerWorksFromNoListAndAfterDeletingTheLastEntry()
+        {
+            string list = Path.Combine(Dir("first"), "plugin_list.xml");
+            using (LanviroMain main = FormDriver.Open())
+            using (PSPluginManager manager = new PSPluginManager(list, main))
+            {
+                manager.Show();
+                DataGrid grid = FormDriver.Get<DataGrid>(manager, "pluginEntryGrid");
+                Control bar = FormDriver.Get<Control>(manager, "controlBar");
+                grid.Focus();
+                bar.Focus();
+                ((ArrayList)manager.pc.ht["Default"]).Add(new PSPluginEntry());
+                manager.RefreshList();
+                grid.Select(0);
+                foreach (string handler in new[] { "cmdDeletePlugins_Click", "cmdSave_Click" })
+                {
+                    typeof(PSPluginManager).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manager, new object[] { null, EventArgs.Empty });
+                    grid.Focus();
+                    bar.Focus();
+                }
+                Assert.Contains("<category name=\"Default\" />", File.ReadAllText(list));
+            }
+        }
+
+        [Fact]
         public void CaptionComesFromThePiPL()
         {
             using (LanviroMain main = FormDriver.Open())

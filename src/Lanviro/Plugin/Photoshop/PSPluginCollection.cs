@@ -7,12 +7,12 @@ using System.Xml;
 namespace Lanviro.Plugin.Photoshop
 {
 	/// <summary>
-	/// The plug-in list: category name to an ArrayList of PSPluginEntry (null for an empty category), in file order,
+	/// The plug-in list: category name to an ArrayList of PSPluginEntry, in file order,
 	/// kept as &lt;plugins&gt;&lt;category name&gt;&lt;plugin name path thumbPath preload description/&gt;...
 	/// </summary>
 	public class PSPluginCollection
 	{
-		public OrderedDictionary ht = new OrderedDictionary();
+		public PSPluginTable ht = new PSPluginTable();
 		public string pluginXMLPath;
 
 		public void LoadPlugins(string path)
@@ -79,6 +79,27 @@ namespace Lanviro.Plugin.Photoshop
 				doc.Save(fs);
 			}
 			pluginXMLPath = path;
+		}
+	}
+
+	/// <summary>
+	/// The categories of a PSPluginCollection. A category stored as null holds an empty list, and an empty list reads
+	/// as a new one: the manager's grid (Mono's DataGrid) ends the edit of its list when it loses the focus, which
+	/// throws for no list, and for a list emptied since it was first bound, as the CurrencyManager that the
+	/// BindingContext keeps for that list still points at a removed row.
+	/// </summary>
+	public class PSPluginTable : OrderedDictionary
+	{
+		public new object this[object key]
+		{
+			get
+			{
+				ArrayList al = (ArrayList) base[key];
+				if (al != null && al.Count == 0)
+					base[key] = al = new ArrayList();
+				return al;
+			}
+			set { base[key] = value ?? new ArrayList(); }
 		}
 	}
 }
