@@ -159,7 +159,7 @@ namespace Lanviro.Tests
                     if (dlg == null) return;
                     t.Stop();
                     NumericUpDown[] n = dlg.Controls.OfType<NumericUpDown>().ToArray();
-                    n[4].Value = 0; n[5].Value = 2; n[10].Value = 10;
+                    n[4].Text = "0"; n[5].Text = "2"; n[10].Text = "10";
                     ((Button)dlg.AcceptButton).PerformClick();
                 };
                 t.Start();

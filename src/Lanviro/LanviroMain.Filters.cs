@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Lanviro.Coloring.Filters;
+using Lanviro.Controls;
 
 namespace Lanviro
 {
@@ -55,41 +56,15 @@ namespace Lanviro
 		private void CustomizeFilterEdit_Click(object sender, System.EventArgs e)
 		{
 			if (RequirePanel() == null) return;
-			using (Form dlg = new Form())
-			{
-				NumericUpDown[] boxes = new NumericUpDown[11];
-				for (int i = 0; i < 11; i++)
-				{
-					boxes[i] = new NumericUpDown();
-					boxes[i].Minimum = -999; boxes[i].Maximum = 999;
-					boxes[i].Width = 55;
-					boxes[i].Location = i < 9 ? new Point(10 + i % 3 * 60, 10 + i / 3 * 28) : new Point(65 + (i - 9) * 120, 100);
-					dlg.Controls.Add(boxes[i]);
-				}
-				boxes[4].Value = boxes[9].Value = 1;
-				string[] names = { "Divisor", "Offset" };
-				for (int i = 0; i < 2; i++)
-				{
-					Label lb = new Label();
-					lb.Text = LanviroSetup.Translate(names[i]);
-					lb.SetBounds(10 + i * 120, 102, 55, 20);
-					dlg.Controls.Add(lb);
-				}
-				Button ok = new Button(), cancel = new Button();
-				ok.Text = LanviroSetup.Translate("OK"); ok.DialogResult = DialogResult.OK; ok.Location = new Point(60, 135);
-				cancel.Text = LanviroSetup.Translate("Cancel"); cancel.DialogResult = DialogResult.Cancel; cancel.Location = new Point(145, 135);
-				dlg.Controls.Add(ok); dlg.Controls.Add(cancel);
-				dlg.AcceptButton = ok; dlg.CancelButton = cancel;
-				dlg.Text = LanviroSetup.Translate("Customize");
-				dlg.FormBorderStyle = FormBorderStyle.FixedDialog;
-				dlg.MaximizeBox = dlg.MinimizeBox = false;
-				dlg.StartPosition = FormStartPosition.CenterParent;
-				dlg.ClientSize = new Size(250, 170);
-				if (dlg.ShowDialog(this) != DialogResult.OK) return;
-				int[,] k = new int[3, 3];
-				for (int i = 0; i < 9; i++) k[i / 3, i % 3] = (int)boxes[i].Value;
-				ApplyFilter(new ConvolutionFilter(k, (int)boxes[9].Value, (int)boxes[10].Value));
-			}
+			string[] labels = new string[11];
+			for (int i = 0; i < 9; i++) labels[i] = LanviroSetup.Translate("Kernel") + " " + (i / 3 + 1) + "," + (i % 3 + 1);
+			labels[9] = "Divisor";
+			labels[10] = "Offset";
+			int[] v = InputBox.Ask(this, "Customize", labels, new int[] { 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0 }, -999, 999);
+			if (v == null) return;
+			int[,] k = new int[3, 3];
+			for (int i = 0; i < 9; i++) k[i / 3, i % 3] = v[i];
+			ApplyFilter(new ConvolutionFilter(k, v[9], v[10]));
 		}
 
 		private void LayerColorBalanceMI_Click(object sender, System.EventArgs e)

@@ -54,8 +54,11 @@ namespace Lanviro.Controls
 			using (InputBox box = new InputBox(title, labels, values, min, max))
 			{
 				if (box.ShowDialog(owner) != DialogResult.OK) return null;
+				// Under Mono a NumericUpDown keeps its old Value when a digit is typed over it, so what each box shows is read.
 				int[] result = new int[labels.Length];
-				for (int i = 0; i < result.Length; i++) result[i] = (int)box.boxes[i].Value;
+				decimal v;
+				for (int i = 0; i < result.Length; i++)
+					result[i] = decimal.TryParse(box.boxes[i].Text, out v) ? (int)Math.Max(min, Math.Min(max, v)) : (int)box.boxes[i].Value;
 				return result;
 			}
 		}
