@@ -296,7 +296,7 @@ namespace Lanviro.Tests
             {
                 PhotoPanel p = Canvas(main);
                 main.SetSelectionMaskColor(Color.Orange);
-                Assert.Equal(Color.Orange, p.SelectionMaskColor);
+                Assert.Equal(Color.Orange, LanviroSetup.SelectionMaskColor);
             }
         }
 

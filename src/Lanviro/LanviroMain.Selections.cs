@@ -479,26 +479,23 @@ namespace Lanviro
 
         private void selectionMaskColorMI_Click(object sender, System.EventArgs e)
         {
-            PhotoPanel panel = RequirePanel();
-            if (panel == null) return;
             using (ColorDialog dlg = new ColorDialog())
             {
-                dlg.Color = panel.SelectionMaskColor == Color.Empty ? Color.SkyBlue : panel.SelectionMaskColor;
+                dlg.Color = LanviroSetup.SelectionMaskColor.IsEmpty ? Color.SkyBlue : LanviroSetup.SelectionMaskColor;
                 if (dlg.ShowDialog(this) == DialogResult.OK) SetSelectionMaskColor(dlg.Color);
             }
         }
 
         /// <summary>
-        /// Every open canvas fills its selection with c, at low opacity.
+        /// Every canvas, open or opened later, fills its selection with c, at low opacity.
         /// </summary>
         internal void SetSelectionMaskColor(Color c)
         {
+            LanviroSetup.SelectionMaskColor = c;
             foreach (Form f in MdiChildren)
             {
                 PhotoPanel panel = f as PhotoPanel;
-                if (panel == null) continue;
-                panel.SelectionMaskColor = c;
-                panel.canvas.Invalidate();
+                if (panel != null) panel.canvas.Invalidate();
             }
         }
     }

@@ -310,6 +310,8 @@ namespace Lanviro
         /// </summary>
         public static Pen SelectionPen = new Pen(new LinearGradientBrush(new Point(0, 0), new Point(10, 10), Color.Black, Color.White));
         public static Pen SelectionPen2 = new Pen(Color.FromArgb(90, Color.SkyBlue));
+        /// <summary>Every canvas fills its selection with this colour at low opacity; Color.Empty for none.</summary>
+        public static Color SelectionMaskColor = Color.Empty;
    
         /// <summary>
         /// The two complement pens run their gradients in opposite diagonal directions with swapped

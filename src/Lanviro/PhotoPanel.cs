@@ -33,7 +33,6 @@ namespace Lanviro
 		public int curLayerIndex;
 		/// <summary>The selection in image coordinates, or null when nothing is selected.</summary>
 		public GraphicsPath Selection;
-		public Color SelectionMaskColor = Color.Empty;
 
 		private LanviroMain main;
 		private Size bgSize;
@@ -419,8 +418,8 @@ namespace Lanviro
 				g.ScaleTransform(panel.zoom, panel.zoom);
 				if (panel.Selection != null)
 				{
-					if (!panel.SelectionMaskColor.IsEmpty)
-						using (Brush b = new SolidBrush(Color.FromArgb(80, panel.SelectionMaskColor))) g.FillPath(b, panel.Selection);
+					if (!LanviroSetup.SelectionMaskColor.IsEmpty)
+						using (Brush b = new SolidBrush(Color.FromArgb(80, LanviroSetup.SelectionMaskColor))) g.FillPath(b, panel.Selection);
 					g.DrawPath(LanviroSetup.SelectionPen, panel.Selection);
 				}
 				if (panel.main != null && panel.main.CurrentTool != null) panel.main.CurrentTool.Paint(panel, g);
