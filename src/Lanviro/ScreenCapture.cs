@@ -52,9 +52,10 @@ namespace Lanviro
 
 			Graphics g = Graphics.FromImage(img);
 
-            // The cursor image is drawn at its position, less half its size, plus 5. Example: a
-            // 32x32 cursor at (100, 200) is drawn at (89, 189).
-            Point pt = new Point(System.Windows.Forms.Cursor.Position.X - (System.Windows.Forms.Cursor.Current.Size.Width / 2) + 5, System.Windows.Forms.Cursor.Position.Y - (System.Windows.Forms.Cursor.Current.Size.Height / 2) + 5);
+            // The cursor image is drawn with its hot spot on the pointer.
+            User32.ICONINFO ii;
+            User32.GetIconInfo(pci.hCursor, out ii);
+            Point pt = new Point(pci.ptScreenPos.X - ii.xHotspot, pci.ptScreenPos.Y - ii.yHotspot);
             User32.DrawIcon(g, pt.X, pt.Y, pci.hCursor);
 
             g.Dispose();

@@ -15,6 +15,7 @@ namespace Lanviro
 		public struct RECT { public int left; public int top; public int right; public int bottom; }
 		[StructLayout(LayoutKind.Sequential)]
 		public struct CURSORINFO { public int cbSize; public int flags; public IntPtr hCursor; public POINT ptScreenPos; }
+		public struct ICONINFO { public bool fIcon; public int xHotspot; public int yHotspot; public IntPtr hbmMask; public IntPtr hbmColor; }
 		[StructLayout(LayoutKind.Sequential)]
 		public struct SCROLLINFO { public int cbSize; public int fMask; public int nMin; public int nMax; public int nPage; public int nPos; public int nTrackPos; }
 
@@ -23,6 +24,12 @@ namespace Lanviro
 			pci = new CURSORINFO();
 			pci.cbSize = Marshal.SizeOf(typeof(CURSORINFO));
 			return GetCursorInfo(out pci.flags, out pci.hCursor, out pci.ptScreenPos.X, out pci.ptScreenPos.Y);
+		}
+
+		public static bool GetIconInfo(IntPtr hIcon, out ICONINFO piconinfo)
+		{
+			piconinfo = new ICONINFO();
+			return GetIconInfo(hIcon, out piconinfo.xHotspot, out piconinfo.yHotspot);
 		}
 
 		public static IntPtr WindowFromPoint(POINT Point)

@@ -174,10 +174,21 @@ namespace Lanviro
 				IntPtr px = Marshal.ReadIntPtr(img, 24);
 				Bitmap b = new Bitmap(Math.Max(w, 1), Math.Max(h, 1), PixelFormat.Format32bppArgb);
 				for (int i = 0; i < w * h; i++) b.SetPixel(i % w, i / w, Color.FromArgb((int)Marshal.ReadInt64(px, i * 8)));
+				b.Tag = new Point(Marshal.ReadInt16(img, 8), Marshal.ReadInt16(img, 10));
 				cursors[hCursor] = b;
 			}
 			XDisplay.XFree(img);
 			return true;
+		}
+
+		// GetIconInfo's hot spot of a cursor that GetCursorInfo returned.
+		public static bool GetIconInfo(IntPtr hIcon, out int xHotspot, out int yHotspot)
+		{
+			Bitmap b = (Bitmap)cursors[hIcon];
+			Point hot = b != null ? (Point)b.Tag : Point.Empty;
+			xHotspot = hot.X;
+			yHotspot = hot.Y;
+			return b != null;
 		}
 
 		// DrawIcon with a Graphics for the HDC: the cursor image is drawn with its top left corner at x, y.
