@@ -1471,13 +1471,16 @@ namespace Lanviro.Flash
 			tbcs.MappingName = "Check";
 			tbcs.Width = 45;
 			this.dgStyle.GridColumnStyles.Add(tbcs);
+			// The grid was bound in InitializeComponent; binding it again makes it take up the new column.
+			this.playList.DataSource = null;
+			this.playList.DataSource = this.PlayListTable;
 
 			uint vol=0;
 			Winmm.waveOutGetVolume(System.IntPtr.Zero, out vol);
-			// Only the low word of the wave-out volume is used; dividing by 0x6553 maps 0..0xFFFF
-			// onto the slider's 0..10 range, e.g. 0x7FFF gives 1.
+			// Only the low word of the wave-out volume is used; dividing by 0xFFFF / 10 maps 0..0xFFFF
+			// onto the slider's 0..10 range, e.g. 0x7FFF gives 5.
 			ushort xvol = (ushort)(vol & 0x0000ffff);
-			trackWave.Value =  xvol/(int)0x00006553;
+			trackWave.Value =  xvol/(0xFFFF / 10);
 
 			openPlayList(Lanviro.LanviroSetup.FlashDefaultPlayListFile);
 			SetupDefaultScreen();
@@ -1564,10 +1567,9 @@ namespace Lanviro.Flash
 
 		private void trackWave_ValueChanged(object sender, System.EventArgs e)
 		{
-			// The inverse of the load-time mapping: slider 10 gives 0x3F9EE, which spills past 16
-			// bits, so the low word is masked while the shifted copy fills the high word for the
-			// second channel.
-			int vol = 0x00006553 * this.trackWave.Value;
+			// The inverse of the load-time mapping: slider 10 gives 0xFFFA in the low word, and the
+			// shifted copy fills the high word for the second channel.
+			int vol = 0xFFFF / 10 * this.trackWave.Value;
 			uint dwVol=(uint)((vol & 0x0000ffff) | (vol << 16));
 			Winmm.waveOutSetVolume(System.IntPtr.Zero, dwVol);
 		}
