@@ -31,8 +31,9 @@ namespace Lanviro.Tests
 
         /// <summary>
         /// Runs the action and closes every message box that opens meanwhile; returns their texts.
+        /// A QuickDialog that opens is answered with answer.
         /// </summary>
-        public static List<string> Messages(Action action)
+        public static List<string> Messages(Action action, string answer = null)
         {
             List<string> texts = new List<string>();
             Timer timer = new Timer();
@@ -44,6 +45,11 @@ namespace Lanviro.Tests
                     {
                         texts.Add(MessageText(f));
                         f.Close();
+                    }
+                    else if (f.Modal && f is QuickDialog)
+                    {
+                        Get<TextBox>(f, "valueBox").Text = answer;
+                        f.DialogResult = DialogResult.OK;
                     }
             };
             timer.Start();

@@ -259,18 +259,17 @@ namespace Lanviro.Tests
             using (LanviroMain m = FormDriver.Open())
             {
                 PhotoPanel p = Canvas(m, Color.White);
-                ClickTool.AskText = () => "W";
                 m.colorLable.BackColor = Color.Red;
                 m.secColorLable.BackColor = Color.Blue;
                 Tool(m, "drawTxtBtn");
                 F<ComboBox>(m, "fontSizeCBox").SelectedItem = "44";
                 F<Button>(m, "Bold").PerformClick();
                 Assert.Equal(FontStyle.Bold, m.textStyle);
-                Drag(p, 0, 0);
+                FormDriver.Messages(() => Drag(p, 0, 0), "W");
                 Assert.True(Count(p, (x, y, c) => c.R > 200 && c.G < 50) > 200 && Count(p, (x, y, c) => c.B > 150 && c.R < 100) == 0);
                 p.Undo();
                 F<CheckBox>(m, "gradientCH").Checked = true;
-                Drag(p, 0, 0);
+                FormDriver.Messages(() => Drag(p, 0, 0), "W");
                 Assert.True(Count(p, (x, y, c) => c.B > 150 && c.R < 100) > 50);
             }
         }

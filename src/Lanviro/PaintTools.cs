@@ -550,8 +550,6 @@ namespace Lanviro
 	internal class ClickTool : PaintTool
 	{
 		public ClickKind kind;
-		/// <summary>Asks for the text to place; the tests replace it.</summary>
-		internal static Func<string> AskText = PromptText;
 		private static string lastText = "";
 
 		public ClickTool(LanviroMain main, ClickKind kind)
@@ -576,8 +574,13 @@ namespace Lanviro
 			}
 			else
 			{
-				string text = AskText();
-				if (string.IsNullOrEmpty(text)) return;
+				string text;
+				using (QuickDialog dlg = new QuickDialog(LanviroSetup.Translate("Text to draw"), lastText))
+				{
+					if (dlg.ShowDialog() != DialogResult.OK) return;
+					text = lastText = dlg.getValue();
+				}
+				if (text.Length == 0) return;
 				Begin(p);
 				using (Graphics g = LayerGraphics(p))
 				using (Font f = main.TextFont())
@@ -621,29 +624,6 @@ namespace Lanviro
 				});
 			}
 			p.Changed();
-		}
-
-		private static string PromptText()
-		{
-			using (Form f = new Form())
-			{
-				TextBox box = new TextBox();
-				Button ok = new Button();
-				f.Text = LanviroSetup.Translate("Text to draw");
-				f.FormBorderStyle = FormBorderStyle.FixedDialog;
-				f.StartPosition = FormStartPosition.CenterParent;
-				f.ClientSize = new Size(260, 64);
-				box.SetBounds(8, 8, 244, 20);
-				box.Text = lastText;
-				ok.SetBounds(176, 34, 76, 24);
-				ok.Text = LanviroSetup.Translate("OK");
-				ok.DialogResult = DialogResult.OK;
-				f.Controls.Add(box);
-				f.Controls.Add(ok);
-				f.AcceptButton = ok;
-				if (f.ShowDialog() != DialogResult.OK) return null;
-				return lastText = box.Text;
-			}
 		}
 	}
 }
