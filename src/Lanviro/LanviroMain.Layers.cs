@@ -87,39 +87,6 @@ namespace Lanviro
         }
 
         /// <summary>
-        /// The image scaled to w x h by bilinear filtering of alpha-weighted colours, edges clamped (no faded border).
-        /// </summary>
-        internal static Bitmap Resample(Bitmap src, int w, int h)
-        {
-            int sw = src.Width, sh = src.Height;
-            int[] s = ImageUtil.ReadPixels32(src), d = new int[w * h];
-            for (int y = 0; y < h; y++)
-            {
-                double fy = Math.Min(sh - 1, Math.Max(0, (y + 0.5) * sh / h - 0.5)), ty = fy - (int)fy;
-                int y0 = (int)fy, y1 = Math.Min(y0 + 1, sh - 1);
-                for (int x = 0; x < w; x++)
-                {
-                    double fx = Math.Min(sw - 1, Math.Max(0, (x + 0.5) * sw / w - 0.5)), tx = fx - (int)fx;
-                    int x0 = (int)fx, x1 = Math.Min(x0 + 1, sw - 1);
-                    double a = 0, r = 0, g = 0, b = 0;
-                    for (int k = 0; k < 4; k++)
-                    {
-                        int c = s[(k < 2 ? y0 : y1) * sw + (k % 2 == 0 ? x0 : x1)];
-                        double ca = (c >> 24 & 255) * (k < 2 ? 1 - ty : ty) * (k % 2 == 0 ? 1 - tx : tx);
-                        a += ca;
-                        r += (c >> 16 & 255) * ca;
-                        g += (c >> 8 & 255) * ca;
-                        b += (c & 255) * ca;
-                    }
-                    if (a >= 0.5) d[y * w + x] = (int)(a + 0.5) << 24 | (int)(r / a + 0.5) << 16 | (int)(g / a + 0.5) << 8 | (int)(b / a + 0.5);
-                }
-            }
-            Bitmap result = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-            ImageUtil.WritePixels32(result, d);
-            return result;
-        }
-
-        /// <summary>
         /// Reads the image files (through a stream, so MONO_IOMAP paths work); tells the user which could not be read.
         /// </summary>
         internal ArrayList ReadLayerImages(string[] files)
@@ -361,7 +328,7 @@ namespace Lanviro
         internal static void ResizeLayer(PhotoPanel p, Layer l, Size size)
         {
             p.SaveUndo();
-            l.bmp = Resample(l.bmp, size.Width, size.Height);
+            l.bmp = ImageUtil.ResizeBitmap(l.bmp, size.Width, size.Height, false);
             p.Changed();
         }
 
@@ -378,7 +345,7 @@ namespace Lanviro
         {
             p.SaveUndo();
             foreach (Layer l in layers)
-                l.bmp = Resample(l.bmp, Math.Max(1, (int)Math.Round(l.bmp.Width * ratio)), Math.Max(1, (int)Math.Round(l.bmp.Height * ratio)));
+                l.bmp = ImageUtil.ResizeBitmap(l.bmp, (int)Math.Round(l.bmp.Width * ratio), (int)Math.Round(l.bmp.Height * ratio), false);
             p.Changed();
         }
 

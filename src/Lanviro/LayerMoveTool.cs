@@ -56,7 +56,7 @@ namespace Lanviro
 		internal static void Apply(PhotoPanel panel, Layer layer, Rectangle r)
 		{
 			panel.SaveUndo();
-			if (r.Size != layer.bmp.Size) layer.bmp = LanviroMain.Resample(layer.bmp, r.Width, r.Height);
+			if (r.Size != layer.bmp.Size) layer.bmp = ImageUtil.ResizeBitmap(layer.bmp, r.Width, r.Height, false);
 			layer.loc = r.Location;
 			panel.Changed();
 		}
