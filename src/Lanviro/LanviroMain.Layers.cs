@@ -87,7 +87,7 @@ namespace Lanviro
         }
 
         /// <summary>
-        /// Reads the image files (through a stream, so MONO_IOMAP paths work); tells the user which could not be read.
+        /// Reads the image files; tells the user which could not be read.
         /// </summary>
         internal ArrayList ReadLayerImages(string[] files)
         {
@@ -96,11 +96,9 @@ namespace Lanviro
             {
                 try
                 {
-                    using (FileStream fs = File.OpenRead(f))
-                    using (Image img = Image.FromStream(fs))
-                        images.Add(PhotoPanel.To32(img));
+                    images.Add(ImageUtil.getBitmapFromFile(f));
                 }
-                catch (Exception ex) when (ex is IOException || ex is ArgumentException || ex is UnauthorizedAccessException)
+                catch (Exception)
                 {
                     bad.Add(Path.GetFileName(f));
                 }
