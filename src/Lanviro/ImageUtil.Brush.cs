@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Runtime.InteropServices;
 
 namespace Lanviro
 {
@@ -53,14 +52,6 @@ namespace Lanviro
 			{
 				return PhotoPanel.To32(img);
 			}
-		}
-
-		internal static void WritePixels32(Bitmap bmp, int[] px)
-		{
-			int w = bmp.Width, h = bmp.Height;
-			BitmapData bd = bmp.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-			for (int y = 0; y < h; y++) Marshal.Copy(px, y * w, new IntPtr(bd.Scan0.ToInt64() + (long)y * bd.Stride), w);
-			bmp.UnlockBits(bd);
 		}
 
 		private static int Gray(int p)

@@ -2,25 +2,11 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Runtime.InteropServices;
 
 namespace Lanviro
 {
 	public static partial class ImageUtil
 	{
-		internal static int[] ReadPixels32(Bitmap bmp)
-		{
-			int w=bmp.Width,h=bmp.Height;
-			int[] px=new int[w*h];
-			BitmapData bd=bmp.LockBits(new Rectangle(0,0,w,h),ImageLockMode.ReadOnly,PixelFormat.Format32bppArgb);
-			for(int y=0;y<h;y++)
-			{
-				Marshal.Copy(new IntPtr(bd.Scan0.ToInt64()+(long)y*bd.Stride),px,y*w,w);
-			}
-			bmp.UnlockBits(bd);
-			return px;
-		}
-
 		/// <summary>
 		/// prev and cur have the same size. Returns the part of cur inside the smallest rectangle
 		/// holding every pixel that differs from prev, located relative to cur; 1x1 at (0,0) if none differ.

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Lanviro
@@ -19,6 +21,32 @@ namespace Lanviro
 		public static object LoadFromBinaryFile(Stream s)
 		{
 			return s.Length == 0 ? null : new BinaryFormatter().Deserialize(s);
+		}
+
+		/// <summary>
+		/// The ARGB pixels of the image, row by row. Here and in WritePixels32 the whole bitmap is locked:
+		/// libgdiplus misplaces what is written through a partial lock.
+		/// </summary>
+		internal static int[] ReadPixels32(Bitmap bmp)
+		{
+			int w = bmp.Width, h = bmp.Height;
+			int[] px = new int[w * h];
+			BitmapData bd = bmp.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+			for (int y = 0; y < h; y++) Marshal.Copy(new IntPtr(bd.Scan0.ToInt64() + (long)y * bd.Stride), px, y * w, w);
+			bmp.UnlockBits(bd);
+			return px;
+		}
+
+		/// <summary>
+		/// Writes the pixels of ReadPixels32's layout into bmp; returns bmp.
+		/// </summary>
+		internal static Bitmap WritePixels32(Bitmap bmp, int[] px)
+		{
+			int w = bmp.Width, h = bmp.Height;
+			BitmapData bd = bmp.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+			for (int y = 0; y < h; y++) Marshal.Copy(px, y * w, new IntPtr(bd.Scan0.ToInt64() + (long)y * bd.Stride), w);
+			bmp.UnlockBits(bd);
+			return bmp;
 		}
 
 		/// <summary>

@@ -142,7 +142,7 @@ namespace Lanviro
 		private static Bitmap KeepOutside(Bitmap filtered, Layer layer, GraphicsPath selection)
 		{
 			int w = filtered.Width, h = filtered.Height, ow = layer.bmp.Width, oh = layer.bmp.Height;
-			int[] f = FilterBits.Read(filtered), s = FilterBits.Read(layer.bmp), m;
+			int[] f = ImageUtil.ReadPixels32(filtered), s = ImageUtil.ReadPixels32(layer.bmp), m;
 			using (Bitmap mask = new Bitmap(w, h, PixelFormat.Format32bppArgb))
 			{
 				using (Graphics g = Graphics.FromImage(mask))
@@ -153,13 +153,13 @@ namespace Lanviro
 					p.Transform(t);
 					g.FillPath(Brushes.White, p);
 				}
-				m = FilterBits.Read(mask);
+				m = ImageUtil.ReadPixels32(mask);
 			}
 			filtered.Dispose();
 			for (int y = 0; y < h; y++)
 				for (int x = 0; x < w; x++)
 					if ((m[y * w + x] >> 24 & 255) < 128) f[y * w + x] = x < ow && y < oh ? s[y * ow + x] : 0;
-			return FilterBits.Write(f, w, h);
+			return ImageUtil.WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), f);
 		}
 	}
 }

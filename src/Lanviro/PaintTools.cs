@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Lanviro
@@ -140,18 +139,12 @@ namespace Lanviro
 			r.Offset(-l.loc.X, -l.loc.Y);
 			r.Intersect(new Rectangle(Point.Empty, b.Size));
 			if (r.Width <= 0 || r.Height <= 0) return;
-			// the whole bitmap is locked: libgdiplus writes a locked part back to the wrong place
-			BitmapData bd = b.LockBits(new Rectangle(Point.Empty, b.Size), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
-			int[] row = new int[r.Width];
-			for (int y = 0; y < r.Height; y++)
-			{
-				IntPtr ptr = new IntPtr(bd.Scan0.ToInt64() + (long)(r.Y + y) * bd.Stride + r.X * 4);
-				Marshal.Copy(ptr, row, 0, r.Width);
-				for (int x = 0; x < r.Width; x++)
-					if (mask == null || mask[(r.Y + y) * b.Width + r.X + x]) row[x] = f(r.X + x + l.loc.X, r.Y + y + l.loc.Y, row[x]);
-				Marshal.Copy(row, 0, ptr, r.Width);
-			}
-			b.UnlockBits(bd);
+			int w = b.Width;
+			int[] px = ImageUtil.ReadPixels32(b);
+			for (int y = r.Top; y < r.Bottom; y++)
+				for (int x = r.Left; x < r.Right; x++)
+					if (mask == null || mask[y * w + x]) px[y * w + x] = f(x + l.loc.X, y + l.loc.Y, px[y * w + x]);
+			ImageUtil.WritePixels32(b, px);
 		}
 
 		/// <summary>

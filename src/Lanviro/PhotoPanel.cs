@@ -231,20 +231,11 @@ namespace Lanviro
 		{
 			Rectangle r = Rectangle.Intersect(new Rectangle(loc, src.Size), new Rectangle(Point.Empty, dst.Size));
 			if (r.Width <= 0 || r.Height <= 0) return;
-			// Whole-bitmap locks: libgdiplus misplaces what is written through a partial lock.
-			BitmapData dd = dst.LockBits(new Rectangle(Point.Empty, dst.Size), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
-			BitmapData sd = src.LockBits(new Rectangle(Point.Empty, src.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-			int[] drow = new int[r.Width], srow = new int[r.Width];
-			for (int y = 0; y < r.Height; y++)
-			{
-				IntPtr dp = (IntPtr)((long)dd.Scan0 + (long)(r.Y + y) * dd.Stride + r.X * 4);
-				System.Runtime.InteropServices.Marshal.Copy(dp, drow, 0, r.Width);
-				System.Runtime.InteropServices.Marshal.Copy((IntPtr)((long)sd.Scan0 + (long)(r.Y - loc.Y + y) * sd.Stride + (r.X - loc.X) * 4), srow, 0, r.Width);
-				for (int x = 0; x < r.Width; x++) drow[x] = BlendPixel(drow[x], srow[x], mode);
-				System.Runtime.InteropServices.Marshal.Copy(drow, 0, dp, r.Width);
-			}
-			src.UnlockBits(sd);
-			dst.UnlockBits(dd);
+			int dw = dst.Width, sw = src.Width;
+			int[] d = ImageUtil.ReadPixels32(dst), s = ImageUtil.ReadPixels32(src);
+			for (int y = r.Top; y < r.Bottom; y++)
+				for (int x = r.Left; x < r.Right; x++) d[y * dw + x] = BlendPixel(d[y * dw + x], s[(y - loc.Y) * sw + x - loc.X], mode);
+			ImageUtil.WritePixels32(dst, d);
 		}
 
 		public static int BlendPixel(int dst, int src, BlendMode mode)

@@ -6,16 +6,6 @@ namespace Lanviro.Coloring.Filters
 {
 	internal class FilterBits
 	{
-		internal static int[] Read(Bitmap b)
-		{
-			return ImageUtil.ReadPixels32(b);
-		}
-		internal static Bitmap Write(int[] p, int w, int h)
-		{
-			Bitmap b = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-			ImageUtil.WritePixels32(b, p);
-			return b;
-		}
 		internal static int Cl(int v, int n) { return v < 0 ? 0 : v >= n ? n - 1 : v; }
 		internal static int B(int v) { return v < 0 ? 0 : v > 255 ? 255 : v; }
 		// bilinear sample at (x, y), clamped to the image
@@ -50,7 +40,7 @@ namespace Lanviro.Coloring.Filters
 		public Bitmap Apply(Bitmap img)
 		{
 			int w = img.Width, h = img.Height, kh = Kernel.GetLength(0), kw = Kernel.GetLength(1), dv = Divisor == 0 ? 1 : Divisor;
-			int[] s = FilterBits.Read(img), o = new int[s.Length];
+			int[] s = ImageUtil.ReadPixels32(img), o = new int[s.Length];
 			for (int y = 0; y < h; y++)
 				for (int x = 0; x < w; x++)
 				{
@@ -65,7 +55,7 @@ namespace Lanviro.Coloring.Filters
 						}
 					o[y * w + x] = s[y * w + x] & ~0xFFFFFF | FilterBits.B(r / dv + Offset) << 16 | FilterBits.B(g / dv + Offset) << 8 | FilterBits.B(b / dv + Offset);
 				}
-			return FilterBits.Write(o, w, h);
+			return ImageUtil.WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), o);
 		}
 
 		static ConvolutionFilter K(int divisor, int offset, params int[] k)

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 
 namespace Lanviro.Coloring.Filters
 {
@@ -23,7 +24,7 @@ namespace Lanviro.Coloring.Filters
 		public Bitmap Apply(Bitmap img)
 		{
 			int w = img.Width, h = img.Height, n = System.Math.Max(1, (int)Amount);
-			int[] s = FilterBits.Read(img), o = new int[s.Length];
+			int[] s = ImageUtil.ReadPixels32(img), o = new int[s.Length];
 			double cx = (w - 1) / 2.0, cy = (h - 1) / 2.0, R = System.Math.Min(cx, cy);
 			Random rnd = new Random();
 			for (int y = 0; y < h; y++)
@@ -46,7 +47,7 @@ namespace Lanviro.Coloring.Filters
 					}
 					o[y * w + x] = FilterBits.Sample(s, w, h, sx, sy);
 				}
-			return FilterBits.Write(o, w, h);
+			return ImageUtil.WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), o);
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace Lanviro.Coloring.Filters
 				ia.Dispose();
 				return res;
 			}
-			int[] s = FilterBits.Read(img), o = new int[s.Length];
+			int[] s = ImageUtil.ReadPixels32(img), o = new int[s.Length];
 			int frame = LanviroSetup.FrameBgColor.ToArgb();
 			for (int y = 0; y < h; y++)
 				for (int x = 0; x < w; x++)
@@ -56,7 +56,7 @@ namespace Lanviro.Coloring.Filters
 					else k = (lit ? 96 : -96) * System.Math.Max(0, d - m) / d;
 					o[i] = c & ~0xFFFFFF | FilterBits.B((c >> 16 & 255) + k) << 16 | FilterBits.B((c >> 8 & 255) + k) << 8 | FilterBits.B((c & 255) + k);
 				}
-			return FilterBits.Write(o, w, h);
+			return ImageUtil.WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), o);
 		}
 	}
 }

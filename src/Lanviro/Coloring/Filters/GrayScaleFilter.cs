@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 
 namespace Lanviro.Coloring.Filters
 {
@@ -10,13 +11,13 @@ namespace Lanviro.Coloring.Filters
 	{
 		public Bitmap Apply(Bitmap img)
 		{
-			int[] p = FilterBits.Read(img);
+			int[] p = ImageUtil.ReadPixels32(img);
 			for (int i = 0; i < p.Length; i++)
 			{
 				int c = p[i], v = ((c >> 16 & 255) * 299 + (c >> 8 & 255) * 587 + (c & 255) * 114 + 500) / 1000;
 				p[i] = c & ~0xFFFFFF | v * 0x10101;
 			}
-			return FilterBits.Write(p, img.Width, img.Height);
+			return ImageUtil.WritePixels32(new Bitmap(img.Width, img.Height, PixelFormat.Format32bppArgb), p);
 		}
 	}
 }

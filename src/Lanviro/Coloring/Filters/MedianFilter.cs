@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 
 namespace Lanviro.Coloring.Filters
 {
@@ -15,7 +16,7 @@ namespace Lanviro.Coloring.Filters
 		public Bitmap Apply(Bitmap img)
 		{
 			int w = img.Width, h = img.Height, n = Size / 2, c = (2 * n + 1) * (2 * n + 1);
-			int[] s = FilterBits.Read(img), o = new int[s.Length], r = new int[c], g = new int[c], b = new int[c];
+			int[] s = ImageUtil.ReadPixels32(img), o = new int[s.Length], r = new int[c], g = new int[c], b = new int[c];
 			for (int y = 0; y < h; y++)
 				for (int x = 0; x < w; x++)
 				{
@@ -29,7 +30,7 @@ namespace Lanviro.Coloring.Filters
 					Array.Sort(r); Array.Sort(g); Array.Sort(b);
 					o[y * w + x] = s[y * w + x] & ~0xFFFFFF | r[c / 2] << 16 | g[c / 2] << 8 | b[c / 2];
 				}
-			return FilterBits.Write(o, w, h);
+			return ImageUtil.WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), o);
 		}
 	}
 }
