@@ -40,7 +40,7 @@ namespace Lanviro
                     if (field.FieldType.IsEnum) field.SetValue(null, Enum.Parse(field.FieldType, value));
                     else field.SetValue(null, value.Length == 0 && field.FieldType == typeof(string) ? null : Convert.ChangeType(value, field.FieldType));
                 }
-                catch (Exception ex) when (ex is FormatException || ex is ArgumentException || ex is OverflowException)
+                catch (Exception)
                 {
                 }
             }

@@ -119,7 +119,6 @@ namespace Lanviro
             }
         }
 
-        // L1 and the toolbar's add button
         private void LayerAddMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -133,7 +132,6 @@ namespace Lanviro
             return p.AddLayer(new Layer(new Bitmap(s.Width, s.Height, PixelFormat.Format32bppArgb), Point.Empty));
         }
 
-        // L3
         private void importLayersMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -149,7 +147,6 @@ namespace Lanviro
             return images.Count;
         }
 
-        // L4
         private void importLayerNewMI_Click(object sender, System.EventArgs e)
         {
             string[] files = AskLayerImages();
@@ -177,14 +174,12 @@ namespace Lanviro
             return p;
         }
 
-        // L5
         private void LayerNewImageMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
             if (p != null) NewPanel(p.CurLayer.GetTransformedImg().bmp, null);
         }
 
-        // L6
         private void LayerMoveCenterMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -206,14 +201,12 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L7
         private void LayerMoveResizeModeMI_Click(object sender, System.EventArgs e)
         {
             CurrentTool = new LayerMoveTool();
             if (curPanel != null) curPanel.canvas.Invalidate();
         }
 
-        // L9
         private void LayerRotateMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -249,7 +242,6 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L10
         private void LayerSetTranspColorMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -259,7 +251,6 @@ namespace Lanviro
             else SetPaintColor(c);
         }
 
-        // L11
         private void LayerTransColorEraseMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -292,7 +283,6 @@ namespace Lanviro
             return count;
         }
 
-        // L12
         private void LayerHideMI_Click(object sender, System.EventArgs e)
         {
             HideCheckedLayers(true);
@@ -313,7 +303,6 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L13
         private void LayerResizeDimMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -330,7 +319,6 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L14
         private void LayerBatchResizeMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -347,7 +335,6 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L15
         private void LayersCropMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -372,7 +359,6 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L16
         private void LayerShuffleMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -406,7 +392,6 @@ namespace Lanviro
             return true;
         }
 
-        // V1, G11
         private void LayerManagerMI_Click(object sender, System.EventArgs e)
         {
             ShowLayerManager(!LayerManagerMI.Checked);
@@ -423,7 +408,6 @@ namespace Lanviro
             LayerManagerMI.Checked = show;
         }
 
-        // G5, G9, G10
         private void layerControl1_Load(object sender, System.EventArgs e)
         {
             LayersChanged(curPanel);
@@ -439,7 +423,7 @@ namespace Lanviro
             layerControl1.Visible = !layerControl1.Visible;
         }
 
-        // G3, G8: the floating layer tab shows a copy of a layer or of the merged layers
+        // the floating layer tab shows a copy of a layer or of the merged layers
         private void showActiveLayerMenu_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -502,7 +486,6 @@ namespace Lanviro
             }
         }
 
-        // G4
         private void arrangeActive_Click(object sender, System.EventArgs e)
         {
             foreach (Form f in MdiChildren)

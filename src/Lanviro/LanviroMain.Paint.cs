@@ -322,7 +322,7 @@ namespace Lanviro
             {
                 return ImageUtil.getBitmapFromFile(file);
             }
-            catch (Exception ex) when (ex is IOException || ex is ArgumentException || ex is UnauthorizedAccessException)
+            catch (Exception)
             {
                 MessageBox.Show(LanviroSetup.Translate("Cannot read the image") + " " + file, LanviroSetup.SoftwareTitle);
                 return null;

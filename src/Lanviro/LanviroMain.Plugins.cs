@@ -97,13 +97,13 @@ namespace Lanviro
 				ReloadPSPluginCache();
 		}
 
-		/// <summary>FL23: loads every plug-in in the cache folder in place of the loaded ones.</summary>
+		/// <summary>Loads every plug-in in the cache folder in place of the loaded ones.</summary>
 		public int ReloadPSPluginCache()
 		{
 			return LoadPSPlugins(PSPluginFiles(LocalPath(LanviroSetup.PluginCacheDir)), true);
 		}
 
-		/// <summary>FL24: empties the cache folder, copies the list's preload plug-ins into it and loads them.</summary>
+		/// <summary>Empties the cache folder, copies the list's preload plug-ins into it and loads them.</summary>
 		public int ClearPSPluginCacheAndReload()
 		{
 			string cache = LocalPath(LanviroSetup.PluginCacheDir);
@@ -123,13 +123,13 @@ namespace Lanviro
 			return ReloadPSPluginCache();
 		}
 
-		/// <summary>FL25: adds one plug-in file for this session; false when it is no filter plug-in.</summary>
+		/// <summary>Adds one plug-in file for this session; false when it is no filter plug-in.</summary>
 		public bool AddPSPluginEntry(string path)
 		{
 			return LoadPSPlugins(new string[] { path }, false) == 1;
 		}
 
-		/// <summary>FL26: adds every plug-in of a folder for this session; returns how many.</summary>
+		/// <summary>Adds every plug-in of a folder for this session; returns how many.</summary>
 		public int AddPSPluginDir(string dir)
 		{
 			return LoadPSPlugins(PSPluginFiles(dir), false);

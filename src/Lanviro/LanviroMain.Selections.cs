@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Lanviro.Selection;
 
@@ -468,7 +467,7 @@ namespace Lanviro
             {
                 LanviroSetup.css = CustomizedSelections.Load(LanviroSetup.CustomizedSelectionsFile);
             }
-            catch (Exception ex) when (ex is IOException || ex is SerializationException || ex is InvalidCastException)
+            catch (Exception ex)
             {
                 MessageBox.Show(LanviroSetup.Translate("The saved selections could not be read.") + " " + ex.Message, LanviroSetup.SoftwareTitle);
             }
