@@ -128,10 +128,7 @@ namespace Lanviro
 				case 0: v -= p.SmallChange; break;
 				case 1: v += p.SmallChange; break;
 				case 2: v -= p.LargeChange; break;
-				case 3: v += p.LargeChange; break;
-				case 4: case 5: v = w >> 16; break;
-				case 6: v = p.Minimum; break;
-				case 7: v = p.Maximum; break;
+				case 4: v = w >> 16; break;
 			}
 			sc.AutoScrollPosition = new Point(-sc.AutoScrollPosition.X, Math.Max(p.Minimum, Math.Min(v, p.Maximum - p.LargeChange + 1)));
 			Application.DoEvents();
