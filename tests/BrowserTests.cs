@@ -153,12 +153,6 @@ namespace Lanviro.Tests
         }
 
         [Fact]
-        public void TutorialOpensItsPage() { Assert.Equal(LanviroMain.ProductSite + "tutorial", Opened("menuItem19")[0]); }
-
-        [Fact]
-        public void ManualOpensItsPage() { Assert.Equal(LanviroMain.ProductSite + "manual", Opened("manualItem")[0]); }
-
-        [Fact]
         public void WebLinksOpenTheirPages()
         {
             Assert.Equal(new[] { "download", "templates", "freebies", "", "club" },

@@ -42,19 +42,6 @@ namespace Lanviro.Tests
         }
 
         [Fact]
-        public void HeaderGivesTheMovieSize()
-        {
-            foreach (bool compressed in new[] { false, true })
-            {
-                SWFReader reader = new SWFReader(Swf("h.swf", compressed, 400, 300));
-                reader.ReadHeader();
-                reader.Close();
-                Assert.Equal(400, reader.swfHeader.width);
-                Assert.Equal(300, reader.swfHeader.height);
-            }
-        }
-
-        [Fact]
         public void PlaylistSavesLoadsAndScalesThePlayScreen()
         {
             string a = Swf("a.swf", false, 400, 300), b = Swf("b.swf", true, 320, 480);

@@ -51,7 +51,7 @@ namespace Lanviro.Tests
         {
             using (LanviroMain main = FormDriver.Open())
             {
-                Assert.False(string.IsNullOrEmpty(main.PSPluginGetPluginCaption(StandIn)));
+                Assert.Equal("Invert", main.PSPluginGetPluginCaption(StandIn));
                 string bad = Path.Combine(Dir("bad"), "bad.8bf");
                 File.WriteAllText(bad, "no plug-in");
                 Assert.Throws<BadImageFormatException>(() => main.PSPluginGetPluginCaption(bad));
