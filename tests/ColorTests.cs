@@ -247,13 +247,9 @@ namespace Lanviro.Tests
             byte[] pal = Bytes("RIFF", 24, 0, 0, 0, "PAL data", 12, 0, 0, 0, 0, 3, 2, 0, 1, 2, 3, 0, 250, 251, 252, 0);
             Assert.Equal(new[] { Color.FromArgb(1, 2, 3), Color.FromArgb(250, 251, 252) }, Colors(Read(pal)));
             Assert.Equal(new[] { Color.FromArgb(9, 8, 7) }, Colors(Read(Bytes("GIMP Palette\r\nName: x\r\n# c\r\n  9   8   7\tx\r\n"))));
-            using (Bitmap b = new Bitmap(4, 2))
-            {
-                for (int i = 0; i < 8; i++) b.SetPixel(i % 4, i / 4, i < 4 ? Color.Red : Color.Blue);
-                MemoryStream ms = new MemoryStream();
-                b.Save(ms, ImageFormat.Png);
-                Assert.Equal(new[] { Color.FromArgb(255, 0, 0), Color.FromArgb(0, 0, 255) }, Colors(Read(ms.ToArray())));
-            }
+            MemoryStream ms = new MemoryStream();
+            using (Bitmap b = new Bitmap(2, 1)) { b.SetPixel(1, 0, Color.Blue); b.Save(ms, ImageFormat.Png); }
+            Assert.Equal(new[] { Color.FromArgb(0, 0, 255) }, Colors(Read(ms.ToArray())));
             Assert.Null(Read(Bytes("hello, not a palette")));
             Assert.Null(Read(Bytes("RIFF", 4, 0, 0, 0, "PAL ")));
             ColorPaletteControl c = new ColorPaletteControl();

@@ -30,8 +30,7 @@ namespace Lanviro.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes every message box that opens meanwhile; returns their texts.
-        /// A QuickDialog that opens is answered with answer.
+        /// Runs the action and closes every message box that opens meanwhile; returns their texts. A QuickDialog gets answer.
         /// </summary>
         public static List<string> Messages(Action action, string answer = null)
         {
@@ -46,7 +45,7 @@ namespace Lanviro.Tests
                         texts.Add(MessageText(f));
                         f.Close();
                     }
-                    else if (f.Modal && f is QuickDialog)
+                    else if (f is QuickDialog)
                     {
                         Get<TextBox>(f, "valueBox").Text = answer;
                         f.DialogResult = DialogResult.OK;
