@@ -87,40 +87,7 @@ namespace Lanviro
         }
 
         /// <summary>
-        /// The image scaled to w x h by bilinear filtering of alpha-weighted colours, edges clamped (no faded border).
-        /// </summary>
-        internal static Bitmap Resample(Bitmap src, int w, int h)
-        {
-            int sw = src.Width, sh = src.Height;
-            int[] s = ImageUtil.ReadPixels32(src), d = new int[w * h];
-            for (int y = 0; y < h; y++)
-            {
-                double fy = Math.Min(sh - 1, Math.Max(0, (y + 0.5) * sh / h - 0.5)), ty = fy - (int)fy;
-                int y0 = (int)fy, y1 = Math.Min(y0 + 1, sh - 1);
-                for (int x = 0; x < w; x++)
-                {
-                    double fx = Math.Min(sw - 1, Math.Max(0, (x + 0.5) * sw / w - 0.5)), tx = fx - (int)fx;
-                    int x0 = (int)fx, x1 = Math.Min(x0 + 1, sw - 1);
-                    double a = 0, r = 0, g = 0, b = 0;
-                    for (int k = 0; k < 4; k++)
-                    {
-                        int c = s[(k < 2 ? y0 : y1) * sw + (k % 2 == 0 ? x0 : x1)];
-                        double ca = (c >> 24 & 255) * (k < 2 ? 1 - ty : ty) * (k % 2 == 0 ? 1 - tx : tx);
-                        a += ca;
-                        r += (c >> 16 & 255) * ca;
-                        g += (c >> 8 & 255) * ca;
-                        b += (c & 255) * ca;
-                    }
-                    if (a >= 0.5) d[y * w + x] = (int)(a + 0.5) << 24 | (int)(r / a + 0.5) << 16 | (int)(g / a + 0.5) << 8 | (int)(b / a + 0.5);
-                }
-            }
-            Bitmap result = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-            ImageUtil.WritePixels32(result, d);
-            return result;
-        }
-
-        /// <summary>
-        /// Reads the image files (through a stream, so MONO_IOMAP paths work); tells the user which could not be read.
+        /// Reads the image files; tells the user which could not be read.
         /// </summary>
         internal ArrayList ReadLayerImages(string[] files)
         {
@@ -129,11 +96,9 @@ namespace Lanviro
             {
                 try
                 {
-                    using (FileStream fs = File.OpenRead(f))
-                    using (Image img = Image.FromStream(fs))
-                        images.Add(PhotoPanel.To32(img));
+                    images.Add(ImageUtil.getBitmapFromFile(f));
                 }
-                catch (Exception ex) when (ex is IOException || ex is ArgumentException || ex is UnauthorizedAccessException)
+                catch (Exception)
                 {
                     bad.Add(Path.GetFileName(f));
                 }
@@ -154,7 +119,6 @@ namespace Lanviro
             }
         }
 
-        // L1 and the toolbar's add button
         private void LayerAddMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -168,7 +132,6 @@ namespace Lanviro
             return p.AddLayer(new Layer(new Bitmap(s.Width, s.Height, PixelFormat.Format32bppArgb), Point.Empty));
         }
 
-        // L3
         private void importLayersMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -184,7 +147,6 @@ namespace Lanviro
             return images.Count;
         }
 
-        // L4
         private void importLayerNewMI_Click(object sender, System.EventArgs e)
         {
             string[] files = AskLayerImages();
@@ -212,14 +174,12 @@ namespace Lanviro
             return p;
         }
 
-        // L5
         private void LayerNewImageMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
             if (p != null) NewPanel(p.CurLayer.GetTransformedImg().bmp, null);
         }
 
-        // L6
         private void LayerMoveCenterMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -241,14 +201,12 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L7
         private void LayerMoveResizeModeMI_Click(object sender, System.EventArgs e)
         {
             CurrentTool = new LayerMoveTool();
             if (curPanel != null) curPanel.canvas.Invalidate();
         }
 
-        // L9
         private void LayerRotateMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -284,7 +242,6 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L10
         private void LayerSetTranspColorMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -294,7 +251,6 @@ namespace Lanviro
             else SetPaintColor(c);
         }
 
-        // L11
         private void LayerTransColorEraseMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -327,7 +283,6 @@ namespace Lanviro
             return count;
         }
 
-        // L12
         private void LayerHideMI_Click(object sender, System.EventArgs e)
         {
             HideCheckedLayers(true);
@@ -348,7 +303,6 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L13
         private void LayerResizeDimMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -361,11 +315,10 @@ namespace Lanviro
         internal static void ResizeLayer(PhotoPanel p, Layer l, Size size)
         {
             p.SaveUndo();
-            l.bmp = Resample(l.bmp, size.Width, size.Height);
+            l.bmp = ImageUtil.ResizeBitmap(l.bmp, size.Width, size.Height, false);
             p.Changed();
         }
 
-        // L14
         private void LayerBatchResizeMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -378,11 +331,10 @@ namespace Lanviro
         {
             p.SaveUndo();
             foreach (Layer l in layers)
-                l.bmp = Resample(l.bmp, Math.Max(1, (int)Math.Round(l.bmp.Width * ratio)), Math.Max(1, (int)Math.Round(l.bmp.Height * ratio)));
+                l.bmp = ImageUtil.ResizeBitmap(l.bmp, (int)Math.Round(l.bmp.Width * ratio), (int)Math.Round(l.bmp.Height * ratio), false);
             p.Changed();
         }
 
-        // L15
         private void LayersCropMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -407,7 +359,6 @@ namespace Lanviro
             p.Changed();
         }
 
-        // L16
         private void LayerShuffleMI_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -441,7 +392,6 @@ namespace Lanviro
             return true;
         }
 
-        // V1, G11
         private void LayerManagerMI_Click(object sender, System.EventArgs e)
         {
             ShowLayerManager(!LayerManagerMI.Checked);
@@ -458,7 +408,6 @@ namespace Lanviro
             LayerManagerMI.Checked = show;
         }
 
-        // G5, G9, G10
         private void layerControl1_Load(object sender, System.EventArgs e)
         {
             LayersChanged(curPanel);
@@ -474,7 +423,7 @@ namespace Lanviro
             layerControl1.Visible = !layerControl1.Visible;
         }
 
-        // G3, G8: the floating layer tab shows a copy of a layer or of the merged layers
+        // the floating layer tab shows a copy of a layer or of the merged layers
         private void showActiveLayerMenu_Click(object sender, System.EventArgs e)
         {
             PhotoPanel p = RequirePanel();
@@ -537,7 +486,6 @@ namespace Lanviro
             }
         }
 
-        // G4
         private void arrangeActive_Click(object sender, System.EventArgs e)
         {
             foreach (Form f in MdiChildren)

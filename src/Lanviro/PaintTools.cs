@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Lanviro
@@ -140,18 +139,12 @@ namespace Lanviro
 			r.Offset(-l.loc.X, -l.loc.Y);
 			r.Intersect(new Rectangle(Point.Empty, b.Size));
 			if (r.Width <= 0 || r.Height <= 0) return;
-			// the whole bitmap is locked: libgdiplus writes a locked part back to the wrong place
-			BitmapData bd = b.LockBits(new Rectangle(Point.Empty, b.Size), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
-			int[] row = new int[r.Width];
-			for (int y = 0; y < r.Height; y++)
-			{
-				IntPtr ptr = new IntPtr(bd.Scan0.ToInt64() + (long)(r.Y + y) * bd.Stride + r.X * 4);
-				Marshal.Copy(ptr, row, 0, r.Width);
-				for (int x = 0; x < r.Width; x++)
-					if (mask == null || mask[(r.Y + y) * b.Width + r.X + x]) row[x] = f(r.X + x + l.loc.X, r.Y + y + l.loc.Y, row[x]);
-				Marshal.Copy(row, 0, ptr, r.Width);
-			}
-			b.UnlockBits(bd);
+			int w = b.Width;
+			int[] px = ImageUtil.ReadPixels32(b);
+			for (int y = r.Top; y < r.Bottom; y++)
+				for (int x = r.Left; x < r.Right; x++)
+					if (mask == null || mask[y * w + x]) px[y * w + x] = f(x + l.loc.X, y + l.loc.Y, px[y * w + x]);
+			ImageUtil.WritePixels32(b, px);
 		}
 
 		/// <summary>
@@ -550,8 +543,6 @@ namespace Lanviro
 	internal class ClickTool : PaintTool
 	{
 		public ClickKind kind;
-		/// <summary>Asks for the text to place; the tests replace it.</summary>
-		internal static Func<string> AskText = PromptText;
 		private static string lastText = "";
 
 		public ClickTool(LanviroMain main, ClickKind kind)
@@ -576,8 +567,13 @@ namespace Lanviro
 			}
 			else
 			{
-				string text = AskText();
-				if (string.IsNullOrEmpty(text)) return;
+				string text;
+				using (QuickDialog dlg = new QuickDialog(LanviroSetup.Translate("Text to draw"), lastText))
+				{
+					if (dlg.ShowDialog() != DialogResult.OK) return;
+					text = lastText = dlg.getValue();
+				}
+				if (text.Length == 0) return;
 				Begin(p);
 				using (Graphics g = LayerGraphics(p))
 				using (Font f = main.TextFont())
@@ -621,29 +617,6 @@ namespace Lanviro
 				});
 			}
 			p.Changed();
-		}
-
-		private static string PromptText()
-		{
-			using (Form f = new Form())
-			{
-				TextBox box = new TextBox();
-				Button ok = new Button();
-				f.Text = LanviroSetup.Translate("Text to draw");
-				f.FormBorderStyle = FormBorderStyle.FixedDialog;
-				f.StartPosition = FormStartPosition.CenterParent;
-				f.ClientSize = new Size(260, 64);
-				box.SetBounds(8, 8, 244, 20);
-				box.Text = lastText;
-				ok.SetBounds(176, 34, 76, 24);
-				ok.Text = LanviroSetup.Translate("OK");
-				ok.DialogResult = DialogResult.OK;
-				f.Controls.Add(box);
-				f.Controls.Add(ok);
-				f.AcceptButton = ok;
-				if (f.ShowDialog() != DialogResult.OK) return null;
-				return lastText = box.Text;
-			}
 		}
 	}
 }
