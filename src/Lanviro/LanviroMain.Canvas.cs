@@ -15,6 +15,17 @@ namespace Lanviro
         {
             curPanel = panel;
             OnCanvasChanged(panel);
+            ShowCanvasStatus(panel, Point.Empty);
+        }
+
+        /// <summary>
+        /// Under Mono an image window raises Activated only when the focus was not in it yet: Activate (a thumbnail,
+        /// a canvas tab) always raises MdiChildActivate, a click that focuses the window first PhotoPanel.OnGotFocus.
+        /// </summary>
+        protected override void OnMdiChildActivate(EventArgs e)
+        {
+            base.OnMdiChildActivate(e);
+            if (ActiveMdiChild is PhotoPanel && ActiveMdiChild != curPanel) SetActivePanel((PhotoPanel)ActiveMdiChild);
         }
 
         internal void PanelClosed(PhotoPanel panel)
@@ -183,6 +194,7 @@ namespace Lanviro
                 DevComponents.DotNetBar.ButtonItem thumb = (DevComponents.DotNetBar.ButtonItem)thumbImageItemPanel.Items[index];
                 if (thumb.Image != null) thumb.Image.Dispose();
                 thumb.Image = new Bitmap(panel.Composite, thumbImageList.ImageSize);
+                thumb.Tooltip = panel.Text;
                 thumbImageItemPanel.Invalidate();
                 return;
             }

@@ -227,6 +227,7 @@ namespace Lanviro
             }
             panel.photoFile = file;
             panel.Text = Path.GetFileName(file);
+            ThumbsChanged(panel);
             LanviroSetup.LastSaveDir = Path.GetDirectoryName(Path.GetFullPath(file));
             LanviroSetup.LastSaveFileExt = ext;
             SetLastWorkedFile(file);

@@ -386,6 +386,16 @@ namespace Lanviro
 			if (main != null) main.SetActivePanel(this);
 		}
 
+		/// <summary>
+		/// A click on a window's title bar or canvas focuses it before it comes to the front; under Mono that
+		/// activation then raises neither Activated nor MdiChildActivate, so the focus makes it the current canvas.
+		/// </summary>
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			if (main != null && main.curPanel != this) main.SetActivePanel(this);
+		}
+
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
 			base.OnFormClosed(e);
