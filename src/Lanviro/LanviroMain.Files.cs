@@ -9,6 +9,8 @@ using SimplePsd;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
 
 namespace Lanviro
 {
@@ -297,55 +299,18 @@ namespace Lanviro
         {
             if (RequirePanel() == null) return;
             string pdf = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(curPanel.Text) + ".pdf");
-            using (FileStream fs = File.Create(pdf)) WritePdf(curPanel.Composite, fs);
-            try
+            Bitmap image = curPanel.Composite;
+            MemoryStream png = new MemoryStream();
+            image.Save(png, ImageFormat.Png);
+            using (PdfDocument doc = new PdfDocument())
             {
-                System.Diagnostics.Process.Start(pdf);
+                PdfPage page = doc.AddPage();
+                page.Width = XUnit.FromPoint(image.Width * 72.0 / LanviroSetup.DefaultResolution);
+                page.Height = XUnit.FromPoint(image.Height * 72.0 / LanviroSetup.DefaultResolution);
+                using (XGraphics g = XGraphics.FromPdfPage(page)) g.DrawImage(XImage.FromStream(png), 0, 0, page.Width.Point, page.Height.Point);
+                doc.Save(pdf);
             }
-            catch (Exception ex)
-            {
-                MessageBox.Show(LanviroSetup.Translate("No PDF viewer could open") + " " + pdf + ": " + ex.Message, LanviroSetup.SoftwareTitle);
-            }
-        }
-
-        /// <summary>
-        /// A one-page PDF showing the image as a JPEG at the output resolution.
-        /// </summary>
-        internal static void WritePdf(Bitmap image, Stream s)
-        {
-            MemoryStream jpg = new MemoryStream();
-            using (Bitmap flat = new Bitmap(image.Width, image.Height))
-            {
-                using (Graphics g = Graphics.FromImage(flat)) { g.Clear(Color.White); g.DrawImage(image, 0, 0, image.Width, image.Height); }
-                flat.Save(jpg, ImageFormat.Jpeg);
-            }
-            float w = image.Width * 72f / LanviroSetup.DefaultResolution, h = image.Height * 72f / LanviroSetup.DefaultResolution;
-            string content = string.Format(System.Globalization.CultureInfo.InvariantCulture, "q {0:0.##} 0 0 {1:0.##} 0 0 cm /Im0 Do Q", w, h);
-            string[] objects = {
-                "<< /Type /Catalog /Pages 2 0 R >>",
-                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                string.Format(System.Globalization.CultureInfo.InvariantCulture, "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 {0:0.##} {1:0.##}] /Resources << /XObject << /Im0 5 0 R >> >> /Contents 4 0 R >>", w, h),
-                "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream",
-                "<< /Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height
-                    + " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode /Length " + jpg.Length + " >>\nstream\n" };
-            BinaryWriter bw = new BinaryWriter(s);
-            Action<string> put = delegate(string text) { bw.Write(System.Text.Encoding.ASCII.GetBytes(text)); };
-            long[] offsets = new long[objects.Length];
-            put("%PDF-1.4\n");
-            for (int i = 0; i < objects.Length; i++)
-            {
-                bw.Flush();
-                offsets[i] = s.Position;
-                put((i + 1) + " 0 obj\n" + objects[i]);
-                if (i == 4) { bw.Write(jpg.ToArray()); put("\nendstream"); }
-                put("\nendobj\n");
-            }
-            bw.Flush();
-            long xref = s.Position;
-            put("xref\n0 " + (objects.Length + 1) + "\n0000000000 65535 f \n");
-            foreach (long o in offsets) put(o.ToString("0000000000") + " 00000 n \n");
-            put("trailer\n<< /Size " + (objects.Length + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
-            bw.Flush();
+            OpenInViewer(pdf);
         }
 
         private void exitItem_Click(object sender, System.EventArgs e)
