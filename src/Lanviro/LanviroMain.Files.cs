@@ -66,6 +66,7 @@ namespace Lanviro
         private void LanviroMain_Load(object sender, System.EventArgs e)
         {
             LoadSetupFile(LanviroSetup.SetupFileName);
+            PhotoCanvasStyleMI.Checked = LanviroSetup.photoPanelStyle == BorderStyle.Fixed3D;
             LanviroSetup.LoadLanguageFile();
             if (LanviroSetup.HasLanguagePack())
             {
