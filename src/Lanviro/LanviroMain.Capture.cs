@@ -25,6 +25,7 @@ namespace Lanviro
 			RegistHotkeys();
 			HandleDestroyed += delegate { UnregistHotkeys(); };
 			LanviroNotify.Visible = true;
+			FormClosed += delegate { LanviroNotify.Visible = false; };
 		}
 
 		/// <summary>Registers one hotkey per entry of LanviroSetup.hotkeyConfigs; its id is the entry's index.</summary>
