@@ -356,11 +356,13 @@ namespace Lanviro
 
         private void RefreshImageTextureBt_Click(object sender, System.EventArgs e) { RefreshTextures(); }
 
-        private void LoadTextureToListBt_Click(object sender, System.EventArgs e)
+        private void LoadTextureToListBt_Click(object sender, System.EventArgs e) { AskImageFile(AddTextureImage); }
+
+        private static void AskImageFile(Action<string> add)
         {
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = "Image files|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
-            if (ofd.ShowDialog() == DialogResult.OK) AddTextureImage(ofd.FileName);
+            if (ofd.ShowDialog() == DialogResult.OK) add(ofd.FileName);
         }
 
         /// <summary>
@@ -477,12 +479,7 @@ namespace Lanviro
 
         private void ImageBrushRefreshBt_Click(object sender, System.EventArgs e) { RefreshBrushes(); }
 
-        private void addImageBrushBt_Click(object sender, System.EventArgs e)
-        {
-            OpenFileDialog ofd = new OpenFileDialog();
-            ofd.Filter = "Image files|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
-            if (ofd.ShowDialog() == DialogResult.OK) AddBrushImage(ofd.FileName);
-        }
+        private void addImageBrushBt_Click(object sender, System.EventArgs e) { AskImageFile(AddBrushImage); }
 
         /// <summary>
         /// Saves the image, flattened on white, as a jpg brush in the brushes folder.
