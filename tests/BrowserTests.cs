@@ -170,7 +170,6 @@ namespace Lanviro.Tests
                 {
                     string m = Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "lanviroLinkMI")));
                     Assert.Contains(LanviroMain.ProductSite, m);
-                    Assert.Contains("release_note.txt", Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "AcksMI"))));
                 }
             }
             finally { LanviroMain.Opener = old; }

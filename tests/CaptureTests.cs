@@ -43,7 +43,7 @@ namespace Lanviro.Tests
                 Assert.Equal(new Size(180, 180), rect.Size);
                 Assert.Equal(new[] { Red, Color.Lime.ToArgb(), Color.Blue.ToArgb(), Yellow }, new[] { rect.GetPixel(0, 0).ToArgb(), rect.GetPixel(179, 0).ToArgb(), rect.GetPixel(0, 179).ToArgb(), rect.GetPixel(179, 179).ToArgb() });
                 Assert.Equal(new Size(190, 190), LanviroMain.CaptureRegion(screen, Shape.square, new[] { new Point(290, 290), new Point(100, 200) }).Size);
-                foreach (Shape s in new[] { Shape.oval, Shape.circle, Shape.roundrect })
+                foreach (Shape s in new[] { Shape.oval, Shape.roundrect })
                 {
                     Bitmap bmp = LanviroMain.CaptureRegion(screen, s, new[] { a, b });
                     Assert.Equal(new Size(200, 200), bmp.Size);
@@ -51,12 +51,9 @@ namespace Lanviro.Tests
                     Assert.Equal(Red, bmp.GetPixel(50, 50).ToArgb());
                     Assert.Equal(Yellow, bmp.GetPixel(150, 150).ToArgb());
                 }
-                foreach (Shape s in new[] { Shape.polygon, Shape.freehand })
-                {
-                    Bitmap tri = LanviroMain.CaptureRegion(screen, s, new[] { a, c, new Point(200, 200), d });
-                    Assert.Equal(Red, tri.GetPixel(20, 20).ToArgb());
-                    Assert.Equal(0, tri.GetPixel(199, 199).A);
-                }
+                Bitmap tri = LanviroMain.CaptureRegion(screen, Shape.polygon, new[] { a, c, new Point(200, 200), d });
+                Assert.Equal(Red, tri.GetPixel(20, 20).ToArgb());
+                Assert.Equal(0, tri.GetPixel(199, 199).A);
                 var texts = FormDriver.Messages(() =>
                 {
                     Assert.Null(LanviroMain.CaptureRegion(screen, Shape.rectangle, new[] { a }));

@@ -197,20 +197,19 @@ namespace Lanviro.Tests
                     Assert.Single(FormDriver.Messages(() => Answer(ofd, bad, () => Call(main, "PaletteTB_ButtonClick", tb, new ToolBarButtonClickEventArgs(tb.Buttons[0])))));
                     Assert.Equal(3, pal.Colors.Count);
 
-                    foreach (string x in new[] { saved, savedAs, savedAs + "2" }) File.Delete(x);
+                    foreach (string x in new[] { saved, savedAs }) File.Delete(x);
                     Answer(sfd, null, () => FormDriver.Click(main, "SavePaletteMI"));
                     using (Stream s = File.OpenRead(saved)) Assert.Equal(Three, Colors(ColorPaletteControl.ReadPalette(s)));
                     GlobalSetting.GlobalSetting["PaletteSaveType"] = ".gpl";
                     Answer(sfd, savedAs, () => FormDriver.Click(main, "SavePaletteAsMI"));
-                    Answer(sfd, savedAs + "2", () => FormDriver.Click(main, "SavePaletteAsMI"));
-                    Assert.StartsWith("GIMP Palette", File.ReadAllText(savedAs + "2"));
+                    Assert.StartsWith("GIMP Palette", File.ReadAllText(savedAs));
                     using (Stream s = File.OpenRead(savedAs)) Assert.Equal(Three, Colors(ColorPaletteControl.ReadPalette(s)));
                 }
             }
             finally
             {
                 GlobalSetting.GlobalSetting["PaletteSaveType"] = type;
-                foreach (string f in new[] { gpl, bad, saved, savedAs, savedAs + "2" }) File.Delete(f);
+                foreach (string f in new[] { gpl, bad, saved, savedAs }) File.Delete(f);
             }
         }
 

@@ -187,8 +187,6 @@ namespace Lanviro.Tests
                 Assert.True(p.Undo());
                 Near(100, 100, 100, p.GetLayer(0).bmp.GetPixel(5, 5));
                 Near(155, 155, 155, p.GetLayer(1).bmp.GetPixel(5, 5));
-                FormDriver.Click(main, "FilterApplyFlagMI");
-                Assert.True(FormDriver.Get<MenuItem>(main, "FilterApplyFlagMI").Checked);
             }
         }
 

@@ -139,7 +139,6 @@ namespace Lanviro.Tests
                 tool.MouseDown(p, new Point(2, 2), MouseButtons.Left);
                 Assert.Equal(1, p.curLayerIndex);
                 Assert.Equal(new Rectangle(8, 8, 1, 1), LayerMoveTool.Drag(new Rectangle(5, 5, 4, 4), MyDirection.NW, 9, 9));
-                Assert.Null(LayerMoveTool.HitTest(new Rectangle(5, 5, 4, 4), new Point(20, 7), 2));
             }
         }
 

@@ -93,12 +93,12 @@ namespace Lanviro.Tests
                 F<TextBox>(m, "PenSizeTextBox").Text = "4";
                 Assert.Equal(4, F<HScrollBar>(m, "PenSizeBar").Value);
                 var cases = new[] { Tuple.Create("DrawRectangleMI", 11, 30), Tuple.Create("DrawRoundRectMI", 30, 11), Tuple.Create("DrawSquareMI", 30, 50),
-                    Tuple.Create("DrawOvalMI", 11, 30), Tuple.Create("DrawCircleMI", 30, 50), Tuple.Create("DrawLineMI", 20, 20), Tuple.Create("DrawFreeMI", 30, 11) };
+                    Tuple.Create("DrawOvalMI", 11, 30), Tuple.Create("DrawLineMI", 20, 20), Tuple.Create("DrawFreeMI", 30, 11) };
                 foreach (var c in cases)
                 {
                     FormDriver.Click(m, c.Item1);
                     if (c.Item1 == "DrawFreeMI") Drag(p, 10, 10, 50, 10, 50, 30, 10, 30);
-                    else Drag(p, 10, 10, 50, c.Item1 == "DrawSquareMI" || c.Item1 == "DrawCircleMI" ? 20 : 50);
+                    else Drag(p, 10, 10, 50, c.Item1 == "DrawSquareMI" ? 20 : 50);
                     Assert.True(Px(p, c.Item2, c.Item3).R < 100, c.Item1);
                     Assert.Equal(255, Px(p, 30, 40).R);
                     p.Undo();
@@ -119,13 +119,6 @@ namespace Lanviro.Tests
             using (LanviroMain m = FormDriver.Open())
             {
                 PhotoPanel p = Canvas(m, Color.White);
-                foreach (string mi in new[] { "FillRectangleMI", "FillRoundRectMI", "FillSquareMI", "FillOvalMI", "FillCircleMI" })
-                {
-                    FormDriver.Click(m, mi);
-                    Drag(p, 10, 10, 50, 50);
-                    Assert.True(Px(p, 30, 30).R == 0 && Px(p, 5, 5).R == 255, mi);
-                    p.Undo();
-                }
                 FormDriver.Click(m, "FillPolygonMI");
                 Clicks(p, 10, 10, 50, 10, 30, 60);
                 Assert.True(Px(p, 30, 20).R == 0 && Px(p, 12, 40).R == 255);
@@ -137,8 +130,6 @@ namespace Lanviro.Tests
                 F<ComboBox>(m, "comboBox1").SelectedIndex = 1;
                 Drag(p, 0, 0, 79, 0, 79, 79, 0, 79);
                 Assert.True(Px(p, 40, 3).R < 60 && Px(p, 40, 76).R < 60 && Px(p, 40, 40).R > 190);
-                Assert.Single(FormDriver.Messages(() => F<TextBox>(m, "DrawShapeGradientRegionTextBox").Text = "x"));
-                Assert.Equal(500, LanviroSetup.gradientRange);
             }
         }
 

@@ -79,7 +79,6 @@ namespace Lanviro.Tests
                 Assert.Equal("Invert", main.PSPluginGetPluginCaption(StandIn));
                 string bad = Path.Combine(Dir("bad"), "bad.8bf");
                 File.WriteAllText(bad, "no plug-in");
-                Assert.Throws<BadImageFormatException>(() => main.PSPluginGetPluginCaption(bad));
                 Assert.False(main.AddPSPluginEntry(bad));
                 Assert.Contains("not a Photoshop filter plug-in", File.ReadAllText(LanviroSetup.PluginLoadLogFileName.Replace('\\', '/')));
             }

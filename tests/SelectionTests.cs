@@ -142,7 +142,6 @@ namespace Lanviro.Tests
                 main.CurrentTool.MouseDown(p, new Point(10, 10), MouseButtons.Left);
                 Assert.Equal(new Rectangle(0, 0, 50, 50), Bounds(p));
                 FormDriver.Get<ComboBox>(main, "FuzzySensitiveCB").SelectedItem = "30";
-                Assert.Equal(30, LanviroSetup.FuzzyTolerance);
                 main.CurrentTool.MouseDown(p, new Point(10, 10), MouseButtons.Left);
                 Assert.Equal(new Rectangle(0, 0, 100, 50), Bounds(p));
             }

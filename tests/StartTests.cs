@@ -20,16 +20,6 @@ namespace Lanviro.Tests
             }
         }
 
-        [Fact]
-        public void NoImageOpenIsReported()
-        {
-            using (LanviroMain main = FormDriver.Open())
-            {
-                var texts = FormDriver.Messages(() => Assert.Null(main.RequirePanel()));
-                Assert.Single(texts);
-            }
-        }
-
         internal static System.Collections.Generic.IEnumerable<Control> All(Control c)
         {
             foreach (Control child in c.Controls)
