@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Lanviro.GifTools;
 using Xunit;
@@ -11,23 +10,11 @@ namespace Lanviro.Tests
 {
     public class AnimationTests
     {
-        static Bitmap Solid(int w, int h, Color c)
-        {
-            Bitmap b = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-            using (Graphics g = Graphics.FromImage(b)) g.Clear(c);
-            return b;
-        }
-
         static string Temp(string name)
         {
             string dir = Path.Combine(Path.GetTempPath(), "lanviro-tests");
             Directory.CreateDirectory(dir);
             return Path.Combine(dir, name);
-        }
-
-        static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
         static Bitmap Read(string file)
@@ -38,10 +25,10 @@ namespace Lanviro.Tests
         // Frames 0..3: red background, a blue 10x10 square at (5,5), lime, yellow.
         static AnimationPanel Animate(LanviroMain main, out PhotoPanel p)
         {
-            p = main.NewPanel(Solid(20, 20, Color.Red), null);
-            p.AddLayer(new Layer(Solid(10, 10, Color.Blue), new Point(5, 5)));
-            p.AddLayer(new Layer(Solid(20, 20, Color.Lime), Point.Empty));
-            p.AddLayer(new Layer(Solid(20, 20, Color.Yellow), Point.Empty));
+            p = main.NewPanel(FormDriver.Solid(20, 20, Color.Red), null);
+            p.AddLayer(new Layer(FormDriver.Solid(10, 10, Color.Blue), new Point(5, 5)));
+            p.AddLayer(new Layer(FormDriver.Solid(20, 20, Color.Lime), Point.Empty));
+            p.AddLayer(new Layer(FormDriver.Solid(20, 20, Color.Yellow), Point.Empty));
             FormDriver.Click(main, "ShowAnimationMI");
             return FormDriver.Get<AnimationPanel>(main, "animationPanel");
         }
@@ -68,11 +55,11 @@ namespace Lanviro.Tests
                 FormDriver.Get<TextBox>(a, "delayValueTextBox").Text = "300";
                 Assert.True(p.GetLayer(0).layerProp.Hide);
                 Assert.Equal(300, p.GetLayer(1).animationDelay);
-                Call(a, "playBt_Click", null, null);
+                FormDriver.Call(a, "playBt_Click", null, null);
                 Image shown = FormDriver.Get<PictureBox>(a, "animationShowPanel").Image;
                 Assert.Equal(3, shown.GetFrameCount(FrameDimension.Time));
                 string file = Temp("anim.gif");
-                using (FileStream fs = File.Create(file)) Call(a, "writeToStream", fs);
+                using (FileStream fs = File.Create(file)) FormDriver.Call(a, "writeToStream", fs);
                 using (Bitmap gif = Read(file))
                 {
                     Assert.Equal(3, gif.GetFrameCount(FrameDimension.Time));
@@ -103,7 +90,7 @@ namespace Lanviro.Tests
                 FormDriver.Get<CheckBox>(a, "AdditiveModeCheck").Checked = true;
                 FormDriver.Get<CheckBox>(a, "repeatCheck").Checked = false;
                 string file = Temp("additive.gif");
-                using (FileStream fs = File.Create(file)) Call(a, "writeToStream", fs);
+                using (FileStream fs = File.Create(file)) FormDriver.Call(a, "writeToStream", fs);
                 using (Bitmap gif = Read(file))
                 {
                     Assert.Equal(3, gif.GetFrameCount(FrameDimension.Time));
@@ -120,7 +107,7 @@ namespace Lanviro.Tests
         {
             using (LanviroMain main = FormDriver.Open())
             {
-                PhotoPanel p = main.NewPanel(Solid(8, 8, Color.FromArgb(10, 20, 30)), null);
+                PhotoPanel p = main.NewPanel(FormDriver.Solid(8, 8, Color.FromArgb(10, 20, 30)), null);
                 try
                 {
                     Assert.True(main.SetIconGifOutput(new bool[] { false, true, false, true }, false));
@@ -148,7 +135,7 @@ namespace Lanviro.Tests
         {
             using (LanviroMain main = FormDriver.Open())
             {
-                PhotoPanel p = main.NewPanel(Solid(8, 8, Color.Red), null);
+                PhotoPanel p = main.NewPanel(FormDriver.Solid(8, 8, Color.Red), null);
                 try
                 {
                     FormDriver.Messages(() => FormDriver.Click(main, "outputImgResMI"), "300");

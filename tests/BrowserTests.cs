@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Lanviro.Controls;
@@ -12,22 +11,16 @@ namespace Lanviro.Tests
 {
     public class BrowserTests
     {
-        // A directory with a red PNG, a blue BMP and a text file.
         static string ImageDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "lanviro_browser_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (object[] f in new object[][] { new object[] { "a.png", Color.Red }, new object[] { "b.bmp", Color.Blue } })
-                using (Bitmap b = new Bitmap(30, 20))
-                {
-                    using (Graphics g = Graphics.FromImage(b)) g.Clear((Color)f[1]);
+                using (Bitmap b = FormDriver.Solid(30, 20, (Color)f[1]))
                     b.Save(Path.Combine(dir, (string)f[0]), f[0].ToString().EndsWith("png") ? System.Drawing.Imaging.ImageFormat.Png : System.Drawing.Imaging.ImageFormat.Bmp);
-                }
             File.WriteAllText(Path.Combine(dir, "notes.txt"), "not an image");
             return dir;
         }
-
-        static int Canvases(LanviroMain main) { return main.MdiChildren.Length; }
 
         [Fact]
         public void BrowserShowsThumbnailsAndOpensTheChosenImage()
@@ -71,7 +64,7 @@ namespace Lanviro.Tests
             using (LanviroMain main = FormDriver.Open())
             {
                 Assert.Equal(2, main.OpenImageDirectory(dir));
-                Assert.Equal(2, Canvases(main));
+                Assert.Equal(2, main.MdiChildren.Length);
                 Assert.Single(FormDriver.Messages(() => Assert.Equal(0, main.OpenImageDirectory(Path.Combine(dir, "missing")))));
             }
         }
@@ -95,7 +88,7 @@ namespace Lanviro.Tests
                 t.Start();
                 FormDriver.Click(main, "openSelectedAlubmItem");
                 Assert.Equal(2, d.FileNames.Length);
-                Assert.Equal(2, Canvases(main));
+                Assert.Equal(2, main.MdiChildren.Length);
             }
         }
 
@@ -121,8 +114,8 @@ namespace Lanviro.Tests
                 Assert.Equal(new[] { LanviroSetup.Version }, FormDriver.Messages(() => FormDriver.Click(main, "aboutItem")).ToArray());
         }
 
-        // Clicks the Help items with a stand-in opener that records what it is handed.
-        static string[] Opened(params string[] items)
+        // Clicks the items, after setup, with a stand-in opener that records what it is handed.
+        internal static string[] Opened(Action<LanviroMain> setup, params string[] items)
         {
             string dir = Path.Combine(Path.GetTempPath(), "lanviro_open_" + Guid.NewGuid().ToString("N")), log = Path.Combine(dir, "log");
             Directory.CreateDirectory(dir);
@@ -133,6 +126,8 @@ namespace Lanviro.Tests
             try
             {
                 using (LanviroMain main = FormDriver.Open())
+                {
+                    if (setup != null) setup(main);
                     return Array.ConvertAll(items, item =>
                     {
                         File.Delete(log);
@@ -140,6 +135,7 @@ namespace Lanviro.Tests
                         for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(50);
                         return File.ReadAllText(log).Trim();
                     });
+                }
             }
             finally { LanviroMain.Opener = old; }
         }
@@ -147,7 +143,7 @@ namespace Lanviro.Tests
         [Fact]
         public void AcknowledgementOpensTheReleaseNote()
         {
-            string file = Opened("AcksMI")[0];
+            string file = Opened(null, "AcksMI")[0];
             Assert.EndsWith("release_note.txt", file);
             Assert.Contains("Thanks", File.ReadAllText(file));
         }
@@ -156,7 +152,7 @@ namespace Lanviro.Tests
         public void WebLinksOpenTheirPages()
         {
             Assert.Equal(new[] { "download", "templates", "freebies", "", "club" },
-                Array.ConvertAll(Opened("menuItem17", "menuItem56", "menuItem57", "lanviroLinkMI", "lanviroClubMI"), u => u.Substring(LanviroMain.ProductSite.Length)));
+                Array.ConvertAll(Opened(null, "menuItem17", "menuItem56", "menuItem57", "lanviroLinkMI", "lanviroClubMI"), u => u.Substring(LanviroMain.ProductSite.Length)));
         }
 
         [Fact]
@@ -196,7 +192,7 @@ namespace Lanviro.Tests
 
         static void ClickLabel(LanviroMain main, string label)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(FormDriver.Get<Label>(main, label), new object[] { EventArgs.Empty });
+            FormDriver.Call(FormDriver.Get<Label>(main, label), "OnClick", EventArgs.Empty);
         }
 
         [Fact]

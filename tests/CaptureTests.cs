@@ -243,7 +243,6 @@ namespace Lanviro.Tests
             Pump();
         }
 
-        // Presses the left button at the first point, moves through the others and releases it at the last.
         static void Drag(params Point[] pts)
         {
             Move(pts[0]);

@@ -15,14 +15,6 @@ namespace Lanviro.Tests
     {
         static readonly Color[] Three = { Color.FromArgb(255, 0, 0), Color.FromArgb(0, 128, 255), Color.FromArgb(12, 34, 56) };
 
-        static void Call(object o, string method, params object[] args)
-        {
-            Type t = o.GetType();
-            while (t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) == null) t = t.BaseType;
-            t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Invoke(o, args);
-            Application.DoEvents();
-        }
-
         // Runs the action and answers the file dialog d with the given file name (null: as proposed).
         static void Answer(FileDialog d, string file, Action action)
         {
@@ -111,7 +103,7 @@ namespace Lanviro.Tests
             {
                 main.SetColor(main.colorLable, Color.Red);
                 main.SetColor(main.secColorLable, Color.Blue);
-                Call(main, "SwitchColorPB_Click", null, EventArgs.Empty);
+                FormDriver.Call(main, "SwitchColorPB_Click", null, EventArgs.Empty);
                 Assert.Equal(Color.Blue.ToArgb(), main.PaintColor.ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), main.secColorLable.BackColor.ToArgb());
                 Assert.Equal("#0000FF", FormDriver.Get<TextBox>(main, "colorHexTextBox").Text);
@@ -147,8 +139,7 @@ namespace Lanviro.Tests
                 main.SetTranspColor(Color.Empty);
 
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "SetColorAsLayerTransp")));
-                Bitmap b = new Bitmap(10, 10);
-                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.FromArgb(200, 0, 0));
+                Bitmap b = FormDriver.Solid(10, 10, Color.FromArgb(200, 0, 0));
                 b.SetPixel(0, 0, Color.Blue);
                 PhotoPanel p = main.NewPanel(b, null);
                 FormDriver.Click(main, "SetColorAsLayerTransp");
@@ -165,14 +156,14 @@ namespace Lanviro.Tests
             {
                 ColorPaletteControl pal = FormDriver.Get<ColorPaletteControl>(main, "colorPaletteControl1");
                 Assert.Equal(16, pal.Colors.Count);
-                Call(pal, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 15, 5, 0));
+                FormDriver.Call(pal, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 15, 5, 0));
                 Assert.Equal(Color.Gray.ToArgb(), main.PaintColor.ToArgb());
                 main.SetPaintColor(Color.FromArgb(1, 2, 3));
-                Call(pal, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
-                Call(pal, "OnKeyPress", new KeyPressEventArgs('a'));
+                FormDriver.Call(pal, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
+                FormDriver.Call(pal, "OnKeyPress", new KeyPressEventArgs('a'));
                 Assert.Equal(17, pal.Colors.Count);
                 Assert.Equal(Color.FromArgb(1, 2, 3), pal.Colors[0]);
-                Call(pal, "OnKeyPress", new KeyPressEventArgs('d'));
+                FormDriver.Call(pal, "OnKeyPress", new KeyPressEventArgs('d'));
                 Assert.Equal(Color.Black.ToArgb(), ((Color)pal.Colors[0]).ToArgb());
             }
         }
@@ -192,9 +183,9 @@ namespace Lanviro.Tests
                     ToolBar tb = FormDriver.Get<ToolBar>(main, "PaletteTB");
                     File.WriteAllText(gpl, "GIMP Palette\n#\n255 0 0 a\n0 128 255 b\n12 34 56 c\n");
                     File.WriteAllText(bad, "not a palette");
-                    Answer(ofd, gpl, () => Call(main, "PaletteTB_ButtonClick", tb, new ToolBarButtonClickEventArgs(tb.Buttons[0])));
+                    Answer(ofd, gpl, () => FormDriver.Call(main, "PaletteTB_ButtonClick", tb, new ToolBarButtonClickEventArgs(tb.Buttons[0])));
                     Assert.Equal(Three, Colors(pal.Colors));
-                    Assert.Single(FormDriver.Messages(() => Answer(ofd, bad, () => Call(main, "PaletteTB_ButtonClick", tb, new ToolBarButtonClickEventArgs(tb.Buttons[0])))));
+                    Assert.Single(FormDriver.Messages(() => Answer(ofd, bad, () => FormDriver.Call(main, "PaletteTB_ButtonClick", tb, new ToolBarButtonClickEventArgs(tb.Buttons[0])))));
                     Assert.Equal(3, pal.Colors.Count);
 
                     foreach (string x in new[] { saved, savedAs }) File.Delete(x);

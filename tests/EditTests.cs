@@ -8,16 +8,7 @@ namespace Lanviro.Tests
     {
         static PhotoPanel Canvas(LanviroMain main, Color c)
         {
-            Bitmap b = new Bitmap(40, 30);
-            using (Graphics g = Graphics.FromImage(b)) g.Clear(c);
-            return main.NewPanel(b, null);
-        }
-
-        static GraphicsPath Rect(int x, int y, int w, int h)
-        {
-            GraphicsPath p = new GraphicsPath();
-            p.AddRectangle(new Rectangle(x, y, w, h));
-            return p;
+            return main.NewPanel(FormDriver.Solid(40, 30, c), null);
         }
 
         [Fact]
@@ -26,7 +17,7 @@ namespace Lanviro.Tests
             using (LanviroMain main = FormDriver.Open())
             {
                 PhotoPanel p = Canvas(main, Color.Red);
-                p.Selection = Rect(5, 5, 10, 10);
+                p.Selection = SelectionTests.Rect(5, 5, 10, 10);
                 FormDriver.Click(main, "cutEdit");
                 FormDriver.Click(main, "pasteEdit");
                 FormDriver.Click(main, "pasteEdit");
@@ -55,9 +46,7 @@ namespace Lanviro.Tests
             {
                 PhotoPanel p = Canvas(main, Color.Red);
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "cropEdit")));
-                p.AddLayer(new Layer(new Bitmap(10, 10), new Point(30, 20)));
-                using (Graphics g = Graphics.FromImage(p.CurLayer.bmp)) g.Clear(Color.Blue);
-                p.Changed();
+                p.AddLayer(new Layer(FormDriver.Solid(10, 10, Color.Blue), new Point(30, 20)));
                 p.Selection = new GraphicsPath();
                 p.Selection.AddEllipse(20, 10, 20, 20);
                 FormDriver.Click(main, "cropEdit");
@@ -79,8 +68,7 @@ namespace Lanviro.Tests
                 PhotoPanel p = Canvas(main, Color.Red);
                 FormDriver.Click(main, "copyEdit");
                 Assert.Equal(new Size(40, 30), LanviroSetup.photoClipBoard.Size);
-                Bitmap b = new Bitmap(10, 10);
-                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Lime);
+                Bitmap b = FormDriver.Solid(10, 10, Color.Lime);
                 p.AddLayer(new Layer(b, new Point(20, 10)));
                 p.Selection = new GraphicsPath();
                 p.Selection.AddPolygon(new[] { new Point(15, 5), new Point(27, 5), new Point(27, 17) });
@@ -90,7 +78,7 @@ namespace Lanviro.Tests
                 Assert.Equal(Color.Lime.ToArgb(), c.GetPixel(6, 0).ToArgb());
                 Assert.Equal(0, c.GetPixel(0, 6).A);
                 Assert.Equal(255, b.GetPixel(0, 6).A);
-                p.Selection = Rect(0, 0, 5, 5);
+                p.Selection = SelectionTests.Rect(0, 0, 5, 5);
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "copyEdit")));
                 Assert.Same(c, LanviroSetup.photoClipBoard);
             }
@@ -103,7 +91,7 @@ namespace Lanviro.Tests
             {
                 PhotoPanel p = Canvas(main, Color.Red);
                 p.CurLayer.loc = new Point(10, 0);
-                p.Selection = Rect(12, 2, 4, 4);
+                p.Selection = SelectionTests.Rect(12, 2, 4, 4);
                 FormDriver.Click(main, "cutEdit");
                 Assert.Equal(new Size(4, 4), LanviroSetup.photoClipBoard.Size);
                 Assert.Equal(Color.Red.ToArgb(), LanviroSetup.photoClipBoard.GetPixel(3, 3).ToArgb());

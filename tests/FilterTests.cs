@@ -218,7 +218,7 @@ namespace Lanviro.Tests
                 // brightness 0.2 with contrast 0 adds 0.2 + 0.1 = 0.3 of full scale
                 FormDriver.Get<TrackBar>(dlg, "brightnessBar").Value = 20;
                 FormDriver.Get<TrackBar>(dlg, "contrastBar").Value = 0;
-                dlg.GetType().GetMethod("resetPreview", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dlg, null);
+                FormDriver.Call(dlg, "resetPreview");
                 FormDriver.Get<Button>(dlg, "okBt").PerformClick();
                 Application.DoEvents();
                 Assert.True(main.Enabled);

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.IO.Compression;
-using System.Reflection;
 using System.Windows.Forms;
 using Lanviro.Flash;
 using Lanviro.Flash.SWF;
@@ -54,7 +53,7 @@ namespace Lanviro.Tests
                 player.openPlayList(list);
                 DataGrid grid = FormDriver.Get<DataGrid>(player, "playList");
                 grid.CurrentRowIndex = 1;
-                typeof(FlashPlayer).GetMethod("play", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(player, null);
+                FormDriver.Call(player, "play");
                 Assert.Equal(player.FlashPanel.Width * 480 / 320, player.FlashPanel.Height);
                 Assert.Equal(b, player.FlashPanel.Movie);
                 string saved = Path.Combine(Path.GetTempPath(), "saved.xml");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -18,9 +19,27 @@ namespace Lanviro.Tests
             return main;
         }
 
+        public static Bitmap Solid(int w, int h, Color c)
+        {
+            Bitmap b = new Bitmap(w, h);
+            using (Graphics g = Graphics.FromImage(b)) g.Clear(c);
+            return b;
+        }
+
         public static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Calls the non-public method of o, declared by its type or a base type, and lets the forms handle what it posted.
+        /// </summary>
+        public static void Call(object o, string method, params object[] args)
+        {
+            Type t = o.GetType();
+            while (t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) == null) t = t.BaseType;
+            t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Invoke(o, args);
+            Application.DoEvents();
         }
 
         public static void Click(LanviroMain main, string menuItem)

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Lanviro.Controls;
 using Xunit;
@@ -12,19 +10,12 @@ namespace Lanviro.Tests
 {
     public class LayerTests
     {
-        static Bitmap Fill(int w, int h, Color c)
-        {
-            Bitmap b = new Bitmap(w, h);
-            using (Graphics g = Graphics.FromImage(b)) g.Clear(c);
-            return b;
-        }
-
         // A 40x30 red canvas with a green 10x10 layer at (0,0) and a current blue 8x6 layer at (20,10).
         static PhotoPanel Canvas(LanviroMain main)
         {
-            PhotoPanel p = main.NewPanel(Fill(40, 30, Color.Red), null);
-            p.AddLayer(new Layer(PhotoPanel.To32(Fill(10, 10, Color.Lime)), Point.Empty));
-            p.AddLayer(new Layer(PhotoPanel.To32(Fill(8, 6, Color.Blue)), new Point(20, 10)));
+            PhotoPanel p = main.NewPanel(FormDriver.Solid(40, 30, Color.Red), null);
+            p.AddLayer(new Layer(PhotoPanel.To32(FormDriver.Solid(10, 10, Color.Lime)), Point.Empty));
+            p.AddLayer(new Layer(PhotoPanel.To32(FormDriver.Solid(8, 6, Color.Blue)), new Point(20, 10)));
             Application.DoEvents();
             return p;
         }
@@ -36,8 +27,7 @@ namespace Lanviro.Tests
 
         static void Call(LanviroMain main, string handler, EventArgs e = null)
         {
-            typeof(LanviroMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, e ?? EventArgs.Empty });
-            Application.DoEvents();
+            FormDriver.Call(main, handler, null, e ?? EventArgs.Empty);
         }
 
         static void Tb(LanviroMain main, string button)
@@ -75,8 +65,8 @@ namespace Lanviro.Tests
             string dir = Path.Combine(Path.GetTempPath(), "lanviro-layers");
             Directory.CreateDirectory(dir);
             string a = Path.Combine(dir, "a.png"), b = Path.Combine(dir, "b.png"), bad = Path.Combine(dir, "bad.png");
-            Fill(50, 20, Color.Yellow).Save(a);
-            Fill(30, 40, Color.Cyan).Save(b);
+            FormDriver.Solid(50, 20, Color.Yellow).Save(a);
+            FormDriver.Solid(30, 40, Color.Cyan).Save(b);
             File.WriteAllText(bad, "not an image");
             using (LanviroMain main = FormDriver.Open())
             {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,27 +21,20 @@ namespace Lanviro.Tests
 
         static PhotoPanel Canvas(LanviroMain main, Color back)
         {
-            Bitmap b = new Bitmap(80, 80);
-            using (Graphics g = Graphics.FromImage(b)) g.Clear(back);
-            return main.NewPanel(b, null);
+            return main.NewPanel(FormDriver.Solid(80, 80, back), null);
         }
 
         static T F<T>(object o, string name) { return FormDriver.Get<T>(o, name); }
 
-        static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
         static void Tool(LanviroMain main, string button)
         {
-            Call(main, "PaintToolBar_ButtonClick", null, new ToolBarButtonClickEventArgs(F<ToolBarButton>(main, button)));
+            FormDriver.Call(main, "PaintToolBar_ButtonClick", null, new ToolBarButtonClickEventArgs(F<ToolBarButton>(main, button)));
         }
 
         static void Mouse(PhotoPanel p, string ev, Point pt)
         {
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0);
-            p.canvas.GetType().GetMethod(ev, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p.canvas, new object[] { e });
+            FormDriver.Call(p.canvas, ev, e);
         }
 
         static void Drag(PhotoPanel p, params int[] xy)
@@ -180,7 +172,7 @@ namespace Lanviro.Tests
                 TextBox w = F<TextBox>(m, "AirBrushWidthTextBox");
                 w.Text = "20";
                 Assert.Equal(20, F<HScrollBar>(m, "AirBrushWidthBar").Value);
-                Call(m, "AirBrushHeightBar_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, 20));
+                FormDriver.Call(m, "AirBrushHeightBar_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, 20));
                 Assert.Equal("20", F<TextBox>(m, "AirBrushHeightTextBox").Text);
                 Assert.Single(FormDriver.Messages(() => w.Text = "2a"));
                 Assert.Equal("20", w.Text);
@@ -282,7 +274,7 @@ namespace Lanviro.Tests
                 for (int x = 30; x < 50; x++) { int c = Px(p, x, 40).ToArgb(); if (c == Color.Black.ToArgb()) black++; if (c == Color.Yellow.ToArgb()) yellow++; }
                 Assert.True(black > 0 && yellow > black);
                 string file = Path.Combine(Path.GetTempPath(), "t7green.png");
-                using (Bitmap b = new Bitmap(4, 4)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Lime); b.Save(file); }
+                using (Bitmap b = FormDriver.Solid(4, 4, Color.Lime)) b.Save(file);
                 m.AddTextureImage(file);
                 F<CheckBox>(m, "TextureUseImageCheck").Checked = true;
                 FormDriver.Click(m, "FillOvalMI");
@@ -328,7 +320,7 @@ namespace Lanviro.Tests
                 PhotoPanel p = Canvas(m, Color.White);
                 m.colorLable.BackColor = Color.Blue;
                 string file = Path.Combine(Path.GetTempPath(), "t18red.png");
-                using (Bitmap b = new Bitmap(8, 8)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red); b.Save(file); }
+                using (Bitmap b = FormDriver.Solid(8, 8, Color.Red)) b.Save(file);
                 m.AddBrushImage(file);
                 int i = Array.FindIndex(LanviroSetup.ImageBrushFileInfo, f => f.Name == "t18red.jpg");
                 try

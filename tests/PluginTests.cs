@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Lanviro.Plugin.Photoshop;
 using Xunit;
@@ -63,7 +62,7 @@ namespace Lanviro.Tests
                 grid.Select(0);
                 foreach (string handler in new[] { "cmdDeletePlugins_Click", "cmdSave_Click" })
                 {
-                    typeof(PSPluginManager).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manager, new object[] { null, EventArgs.Empty });
+                    FormDriver.Call(manager, handler, null, EventArgs.Empty);
                     grid.Focus();
                     bar.Focus();
                 }
@@ -95,9 +94,7 @@ namespace Lanviro.Tests
                 MenuItem entry = null;
                 foreach (MenuItem mi in FormDriver.Get<MenuItem>(main, "menuItem47").MenuItems)
                     foreach (MenuItem sub in mi.MenuItems) entry = sub.Tag is PSFilterRunner ? sub : entry;
-                Bitmap bg = new Bitmap(20, 20);
-                using (Graphics g = Graphics.FromImage(bg)) g.Clear(Color.FromArgb(10, 200, 30));
-                PhotoPanel panel = main.NewPanel(bg, null);
+                PhotoPanel panel = main.NewPanel(FormDriver.Solid(20, 20, Color.FromArgb(10, 200, 30)), null);
                 entry.PerformClick();
                 Assert.Equal(Color.FromArgb(245, 55, 225), panel.CurLayer.bmp.GetPixel(19, 19));
                 FormDriver.Click(main, "undoMI");

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Lanviro.Selection;
 using Xunit;
@@ -32,7 +31,7 @@ namespace Lanviro.Tests
 
         private static void Call(LanviroMain main, string handler, EventArgs e = null)
         {
-            typeof(LanviroMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, e ?? EventArgs.Empty });
+            FormDriver.Call(main, handler, null, e ?? EventArgs.Empty);
         }
 
         private static void Tool(LanviroMain main, int button)
@@ -48,7 +47,7 @@ namespace Lanviro.Tests
             main.CurrentTool.MouseUp(p, new Point(x1, y1), MouseButtons.Left);
         }
 
-        private static GraphicsPath Rect(int x, int y, int w, int h)
+        internal static GraphicsPath Rect(int x, int y, int w, int h)
         {
             GraphicsPath p = new GraphicsPath();
             p.AddRectangle(new Rectangle(x, y, w, h));
