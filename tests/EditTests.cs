@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Xunit;
@@ -11,12 +12,16 @@ namespace Lanviro.Tests
             return main.NewPanel(FormDriver.Solid(40, 30, c), null);
         }
 
+        static void OnCanvas(Color c, Action<LanviroMain, PhotoPanel> test)
+        {
+            using (LanviroMain main = FormDriver.Open()) test(main, Canvas(main, c));
+        }
+
         [Fact]
         public void UndoAndRedoStepThroughCutAndPastes()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
-                PhotoPanel p = Canvas(main, Color.Red);
                 p.Selection = SelectionTests.Rect(5, 5, 10, 10);
                 FormDriver.Click(main, "cutEdit");
                 FormDriver.Click(main, "pasteEdit");
@@ -36,15 +41,14 @@ namespace Lanviro.Tests
                 FormDriver.Click(main, "redoMI");
                 Assert.Equal(3, p.Layers.Count);
                 Assert.Equal(2, p.curLayerIndex);
-            }
+            });
         }
 
         [Fact]
         public void CropMakesANewImageOfTheCompositeInsideTheSelection()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
-                PhotoPanel p = Canvas(main, Color.Red);
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "cropEdit")));
                 p.AddLayer(new Layer(FormDriver.Solid(10, 10, Color.Blue), new Point(30, 20)));
                 p.Selection = new GraphicsPath();
@@ -57,15 +61,14 @@ namespace Lanviro.Tests
                 Assert.Equal(Color.Red.ToArgb(), c.GetPixel(5, 10).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), c.GetPixel(14, 14).ToArgb());
                 Assert.Equal(2, p.Layers.Count);
-            }
+            });
         }
 
         [Fact]
         public void CopyTakesTheSelectedPartOfTheCurrentLayer()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
-                PhotoPanel p = Canvas(main, Color.Red);
                 FormDriver.Click(main, "copyEdit");
                 Assert.Equal(new Size(40, 30), LanviroSetup.photoClipBoard.Size);
                 Bitmap b = FormDriver.Solid(10, 10, Color.Lime);
@@ -81,15 +84,14 @@ namespace Lanviro.Tests
                 p.Selection = SelectionTests.Rect(0, 0, 5, 5);
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "copyEdit")));
                 Assert.Same(c, LanviroSetup.photoClipBoard);
-            }
+            });
         }
 
         [Fact]
         public void CutClearsTheSelectedPixelsOfAMovedLayer()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
-                PhotoPanel p = Canvas(main, Color.Red);
                 p.CurLayer.loc = new Point(10, 0);
                 p.Selection = SelectionTests.Rect(12, 2, 4, 4);
                 FormDriver.Click(main, "cutEdit");
@@ -99,16 +101,15 @@ namespace Lanviro.Tests
                 Assert.Equal(0, p.CurLayer.bmp.GetPixel(5, 5).A);
                 Assert.Equal(255, p.CurLayer.bmp.GetPixel(6, 5).A);
                 Assert.Equal(255, p.CurLayer.bmp.GetPixel(1, 1).A);
-            }
+            });
         }
 
         [Fact]
         public void PasteAsLayerAndAsImageReportAnEmptyClipboard()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
                 LanviroSetup.photoClipBoard = null;
-                PhotoPanel p = Canvas(main, Color.Red);
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "pasteEdit")));
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "pasteNewEdit")));
                 Assert.Single(p.Layers);
@@ -124,7 +125,7 @@ namespace Lanviro.Tests
                 Assert.NotSame(p, main.curPanel);
                 Assert.Equal(new Size(50, 8), main.curPanel.getBgImageSize());
                 Assert.Equal(Color.Blue.ToArgb(), main.curPanel.Composite.GetPixel(1, 1).ToArgb());
-            }
+            });
         }
     }
 }

@@ -20,6 +20,11 @@ namespace Lanviro.Tests
             return p;
         }
 
+        static void OnCanvas(Action<LanviroMain, PhotoPanel> test)
+        {
+            using (LanviroMain main = FormDriver.Open()) test(main, Canvas(main));
+        }
+
         static int Px(PhotoPanel p, int x, int y)
         {
             return p.Composite.GetPixel(x, y).ToArgb();
@@ -68,9 +73,8 @@ namespace Lanviro.Tests
             FormDriver.Solid(50, 20, Color.Yellow).Save(a);
             FormDriver.Solid(30, 40, Color.Cyan).Save(b);
             File.WriteAllText(bad, "not an image");
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 FormDriver.Click(main, "LayerAddMI");
                 Assert.Equal(4, p.Layers.Count);
                 Assert.Equal(new Size(40, 30), p.CurLayer.bmp.Size);
@@ -85,15 +89,14 @@ namespace Lanviro.Tests
                 Assert.Equal(2, q.Layers.Count);
                 Assert.Equal(Color.Cyan.ToArgb(), Px(q, 0, 30));
                 Assert.Equal(Color.Yellow.ToArgb(), Px(q, 45, 5));
-            }
+            });
         }
 
         [Fact]
         public void CurrentLayerBecomesANewImageAndMovesToTheCentre()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 FormDriver.Click(main, "LayerMoveCenterMI");
                 Assert.Equal(new Point(16, 12), p.CurLayer.loc);
                 Check(main, p.GetLayer(1));
@@ -104,15 +107,14 @@ namespace Lanviro.Tests
                 Assert.NotSame(p, main.curPanel);
                 Assert.Equal(new Size(8, 6), main.curPanel.getBgImageSize());
                 Assert.Equal(Color.Blue.ToArgb(), Px(main.curPanel, 3, 3));
-            }
+            });
         }
 
         [Fact]
         public void MoveAndResizeModeDragsTheLayerAndItsBorder()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 FormDriver.Click(main, "LayerMoveResizeModeMI");
                 ICanvasTool tool = main.CurrentTool;
                 Assert.IsType<LayerMoveTool>(tool);
@@ -129,15 +131,14 @@ namespace Lanviro.Tests
                 tool.MouseDown(p, new Point(2, 2), MouseButtons.Left);
                 Assert.Equal(1, p.curLayerIndex);
                 Assert.Equal(new Rectangle(8, 8, 1, 1), LayerMoveTool.Drag(new Rectangle(5, 5, 4, 4), MyDirection.NW, 9, 9));
-            }
+            });
         }
 
         [Fact]
         public void RotateResizeCropAndShuffle()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 Layer blue = p.CurLayer, green = p.GetLayer(1);
                 blue.bmp.SetPixel(0, 0, Color.White);
                 LanviroMain.RotateLayer(p, blue, 90);
@@ -170,15 +171,14 @@ namespace Lanviro.Tests
                 Assert.True(moved > 0);
                 Assert.Equal(63 * 64 * 2, sum);
                 Assert.False(LanviroMain.ShuffleLayer(p, new Layer(new Bitmap(3, 3), Point.Empty), 4, new Random()));
-            }
+            });
         }
 
         [Fact]
         public void TransparentColorGoesToPaintColorAndIsErased()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 p.curLayerIndex = 1;
                 p.CurLayer.layerProp.TPColor = Color.FromArgb(0, 250, 0);
                 p.CurLayer.layerProp.TPRangeRed = p.CurLayer.layerProp.TPRangeGreen = p.CurLayer.layerProp.TPRangeBlue = 10;
@@ -187,15 +187,14 @@ namespace Lanviro.Tests
                 FormDriver.Click(main, "LayerTransColorEraseMI");
                 Assert.Equal(0, p.CurLayer.bmp.GetPixel(5, 5).A);
                 Assert.Equal(Color.Red.ToArgb(), Px(p, 5, 5));
-            }
+            });
         }
 
         [Fact]
         public void CheckedLayersHideAndUnhide()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 Check(main, p.GetLayer(1), p.GetLayer(2));
                 FormDriver.Click(main, "LayerHideMI");
                 Assert.Equal(Color.Red.ToArgb(), Px(p, 5, 5));
@@ -206,15 +205,14 @@ namespace Lanviro.Tests
                 p.Undo();
                 Assert.True(p.GetLayer(1).layerProp.Hide);
                 Assert.Equal(2, FormDriver.Get<LayerControl>(main, "layerControl1").CheckedLayers().Count);
-            }
+            });
         }
 
         [Fact]
         public void LayerToolbarEditsTheCurrentLayer()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 Tb(main, "addNewLayerTbBt");
                 Tb(main, "removeCurLayerTbBt");
                 Assert.Equal(3, p.Layers.Count);
@@ -235,7 +233,7 @@ namespace Lanviro.Tests
                 Assert.Equal(Color.Red.ToArgb(), Px(p, 12, 7));
                 Tb(main, "clearLayerTbBt");
                 Assert.Equal(Color.Red.ToArgb(), Px(p, 7, 7));
-            }
+            });
         }
 
         [Fact]

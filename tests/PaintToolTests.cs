@@ -24,6 +24,11 @@ namespace Lanviro.Tests
             return main.NewPanel(FormDriver.Solid(80, 80, back), null);
         }
 
+        static void OnCanvas(Color back, Action<LanviroMain, PhotoPanel> test)
+        {
+            using (LanviroMain m = FormDriver.Open()) test(m, Canvas(m, back));
+        }
+
         static T F<T>(object o, string name) { return FormDriver.Get<T>(o, name); }
 
         static void Tool(LanviroMain main, string button)
@@ -62,9 +67,8 @@ namespace Lanviro.Tests
         [Fact]
         public void ToolbarChoosesToolWithItsPanelAndCursor()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 Tool(m, "airbrushBtn");
                 Panel air = F<Panel>(m, "AirBrushControlPanel");
                 Assert.True(air.Visible && air.Parent == F<Panel>(m, "DynamicPanel"));
@@ -73,15 +77,14 @@ namespace Lanviro.Tests
                 Tool(m, "EraseBt");
                 Assert.False(air.Visible);
                 Assert.True(F<Panel>(m, "EraserControlPanel").Visible);
-            }
+            });
         }
 
         [Fact]
         public void DrawShapesOutlineInThePenSize()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 F<TextBox>(m, "PenSizeTextBox").Text = "4";
                 Assert.Equal(4, F<HScrollBar>(m, "PenSizeBar").Value);
                 var cases = new[] { Tuple.Create("DrawRectangleMI", 11, 30), Tuple.Create("DrawRoundRectMI", 30, 11), Tuple.Create("DrawSquareMI", 30, 50),
@@ -102,15 +105,14 @@ namespace Lanviro.Tests
                 FormDriver.Click(m, "DrawCurveMI");
                 Clicks(p, 10, 70, 40, 65, 70, 70);
                 Assert.True(Px(p, 40, 65).R < 100);
-            }
+            });
         }
 
         [Fact]
         public void FillShapesAndGradient()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 FormDriver.Click(m, "FillPolygonMI");
                 Clicks(p, 10, 10, 50, 10, 30, 60);
                 Assert.True(Px(p, 30, 20).R == 0 && Px(p, 12, 40).R == 255);
@@ -122,15 +124,14 @@ namespace Lanviro.Tests
                 F<ComboBox>(m, "comboBox1").SelectedIndex = 1;
                 Drag(p, 0, 0, 79, 0, 79, 79, 0, 79);
                 Assert.True(Px(p, 40, 3).R < 60 && Px(p, 40, 76).R < 60 && Px(p, 40, 40).R > 190);
-            }
+            });
         }
 
         [Fact]
         public void PensDrawSolidDotHollowAnd3D()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 foreach (string pen in new[] { "solidPen", "dotPen", "hollowPen", "flowerPen" })
                 {
                     FormDriver.Click(m, pen);
@@ -141,15 +142,14 @@ namespace Lanviro.Tests
                     else Assert.True(mid < 50 && Px(p, 40, 50).R == 255, pen);
                     p.Undo();
                 }
-            }
+            });
         }
 
         [Fact]
         public void AfterModeAndYMode()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 m.SetModes(false, false);
                 FormDriver.Click(m, "solidPen");
                 Mouse(p, "OnMouseDown", new Point(20, 10));
@@ -159,15 +159,14 @@ namespace Lanviro.Tests
                 Mouse(p, "OnMouseUp", new Point(5, 60));
                 Assert.True(Px(p, 20, 25).R < 50 && Px(p, 20, 55).R < 50 && Px(p, 40, 25).R == 255 && Px(p, 60, 40).R == 255);
                 Assert.True(p.Undo() && !p.Undo() && Px(p, 20, 25).R == 255);
-            }
+            });
         }
 
         [Fact]
         public void AirbrushSizePressureAndSparseness()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 Tool(m, "airbrushBtn");
                 TextBox w = F<TextBox>(m, "AirBrushWidthTextBox");
                 w.Text = "20";
@@ -183,15 +182,14 @@ namespace Lanviro.Tests
                 Assert.Equal(0, Count(p, (x, y, c) => c.R < 128 && (Math.Abs(x - 40) > 10 || Math.Abs(y - 40) > 10)));
                 int dark = Count(p, (x, y, c) => c.R < 128);
                 Assert.True(dark > 100);
-            }
+            });
         }
 
         [Fact]
         public void EraserShapeSoftnessAndPressure()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.Red, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.Red);
                 Tool(m, "EraseBt");
                 F<TextBox>(m, "EraserWidthTextBox").Text = "20";
                 F<TextBox>(m, "EraserHeightTextBox").Text = "20";
@@ -203,15 +201,14 @@ namespace Lanviro.Tests
                 Drag(p, 20, 20);
                 Assert.True(Px(p, 20, 20).A < 30 && Px(p, 11, 11).A < 255 && Px(p, 11, 11).A > 100);
                 LanviroSetup.BrushShape = Shape.oval;
-            }
+            });
         }
 
         [Fact]
         public void SmudgeBucketMakeupAndPicker()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 using (Graphics g = Graphics.FromImage(p.CurLayer.bmp))
                 {
                     g.FillRectangle(Brushes.Black, 0, 0, 30, 80);
@@ -233,15 +230,14 @@ namespace Lanviro.Tests
                 F<CheckBox>(m, "activeColorPanelCheck").Checked = true;
                 Drag(p, 60, 20);
                 Assert.Equal(Color.Red.ToArgb(), m.secColorLable.BackColor.ToArgb());
-            }
+            });
         }
 
         [Fact]
         public void TextInFontSizeStyleAndGradient()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 m.colorLable.BackColor = Color.Red;
                 m.secColorLable.BackColor = Color.Blue;
                 Tool(m, "drawTxtBtn");
@@ -254,15 +250,14 @@ namespace Lanviro.Tests
                 F<CheckBox>(m, "gradientCH").Checked = true;
                 FormDriver.Messages(() => Drag(p, 0, 0), "W");
                 Assert.True(Count(p, (x, y, c) => c.B > 150 && c.R < 100) > 50);
-            }
+            });
         }
 
         [Fact]
         public void TexturesHatchAndImageFilesAddedAndRemoved()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 m.secColorLable.BackColor = Color.Yellow;
                 FormDriver.Click(m, "FillRectangleMI");
                 F<CheckBox>(m, "BrushTextureCheck").Checked = true;
@@ -284,15 +279,14 @@ namespace Lanviro.Tests
                 m.RemoveTextureImage(Array.FindIndex(LanviroSetup.TextureImageBrushFileInfo, f => f.Name == "t7green.png"));
                 Assert.Equal(n - 1, F<ComboBox>(m, "TextureImageBrushCB").Items.Count);
                 Assert.False(File.Exists(Path.Combine(LanviroSetup.TextureDir.Replace('\\', '/'), "t7green.png")));
-            }
+            });
         }
 
         [Fact]
         public void ShapeBrushPaintsAndBrushFilesAddedAndRemoved()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 m.colorLable.BackColor = Color.Blue;
                 Tool(m, "shapebrushBtn");
                 Application.DoEvents();
@@ -309,15 +303,14 @@ namespace Lanviro.Tests
                 Assert.Equal(n, list.Items.Count);
                 Assert.Single(FormDriver.Messages(() => m.RemoveBrushImage(0)));
                 Assert.Equal(n, list.Items.Count);
-            }
+            });
         }
 
         [Fact]
         public void ShapesTabChoosesTheShapeBrushInPaintOrOwnColours()
         {
-            using (LanviroMain m = FormDriver.Open())
+            OnCanvas(Color.White, (m, p) =>
             {
-                PhotoPanel p = Canvas(m, Color.White);
                 m.colorLable.BackColor = Color.Blue;
                 string file = Path.Combine(Path.GetTempPath(), "t18red.png");
                 using (Bitmap b = FormDriver.Solid(8, 8, Color.Red)) b.Save(file);
@@ -337,7 +330,7 @@ namespace Lanviro.Tests
                     Assert.True(Px(p, 12, 12).B > 200 && Px(p, 12, 12).R < 120, Px(p, 12, 12).ToString());
                 }
                 finally { m.RemoveBrushImage(i); }
-            }
+            });
         }
     }
 }

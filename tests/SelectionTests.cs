@@ -29,6 +29,11 @@ namespace Lanviro.Tests
             return main.NewPanel(b, null);
         }
 
+        private static void OnCanvas(Action<LanviroMain, PhotoPanel> test)
+        {
+            using (LanviroMain main = FormDriver.Open()) test(main, Canvas(main));
+        }
+
         private static void Call(LanviroMain main, string handler, EventArgs e = null)
         {
             FormDriver.Call(main, handler, null, e ?? EventArgs.Empty);
@@ -62,9 +67,8 @@ namespace Lanviro.Tests
         [Fact]
         public void EachSelectionToolMakesItsShape()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 Tool(main, 0);
                 Drag(main, p, 10, 10, 60, 40);
                 Assert.Equal(new Rectangle(10, 10, 50, 30), Bounds(p));
@@ -93,15 +97,14 @@ namespace Lanviro.Tests
                 main.CurrentTool.MouseDown(p, new Point(70, 60), MouseButtons.Left);
                 Assert.Equal(new Rectangle(50, 40, 60, 50), Bounds(p));
                 Assert.True(FormDriver.Get<ToolBar>(main, "SelectionTB").Buttons[7].Pushed);
-            }
+            });
         }
 
         [Fact]
         public void TwoSelectionsCombineInEachMode()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 ComboBox modes = FormDriver.Get<ComboBox>(main, "SelectionModeCB");
                 string[] expected = { "FTT", "TTT", "TFF", "FTF", "TFT" };
                 Tool(main, 0);
@@ -121,7 +124,7 @@ namespace Lanviro.Tests
                 modes.SelectedIndex = 0;
                 Drag(main, p, 5, 5, 5, 5);
                 Assert.Null(p.Selection);
-            }
+            });
         }
 
         [Fact]
@@ -149,9 +152,8 @@ namespace Lanviro.Tests
         [Fact]
         public void InvertAndClear()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 Call(main, "SelectionInvertBt_Click");
                 Assert.Equal(new Rectangle(0, 0, 200, 150), Bounds(p));
                 main.SetSelection(p, Rect(20, 20, 40, 40));
@@ -160,29 +162,27 @@ namespace Lanviro.Tests
                 Assert.True(p.Selection.IsVisible(10, 40) && p.Selection.IsVisible(100, 100));
                 Call(main, "SelectionClearBt_Click");
                 Assert.Null(p.Selection);
-            }
+            });
         }
 
         [Fact]
         public void SelectWholeImageAndWholeLayer()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 FormDriver.Click(main, "SelectAllEditMI");
                 Assert.Equal(new Rectangle(0, 0, 200, 150), Bounds(p));
                 p.AddLayer(new Layer(new Bitmap(40, 30), new Point(30, 20)));
                 FormDriver.Click(main, "SelectLayerAllMI");
                 Assert.Equal(new Rectangle(30, 20, 40, 30), Bounds(p));
-            }
+            });
         }
 
         [Fact]
         public void FillUsesTheActivePaintColourOnTheCurrentLayer()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 Layer layer = p.AddLayer(new Layer(new Bitmap(50, 50), new Point(100, 50)));
                 main.SetSelection(p, Rect(110, 60, 10, 10));
                 main.colorLable.BackColor = Color.Blue;
@@ -195,21 +195,20 @@ namespace Lanviro.Tests
                 Assert.Equal(Color.Lime.ToArgb(), p.Composite.GetPixel(115, 65).ToArgb());
                 p.Undo();
                 Assert.Equal(Color.Blue.ToArgb(), p.Composite.GetPixel(115, 65).ToArgb());
-            }
+            });
         }
 
         [Fact]
         public void MoveToCentreAndRotate()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 main.SetSelection(p, Rect(0, 0, 40, 10));
                 FormDriver.Click(main, "centerMI");
                 Assert.Equal(new Rectangle(80, 70, 40, 10), Bounds(p));
                 FormDriver.Click(main, "RotateSelectionMI");
                 Assert.Equal(new Rectangle(95, 55, 10, 40), Bounds(p));
-            }
+            });
         }
 
         [Fact]
@@ -233,9 +232,8 @@ namespace Lanviro.Tests
         [Fact]
         public void CacheAddApplyRemove()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 RegionListControl cache = FormDriver.Get<RegionListControl>(main, "regionListControlCache");
                 main.SetSelection(p, Rect(5, 5, 30, 20));
                 Call(main, "AddRegionBt_Click");
@@ -245,15 +243,14 @@ namespace Lanviro.Tests
                 Call(main, "RemoveRegionBt_Click");
                 Assert.Empty(cache.Regions);
                 Assert.Single(FormDriver.Messages(() => Call(main, "RemoveRegionBt_Click")));
-            }
+            });
         }
 
         [Fact]
         public void CustomizedRemoveAndMovesBetweenLists()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 RegionListControl cust = FormDriver.Get<RegionListControl>(main, "regionListControlCust");
                 RegionListControl cache = FormDriver.Get<RegionListControl>(main, "regionListControlCache");
                 main.SetSelection(p, Rect(5, 5, 30, 20));
@@ -269,7 +266,7 @@ namespace Lanviro.Tests
                 Assert.Equal(1, CustomizedSelections.Load(LanviroSetup.CustomizedSelectionsFile).Count);
                 Call(main, "ApplyCustSelectionBt_Click");
                 Assert.Equal(new Rectangle(50, 50, 10, 10), Bounds(p));
-            }
+            });
         }
 
         [Fact]
@@ -290,26 +287,24 @@ namespace Lanviro.Tests
         [Fact]
         public void MaskColourGoesToTheOpenCanvases()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 main.SetSelectionMaskColor(Color.Orange);
                 Assert.Equal(Color.Orange, LanviroSetup.SelectionMaskColor);
-            }
+            });
         }
 
         [Fact]
         public void NothingSelectedIsReportedNotThrown()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas((main, p) =>
             {
-                PhotoPanel p = Canvas(main);
                 foreach (string mi in new[] { "FillRegionMI", "centerMI", "RotateSelectionMI", "SaveCustomizedSelectionMI", "ApplyCustomizedSelectionMI" })
                     Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, mi)));
                 foreach (string bt in new[] { "AddRegionBt_Click", "ApplyRegionBt_Click", "PushToCacheBt_Click", "RemoveCustSelectionBt_Click" })
                     Assert.Single(FormDriver.Messages(() => Call(main, bt)));
                 Assert.Null(p.Selection);
-            }
+            });
         }
 
         [Fact]
