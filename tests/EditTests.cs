@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Xunit;
@@ -8,25 +9,20 @@ namespace Lanviro.Tests
     {
         static PhotoPanel Canvas(LanviroMain main, Color c)
         {
-            Bitmap b = new Bitmap(40, 30);
-            using (Graphics g = Graphics.FromImage(b)) g.Clear(c);
-            return main.NewPanel(b, null);
+            return main.NewPanel(FormDriver.Solid(40, 30, c), null);
         }
 
-        static GraphicsPath Rect(int x, int y, int w, int h)
+        static void OnCanvas(Color c, Action<LanviroMain, PhotoPanel> test)
         {
-            GraphicsPath p = new GraphicsPath();
-            p.AddRectangle(new Rectangle(x, y, w, h));
-            return p;
+            using (LanviroMain main = FormDriver.Open()) test(main, Canvas(main, c));
         }
 
         [Fact]
         public void UndoAndRedoStepThroughCutAndPastes()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
-                PhotoPanel p = Canvas(main, Color.Red);
-                p.Selection = Rect(5, 5, 10, 10);
+                p.Selection = SelectionTests.Rect(5, 5, 10, 10);
                 FormDriver.Click(main, "cutEdit");
                 FormDriver.Click(main, "pasteEdit");
                 FormDriver.Click(main, "pasteEdit");
@@ -45,19 +41,16 @@ namespace Lanviro.Tests
                 FormDriver.Click(main, "redoMI");
                 Assert.Equal(3, p.Layers.Count);
                 Assert.Equal(2, p.curLayerIndex);
-            }
+            });
         }
 
         [Fact]
         public void CropMakesANewImageOfTheCompositeInsideTheSelection()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
-                PhotoPanel p = Canvas(main, Color.Red);
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "cropEdit")));
-                p.AddLayer(new Layer(new Bitmap(10, 10), new Point(30, 20)));
-                using (Graphics g = Graphics.FromImage(p.CurLayer.bmp)) g.Clear(Color.Blue);
-                p.Changed();
+                p.AddLayer(new Layer(FormDriver.Solid(10, 10, Color.Blue), new Point(30, 20)));
                 p.Selection = new GraphicsPath();
                 p.Selection.AddEllipse(20, 10, 20, 20);
                 FormDriver.Click(main, "cropEdit");
@@ -68,19 +61,17 @@ namespace Lanviro.Tests
                 Assert.Equal(Color.Red.ToArgb(), c.GetPixel(5, 10).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), c.GetPixel(14, 14).ToArgb());
                 Assert.Equal(2, p.Layers.Count);
-            }
+            });
         }
 
         [Fact]
         public void CopyTakesTheSelectedPartOfTheCurrentLayer()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
-                PhotoPanel p = Canvas(main, Color.Red);
                 FormDriver.Click(main, "copyEdit");
                 Assert.Equal(new Size(40, 30), LanviroSetup.photoClipBoard.Size);
-                Bitmap b = new Bitmap(10, 10);
-                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Lime);
+                Bitmap b = FormDriver.Solid(10, 10, Color.Lime);
                 p.AddLayer(new Layer(b, new Point(20, 10)));
                 p.Selection = new GraphicsPath();
                 p.Selection.AddPolygon(new[] { new Point(15, 5), new Point(27, 5), new Point(27, 17) });
@@ -90,20 +81,19 @@ namespace Lanviro.Tests
                 Assert.Equal(Color.Lime.ToArgb(), c.GetPixel(6, 0).ToArgb());
                 Assert.Equal(0, c.GetPixel(0, 6).A);
                 Assert.Equal(255, b.GetPixel(0, 6).A);
-                p.Selection = Rect(0, 0, 5, 5);
+                p.Selection = SelectionTests.Rect(0, 0, 5, 5);
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "copyEdit")));
                 Assert.Same(c, LanviroSetup.photoClipBoard);
-            }
+            });
         }
 
         [Fact]
         public void CutClearsTheSelectedPixelsOfAMovedLayer()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
-                PhotoPanel p = Canvas(main, Color.Red);
                 p.CurLayer.loc = new Point(10, 0);
-                p.Selection = Rect(12, 2, 4, 4);
+                p.Selection = SelectionTests.Rect(12, 2, 4, 4);
                 FormDriver.Click(main, "cutEdit");
                 Assert.Equal(new Size(4, 4), LanviroSetup.photoClipBoard.Size);
                 Assert.Equal(Color.Red.ToArgb(), LanviroSetup.photoClipBoard.GetPixel(3, 3).ToArgb());
@@ -111,16 +101,15 @@ namespace Lanviro.Tests
                 Assert.Equal(0, p.CurLayer.bmp.GetPixel(5, 5).A);
                 Assert.Equal(255, p.CurLayer.bmp.GetPixel(6, 5).A);
                 Assert.Equal(255, p.CurLayer.bmp.GetPixel(1, 1).A);
-            }
+            });
         }
 
         [Fact]
         public void PasteAsLayerAndAsImageReportAnEmptyClipboard()
         {
-            using (LanviroMain main = FormDriver.Open())
+            OnCanvas(Color.Red, (main, p) =>
             {
                 LanviroSetup.photoClipBoard = null;
-                PhotoPanel p = Canvas(main, Color.Red);
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "pasteEdit")));
                 Assert.Single(FormDriver.Messages(() => FormDriver.Click(main, "pasteNewEdit")));
                 Assert.Single(p.Layers);
@@ -136,7 +125,7 @@ namespace Lanviro.Tests
                 Assert.NotSame(p, main.curPanel);
                 Assert.Equal(new Size(50, 8), main.curPanel.getBgImageSize());
                 Assert.Equal(Color.Blue.ToArgb(), main.curPanel.Composite.GetPixel(1, 1).ToArgb());
-            }
+            });
         }
     }
 }
