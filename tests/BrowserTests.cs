@@ -209,12 +209,17 @@ namespace Lanviro.Tests
                 Assert.False(main.DrawXY);
                 Assert.Equal(CheckState.Unchecked, xy.Checked);
                 ClickLabel(main, "div2Lbel");
+                ClickLabel(main, "div2Lbel");
                 Assert.True(main.DrawXY);
+                ClickLabel(main, "div0Lbel");
                 ClickLabel(main, "div0Lbel");
                 Assert.False(main.ApplyInstant);
                 Assert.Equal(new[] { CheckState.Unchecked, CheckState.Checked }, new[] { auto.Checked, after.Checked });
-                ClickLabel(main, "apply2Lb");
+                ClickLabel(main, "div1Lbel");
+                ClickLabel(main, "div1Lbel");
                 Assert.True(main.ApplyInstant);
+                ClickLabel(main, "apply2Lb");
+                Assert.False(main.ApplyInstant);
                 ClickLabel(main, "operationLb");
                 Assert.False(main.DrawXY);
             }

@@ -9,33 +9,35 @@ namespace Lanviro
 	{
 		/// <summary>
 		/// A new 32bpp bitmap of exactly width x height holding src stretched by bilinear filtering of alpha-weighted
-		/// colours, edges clamped (no faded border); flag true disposes src.
+		/// colours, edges clamped (no faded border); where it shrinks, each target pixel averages bilinear samples
+		/// spread over the source under it. flag true disposes src.
 		/// </summary>
 		public static Bitmap ResizeBitmap(Bitmap src, int width, int height, bool flag)
 		{
 			int sw = src.Width, sh = src.Height, w = Math.Max(1, width), h = Math.Max(1, height);
+			int nx = (sw + w - 1) / w, ny = (sh + h - 1) / h;
 			int[] s = ReadPixels32(src), d = new int[w * h];
 			for (int y = 0; y < h; y++)
-			{
-				double fy = Math.Min(sh - 1, Math.Max(0, (y + 0.5) * sh / h - 0.5)), ty = fy - (int)fy;
-				int y0 = (int)fy, y1 = Math.Min(y0 + 1, sh - 1);
 				for (int x = 0; x < w; x++)
 				{
-					double fx = Math.Min(sw - 1, Math.Max(0, (x + 0.5) * sw / w - 0.5)), tx = fx - (int)fx;
-					int x0 = (int)fx, x1 = Math.Min(x0 + 1, sw - 1);
 					double a = 0, r = 0, g = 0, b = 0;
-					for (int k = 0; k < 4; k++)
+					for (int j = 0; j < ny * nx; j++)
 					{
-						int c = s[(k < 2 ? y0 : y1) * sw + (k % 2 == 0 ? x0 : x1)];
-						double ca = (c >> 24 & 255) * (k < 2 ? 1 - ty : ty) * (k % 2 == 0 ? 1 - tx : tx);
-						a += ca;
-						r += (c >> 16 & 255) * ca;
-						g += (c >> 8 & 255) * ca;
-						b += (c & 255) * ca;
+						double fy = Math.Min(sh - 1, Math.Max(0, (y + (j / nx + 0.5) / ny) * sh / h - 0.5)), ty = fy - (int)fy;
+						double fx = Math.Min(sw - 1, Math.Max(0, (x + (j % nx + 0.5) / nx) * sw / w - 0.5)), tx = fx - (int)fx;
+						int y0 = (int)fy, y1 = Math.Min(y0 + 1, sh - 1), x0 = (int)fx, x1 = Math.Min(x0 + 1, sw - 1);
+						for (int k = 0; k < 4; k++)
+						{
+							int c = s[(k < 2 ? y0 : y1) * sw + (k % 2 == 0 ? x0 : x1)];
+							double ca = (c >> 24 & 255) * (k < 2 ? 1 - ty : ty) * (k % 2 == 0 ? 1 - tx : tx) / (nx * ny);
+							a += ca;
+							r += (c >> 16 & 255) * ca;
+							g += (c >> 8 & 255) * ca;
+							b += (c & 255) * ca;
+						}
 					}
 					if (a >= 0.5) d[y * w + x] = (int)(a + 0.5) << 24 | (int)(r / a + 0.5) << 16 | (int)(g / a + 0.5) << 8 | (int)(b / a + 0.5);
 				}
-			}
 			if (flag) src.Dispose();
 			Bitmap result = new Bitmap(w, h, PixelFormat.Format32bppArgb);
 			WritePixels32(result, d);

@@ -203,7 +203,7 @@ namespace Lanviro
                 dlg.InitialDirectory = LanviroSetup.LastSaveDir;
                 dlg.Filter = SaveFilter;
                 dlg.DefaultExt = LanviroSetup.LastSaveFileExt;
-                dlg.FilterIndex = Array.IndexOf(SaveFilter.Split('|'), "*" + LanviroSetup.LastSaveFileExt) / 2 + 1;
+                dlg.FilterIndex = Array.IndexOf(SaveFilter.Split('|'), "*" + LanviroSetup.LastSaveFileExt.Replace("jpeg", "jpg").Replace("tiff", "tif")) / 2 + 1;
                 if (dlg.ShowDialog() == DialogResult.OK) SaveImageFile(curPanel, dlg.FileName);
             }
         }

@@ -76,9 +76,9 @@ namespace Lanviro
         private void opMixRadioInstant_CheckedChangedInstant(object sender, System.EventArgs e) { SetModes(DrawXY, opMixRadioInstant.Checked == CheckState.Checked); }
         private void opMixRadio1_CheckedChanged1(object sender, System.EventArgs e) { SetModes(DrawXY, opMixRadio1.Checked == CheckState.Checked); }
         private void opMixRadio2_CheckedChanged2(object sender, System.EventArgs e) { SetModes(DrawXY, opMixRadio2.Checked != CheckState.Checked); }
-        private void div2Lbel_Click(object sender, System.EventArgs e) { SetModes(!DrawXY, ApplyInstant); }
-        private void instantLabel_Click(object sender, System.EventArgs e) { SetModes(DrawXY, !ApplyInstant); }
-        private void afterLabel_Click(object sender, System.EventArgs e) { SetModes(DrawXY, !ApplyInstant); }
+        private void div2Lbel_Click(object sender, System.EventArgs e) { SetModes(true, ApplyInstant); }
+        private void instantLabel_Click(object sender, System.EventArgs e) { SetModes(DrawXY, true); }
+        private void afterLabel_Click(object sender, System.EventArgs e) { SetModes(DrawXY, false); }
 
         private void apply2Lb_Click(object sender, System.EventArgs e)
         {
