@@ -193,7 +193,7 @@ namespace Lanviro.Tests
         }
 
         // Runs open (which shows a modal form of that type) and, once the form is up, act on it.
-        static void OnForm(string type, Action open, Action<Form> act)
+        internal static void OnForm(string type, Action open, Action<Form> act)
         {
             Timer t = new Timer();
             t.Interval = 200;

@@ -39,9 +39,7 @@ namespace Lanviro
 					if (a >= 0.5) d[y * w + x] = (int)(a + 0.5) << 24 | (int)(r / a + 0.5) << 16 | (int)(g / a + 0.5) << 8 | (int)(b / a + 0.5);
 				}
 			if (flag) src.Dispose();
-			Bitmap result = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-			WritePixels32(result, d);
-			return result;
+			return WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), d);
 		}
 
 		/// <summary>
