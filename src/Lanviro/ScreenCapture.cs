@@ -183,9 +183,11 @@ namespace Lanviro
                 }
                 part.Dispose();
             }
+            highBottom.Dispose();
 
             if (!found)
             {
+                lowTop.Dispose();
                 return -1;
             }
 
@@ -207,6 +209,7 @@ namespace Lanviro
                 }
                 part.Dispose();
             }
+            lowTop.Dispose();
 
             if (!found)
             {
@@ -250,6 +253,8 @@ namespace Lanviro
                 {
                     size++;
                 }
+                highPart.Dispose();
+                lowPart.Dispose();
             }
 
             // If the very first row differs the size is 0, and if all 25 rows match the loop ends
@@ -426,22 +431,30 @@ namespace Lanviro
 			{
 				// The right-hand 20 pixels are cut off these captures and every later one, so
 				// those columns take no part in any comparison.
+				Bitmap oldHigh = bmpHigh, oldLow = bmpLow;
 				bmpHigh = bmpHigh.Clone(new Rectangle(0, 0, bmpHigh.Width - showlineHeight, bmpHigh.Height), PixelFormat.Format32bppArgb);
 				bmpLow = bmpLow.Clone(new Rectangle(0, 0, bmpLow.Width - showlineHeight, bmpLow.Height), PixelFormat.Format32bppArgb);
+				oldHigh.Dispose();
+				oldLow.Dispose();
 
 				int scrollSize = getScrollbarSize(bmpHigh, bmpLow);
                 // Only an identical bottom band 15 to 25 rows tall is cut off. For anything else
                 // scrollSize is set to 0, so the later crops subtract nothing.
                 if (scrollSize >= 15 && scrollSize <= 25)
 				{
+					oldHigh = bmpHigh;
+					oldLow = bmpLow;
 					bmpHigh = bmpHigh.Clone(new Rectangle(0, 0, bmpHigh.Width, bmpHigh.Height - scrollSize), PixelFormat.Format32bppArgb);
 					bmpLow = bmpLow.Clone(new Rectangle(0, 0, bmpLow.Width, bmpLow.Height - scrollSize), PixelFormat.Format32bppArgb);
+					oldHigh.Dispose();
+					oldLow.Dispose();
 				}
                 else
                     scrollSize = 0;
 
 				bmpArray.Add(bmpHigh);//ArrayList, containing all captured images.
 				lineHeight = GetLineHeight(bmpHigh, bmpLow);
+				bmpLow.Dispose();
 
 				//found a good match
 				if (lineHeight > 0)
@@ -457,8 +470,9 @@ namespace Lanviro
 					{
 						User32.SendMessage(wH, Message.WM_VSCROLL, (IntPtr)ScrollBar.SB_LINEDOWN, 0);
 						System.Threading.Thread.Sleep(10);
-						Bitmap curr = (Bitmap)CaptureWindow(wH);
-						curr = curr.Clone(new Rectangle(0, 0, curr.Width - showlineHeight, curr.Height - scrollSize), PixelFormat.Format32bppArgb);
+						Bitmap full = (Bitmap)CaptureWindow(wH);
+						Bitmap curr = full.Clone(new Rectangle(0, 0, full.Width - showlineHeight, full.Height - scrollSize), PixelFormat.Format32bppArgb);
+						full.Dispose();
 
 						// When scrolling no longer changes the window, the bottom has been reached
 						// and the loop stops.
@@ -466,7 +480,8 @@ namespace Lanviro
 						{
 							//last image reached, break
 							exit = true;
-							//no need to dispose Bitmap object since we don't create a new one o:)
+							curr.Dispose();
+							temp.Dispose();
 						}
 						else
 						{
@@ -667,7 +682,7 @@ namespace Lanviro
             User32.SCROLLINFO scrollBarInfo = new User32.SCROLLINFO();
             // Using sizeof on this struct needs the unsafe context the method is declared with.
             scrollBarInfo.cbSize = sizeof(User32.SCROLLINFO);
-            scrollBarInfo.fMask = 1;
+            scrollBarInfo.fMask = 0x17; // SIF_ALL: range, page, position and track position
             int result = 0;
             if (User32.GetScrollInfo((IntPtr)hWnd, 1, ref scrollBarInfo))
             {
@@ -699,7 +714,9 @@ namespace Lanviro
             int height = bmp.Height;
             int scrollBarSize = Lanviro.LanviroSetup.ScrollBarSize;
             // ScrollBarSize pixels are cut off both the right edge and the bottom edge.
-            return bmp.Clone(new Rectangle(0, 0, width - scrollBarSize, height - scrollBarSize), PixelFormat.Format32bppArgb);
+            Bitmap cropped = bmp.Clone(new Rectangle(0, 0, width - scrollBarSize, height - scrollBarSize), PixelFormat.Format32bppArgb);
+            bmp.Dispose();
+            return cropped;
         }
 
 
@@ -748,6 +765,7 @@ namespace Lanviro
         {
             Image img = CaptureWindow(handle);
             img.Save(filename,format);
+            img.Dispose();
         }
 
         /// <summary>
@@ -758,6 +776,7 @@ namespace Lanviro
         {
             Image img = CaptureScreen();
             img.Save(filename,format);
+            img.Dispose();
         }
 
 
