@@ -42,6 +42,28 @@ namespace Lanviro.Tests
                 Assert.Equal("Invert", ((PSPluginEntry)again[0]).Name);
                 Assert.True(((PSPluginEntry)again[0]).Preload);
                 Assert.Equal(StandIn, ((PSPluginEntry)again[0]).Path);
+                // Adding or renaming onto a name in use keeps that category's list; removing one leaves one default tab.
+                manager.Show();
+                DevComponents.DotNetBar.TabControl tabs = FormDriver.Get<DevComponents.DotNetBar.TabControl>(manager, "tabControl1");
+                Action<string, string> ask = (handler, name) => CaptureTests.OnForm("QuickDialog", () => FormDriver.Call(manager, handler, null, EventArgs.Empty), f =>
+                {
+                    FormDriver.Get<TextBox>(f, "valueBox").Text = name;
+                    FormDriver.Get<Button>(f, "okBt").PerformClick();
+                });
+                ask("cmdAddCategory_Click", "Colour");
+                ask("cmdAddCategory_Click", "Blur");
+                foreach (DevComponents.DotNetBar.TabItem t in tabs.Tabs)
+                    if (t.Text != "Default")
+                    {
+                        tabs.SelectedTab = t;
+                        ask("cmdChangeName_Click", "Colour");
+                    }
+                Assert.Same(again, manager.pc.ht["Colour"]);
+                Assert.Equal(3, tabs.Tabs.Count);
+                tabs.SelectedTabIndex = 2;
+                FormDriver.Call(manager, "cmdRemoveCategory_Click", null, EventArgs.Empty);
+                Assert.Equal(2, tabs.Tabs.Count);
+                Assert.Equal(2, manager.pc.ht.Count);
             }
         }
 

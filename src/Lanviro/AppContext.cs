@@ -100,12 +100,12 @@ namespace Lanviro.Plugin.Photoshop
 		public RGBQUAD[]					bmiColors;
 	}
 
-	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Auto)]
+	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi)]
 	public struct FilterColor
 		{
 			/// <summary>
-			/// Char here marshals by CharSet.Auto, so each channel is not guaranteed to be a single
-			/// byte; changing the type or charset changes the struct size seen by the plug-in.
+			/// Char here marshals by CharSet.Ansi, so each channel is a single byte, as the plug-in
+			/// reads it; changing the type or charset changes the struct size seen by the plug-in.
 			/// </summary>
 			public Char red;
 			public Char green;
@@ -135,7 +135,7 @@ namespace Lanviro.Plugin.Photoshop
 	/// <summary>
 	/// old About Everything for all Adobe projects.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Auto, Pack=2)]
+	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=2)]
 		public struct AboutRecord 
 	{
 		/// <summary>display info</summary>

@@ -178,8 +178,7 @@ namespace Lanviro.Plugin.Photoshop
 
         public int depth;
 
-        [MarshalAs(UnmanagedType.LPStr)]
-        public string iCCprofileData;  //const void*
+        public IntPtr iCCprofileData;  //const void*
         public int iCCprofileSize;
         public int canUseICCProfiles;
         public int hasImageScrap;

@@ -519,7 +519,8 @@ namespace Lanviro.Plugin.Photoshop
 		{
 			QuickDialog dlg = new QuickDialog ("Please input category name","");
 			dlg.ShowDialog (this);
-			if (dlg.DialogResult.Equals (DialogResult.OK))
+			// A name already in use is left as it is, with its list.
+			if (dlg.DialogResult.Equals (DialogResult.OK) && !pc.ht.Contains (dlg.getValue ()))
 			{
 				TabItem ti = new TabItem ();
 				ti.Text = dlg.getValue ();
@@ -542,7 +543,8 @@ namespace Lanviro.Plugin.Photoshop
 				ti.AttachedControl = null;
 				tabControl1.Tabs.Remove (ti);
 				pc.ht.Remove (key);
-				tabControl1.Tabs.Insert (0, tabItem1);
+				if (!tabControl1.Tabs.Contains (tabItem1))
+					tabControl1.Tabs.Insert (0, tabItem1);
 				tabItem1.AttachedControl = this.tabControlPanel1;
 				pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabItem1.Text];
 				tabControl1.SelectedTab = tabItem1;
@@ -583,9 +585,10 @@ namespace Lanviro.Plugin.Photoshop
 		{
 			QuickDialog dlg = new QuickDialog ("Please input new category name","");
 			dlg.ShowDialog (this);
-			if (dlg.DialogResult.Equals (DialogResult.OK))
+			if (dlg.DialogResult.Equals (DialogResult.OK) && !pc.ht.Contains (dlg.getValue ()))
 			{
-				// The list is stored under the new name before the old key is removed.
+				// The list is stored under the new name before the old key is removed; a name already
+				// in use (this category's own included) changes nothing.
 				pc.ht[dlg.getValue ()] = pc.ht[tabControl1.SelectedTab.Text];
 				pc.ht.Remove (tabControl1.SelectedTab.Text);
 				tabControl1.SelectedTab.Text = dlg.getValue ();
