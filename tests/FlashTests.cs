@@ -56,6 +56,11 @@ namespace Lanviro.Tests
                 FormDriver.Call(player, "play");
                 Assert.Equal(player.FlashPanel.Width * 480 / 320, player.FlashPanel.Height);
                 Assert.Equal(b, player.FlashPanel.Movie);
+                FormDriver.Call(player, "playRepeatly");
+                FormDriver.Call(player, "pause");
+                FormDriver.Call(player, "timeTicker_Tick", null, EventArgs.Empty);
+                Assert.Equal(b, player.FlashPanel.Movie);
+                Assert.False(player.FlashPanel.Playing);
                 string saved = Path.Combine(Path.GetTempPath(), "saved.xml");
                 player.savePlayList(saved);
                 player.openPlayList(saved);
@@ -63,6 +68,12 @@ namespace Lanviro.Tests
                 Assert.Equal(2, view.Count);
                 Assert.Equal(b, view[1]["Path"]);
                 Assert.Equal("" + player.FlashPanel.Height, view[1]["Height"]);
+                DataRowView row = view.AddNew();
+                row["Description"] = "no path";
+                row.EndEdit();
+                Assert.Single(FormDriver.Messages(() => player.savePlayList(saved)));
+                player.openPlayList(saved);
+                Assert.Equal(2, view.Count);
             }
         }
 

@@ -877,9 +877,9 @@ namespace Lanviro.Flash
 			if(!System.IO.File.Exists(fileName))
 				return;
 
-			// Recorded before parsing, so a later plain save targets this file even if loading
-			// fails partway.
-			Lanviro.LanviroSetup.FlashCurPlayListFile = fileName;
+			// Cleared before parsing and recorded after it, so a later plain save asks for a file
+			// when loading fails partway.
+			Lanviro.LanviroSetup.FlashCurPlayListFile = null;
 			
 			this.PlayListTable.Clear();
 			System.Xml.XmlDocument xdoc = new System.Xml.XmlDataDocument();
@@ -912,6 +912,7 @@ namespace Lanviro.Flash
 			PlayListView.Delete(PlayListView.Count-1);
 
 			PlayListDataSet.AcceptChanges();
+			Lanviro.LanviroSetup.FlashCurPlayListFile = fileName;
 			this.playList.Refresh();
 		}
 
@@ -932,7 +933,7 @@ namespace Lanviro.Flash
 				{
 					System.Xml.XmlAttribute aAttribute = aDoc.CreateAttribute("Check");
 					// A null Check value throws on this cast and lands in the catch; the partly
-					// built entry is still appended after the message.
+					// built entry is left out after the message.
 					aAttribute.Value = ((bool)theRow["Check"] == true) ? "true" : "false";
 					flashNode.Attributes.Append(aAttribute);
 					aRecord += "_"+aAttribute.Value;
@@ -951,7 +952,7 @@ namespace Lanviro.Flash
 
 					System.Xml.XmlAttribute aPath = aDoc.CreateAttribute("Path");
 					// Path has no null test, unlike the other text columns, so a row without a
-					// path is reported through the message box.
+					// path is reported through the message box and not saved.
 					aPath.Value = (string)theRow["Path"];
 					flashNode.Attributes.Append(aPath);
 					aRecord += "_"+aPath.Value;
@@ -995,6 +996,7 @@ namespace Lanviro.Flash
 				catch(System.Exception exc)
 				{
 					System.Windows.Forms.MessageBox.Show(""+i+": "+exc.Message+"\n"+aRecord);
+					continue;
 				}
 
 				aNode.AppendChild(flashNode);
@@ -1173,8 +1175,14 @@ namespace Lanviro.Flash
 				if(fileExist == true && FlashPanel.Movie != null)
 				{
 					Lanviro.Flash.SWF.SWFReader swfReader = new Lanviro.Flash.SWF.SWFReader(aPath);
-					swfReader.ReadHeader();
-					swfReader.Close();
+					try
+					{
+						swfReader.ReadHeader();
+					}
+					finally
+					{
+						swfReader.Close();
+					}
 
 					// Height follows the movie's header aspect at the current panel width; e.g.
 					// header 400x300 on a 660 wide panel gives 495. A zero header width yields
@@ -1299,9 +1307,9 @@ namespace Lanviro.Flash
 
 		private void pause()
 		{
-			// Pause clears the stop flag rather than setting it, so a repeat loop in progress can
-			// move to the next movie on the next tick.
-			setStopFlag(false);
+			// Pause sets the stop flag, so a repeat loop in progress does not move to the next movie
+			// on the next tick.
+			setStopFlag(true);
 			try
 			{
 				if(this.FlashPanel.IsPlaying())
@@ -1538,8 +1546,13 @@ namespace Lanviro.Flash
 				r.Width / Lanviro.LanviroSetup.roundRectangleFactor + 2, 
 				r.Height / Lanviro.LanviroSetup.roundRectangleFactor + 2);
 
-			// The bitmap stays owned by the picture box; only the Graphics is released here.
+			// The bitmap stays owned by the picture box; the one it replaces, the brush and the
+			// Graphics are released here.
+			Image oldImage = this.screenPictureBox.Image;
 			this.screenPictureBox.Image = bitmap;
+			if(oldImage != null)
+				oldImage.Dispose();
+			linBrush1.Dispose();
 			g.Dispose();
 		}
 
