@@ -75,6 +75,11 @@ namespace Lanviro.Tests
                     gif.SelectActiveFrame(FrameDimension.Time, 0);
                     Assert.Equal(0, gif.GetPixel(1, 1).A);
                 }
+                p.Close();
+                Application.DoEvents();
+                FormDriver.Get<CheckBox>(a, "hideCheckBox").Checked = true;
+                FormDriver.Get<CheckBox>(a, "AdditiveModeCheck").Checked = true;
+                Assert.Empty(FormDriver.Get<ListView>(a, "layerListView").Items);
                 a.Dispose();
             }
         }

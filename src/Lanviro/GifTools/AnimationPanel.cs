@@ -481,6 +481,7 @@ namespace Lanviro.GifTools
 		{
 			MemoryStream ms=new MemoryStream();
 			writeToStream(ms);
+			ms.Position=0;
 			// GDI+ reads lazily from the stream, so it is left open for as long as the Bitmap is
 			// used.
 			animatedImage=new Bitmap(ms);
@@ -539,9 +540,10 @@ namespace Lanviro.GifTools
 					{
 						fileDialog.FileName=fileDialog.FileName+"."+fileDialog.Ext;
 					}
-					FileStream fs=new FileStream(fileDialog.FileName,FileMode.Create);
-					this.writeToStream(fs);
-					fs.Close();
+					using(FileStream fs=new FileStream(fileDialog.FileName,FileMode.Create))
+					{
+						this.writeToStream(fs);
+					}
 				}
 			}
 		}
@@ -565,6 +567,10 @@ namespace Lanviro.GifTools
 		{
 			this.animationLayersImgList.Images.Clear();
 			this.layerListView.Items.Clear();
+			if(this.lanviro.curPanel==null)
+			{
+				return;
+			}
 			Bitmap[] bitmaps=new Bitmap[1];
 			if(AdditiveModeCheck.Checked)
 			{
@@ -661,7 +667,7 @@ namespace Lanviro.GifTools
 				{
 					continue;
 				}
-				if(!uniformDelayCheckBox.Checked)
+				if(!uniformDelayCheckBox.Checked||preBitmap==null)
 				{
 					age.SetDelay(((Layer)this.lanviro.curPanel.Layers[i]).animationDelay);
 				}
@@ -678,6 +684,7 @@ namespace Lanviro.GifTools
 					Point loc=wrapper.loc;
 					rect=new Rectangle(wrapper.loc,wrapper.bmp.Size);
 					rect.Intersect(new Rectangle(new Point(0,0),this.lanviro.curPanel.getBgImageSize()));
+					wrapper.bmp.Dispose();
 				}
 				else
 				{
@@ -692,6 +699,8 @@ namespace Lanviro.GifTools
 					Bitmap pBitmap=preBitmap.Clone(rect,PixelFormat.Format32bppArgb);
 					Bitmap cBitmap=curBitmap.Clone(rect,PixelFormat.Format32bppArgb);
 					curWrapper=ImageUtil.ReduceDuplicate(pBitmap,cBitmap);
+					pBitmap.Dispose();
+					cBitmap.Dispose();
 					curWrapper.loc.X=rect.Location.X+curWrapper.loc.X;
 					curWrapper.loc.Y=rect.Location.Y+curWrapper.loc.Y;
 				}
@@ -739,11 +748,19 @@ namespace Lanviro.GifTools
 					transpArr=null;
 				}
 				transparImg.Dispose();
+				if(curWrapper.bmp!=curBitmap)
+				{
+					curWrapper.bmp.Dispose();
+				}
 				// Only written frames reach this line, so hidden and mask layers never become the
 				// diff base.
 				preBitmap=clips[i];
 			}
 			age.Finish();
+			foreach(Bitmap clip in clips)
+			{
+				clip.Dispose();
+			}
 		}
 
 		private void AnimationPanel_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -767,7 +784,7 @@ namespace Lanviro.GifTools
 
 		private void layerListView_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if(layerListView.SelectedIndices.Count>=1)
+			if(layerListView.SelectedIndices.Count>=1&&this.lanviro.curPanel!=null)
 			{
 				int index=layerListView.SelectedIndices[0];
 
@@ -783,7 +800,7 @@ namespace Lanviro.GifTools
 
 		private void hideCheckBox_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if(layerListView.SelectedIndices.Count>=1)
+			if(layerListView.SelectedIndices.Count>=1&&this.lanviro.curPanel!=null)
 			{
 				for(int i=0;i<layerListView.SelectedIndices.Count;i++)
 				{
@@ -809,7 +826,7 @@ namespace Lanviro.GifTools
 				{
 					return;
 				}
-				if(layerListView.SelectedIndices.Count>=1)
+				if(layerListView.SelectedIndices.Count>=1&&this.lanviro.curPanel!=null)
 				{
 					for(int i=0;i<layerListView.SelectedIndices.Count;i++)
 					{
