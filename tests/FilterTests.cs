@@ -211,18 +211,22 @@ namespace Lanviro.Tests
         {
             using (LanviroMain main = FormDriver.Open())
             {
-                PhotoPanel p = main.NewPanel(Grey(), null);
+                PhotoPanel p = main.NewPanel(Make(60, 60, (x, y) => x < 30 ? Color.FromArgb(100, 100, 100) : Color.FromArgb(0, 200, 0)), null);
                 FormDriver.Click(main, "LayerColorBalanceMI");
                 Form dlg = main.OwnedForms.Single(f => f is ColorAdjustPanel);
                 Assert.False(main.Enabled);
-                // brightness 0.2 with contrast 0 adds 0.2 + 0.1 = 0.3 of full scale
-                FormDriver.Get<TrackBar>(dlg, "brightnessBar").Value = 20;
-                FormDriver.Get<TrackBar>(dlg, "contrastBar").Value = 0;
-                FormDriver.Call(dlg, "resetPreview");
+                // values typed and taken with Enter: brightness 0.2 with contrast 0 adds 0.2 + 0.1 = 0.3 of
+                // full scale; saturation 0 turns green 200 into grey 0.6094 * 200 = 122 before that
+                foreach (string[] t in new[] { new[] { "Brightness", "20" }, new[] { "Contrast", "0" }, new[] { "Sat", "0" } })
+                {
+                    FormDriver.Get<Control>(dlg, "txtBox" + t[0]).Text = t[1];
+                    FormDriver.Call(dlg, "txtBox" + t[0] + "_KeyPress", null, new KeyPressEventArgs('\r'));
+                }
                 FormDriver.Get<Button>(dlg, "okBt").PerformClick();
                 Application.DoEvents();
                 Assert.True(main.Enabled);
                 Near(177, 177, 177, p.CurLayer.bmp.GetPixel(5, 5), 2);
+                Near(198, 198, 198, p.CurLayer.bmp.GetPixel(45, 5), 2);
                 Assert.True(p.Undo());
             }
         }

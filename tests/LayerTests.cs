@@ -97,7 +97,9 @@ namespace Lanviro.Tests
         {
             OnCanvas((main, p) =>
             {
-                FormDriver.Click(main, "LayerMoveCenterMI");
+                // its own shortcut, pressed on the main window
+                var m = System.Windows.Forms.Message.Create(main.Handle, 0x100, IntPtr.Zero, IntPtr.Zero);
+                FormDriver.Call(main, "ProcessCmdKey", m, Keys.Control | Keys.Shift | Keys.L);
                 Assert.Equal(new Point(16, 12), p.CurLayer.loc);
                 Check(main, p.GetLayer(1));
                 FormDriver.Click(main, "LayerCheckedMoveCenterMI");

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Lanviro.Tests
@@ -17,6 +18,19 @@ namespace Lanviro.Tests
                 Assert.True(bars.Length >= 4, "toolbars placed: " + bars.Length);
                 Assert.All(bars, b => Assert.NotNull(b.Parent));
                 Assert.Contains(All(main), c => c is StatusBar);
+            }
+            // a user key with no default value leaves the data folder at the current directory
+            string key = LanviroSetup.regKey;
+            LanviroSetup.regKey = "Software\\LanviroTest" + System.Diagnostics.Process.GetCurrentProcess().Id;
+            try
+            {
+                Registry.CurrentUser.CreateSubKey(LanviroSetup.regKey).Close();
+                Assert.Equal(System.Environment.CurrentDirectory, LanviroSetup.GetExeDir());
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKey(LanviroSetup.regKey, false);
+                LanviroSetup.regKey = key;
             }
         }
 

@@ -584,7 +584,7 @@ namespace Lanviro
 		{
             try
             {
-                shapeBrushPreviewBox.Image = (Bitmap)largeIL.Images[shapeBrushList.SelectedIndices[0]].Clone();
+                shapeBrushPreviewBox.Image = (Bitmap)largeIL.Images[shapeBrushList.SelectedIndices[0]];
                 shapeBrushPreviewBox.Refresh();
 
                 // The bar accepts only 3..200, so a brush image whose width falls outside that
@@ -636,9 +636,11 @@ namespace Lanviro
             Bitmap bmp = (Bitmap)largeIL.Images[shapeBrushList.SelectedIndices[0]];
 			// Always square, sized from 3 to 200 by the size bar.
 			Bitmap bmpStretched = ImageUtil.ResizeBitmap(bmp, sizeBar.Value, sizeBar.Value, false);
+			bmp.Dispose();
 
 			// Blur the image
             shapeBrushPreviewBox.Image = ImageUtil.GetBluredImage(bmpStretched, blurBar.Value);
+            bmpStretched.Dispose();
 
 			// Set source image opacity
             ImageUtil.GrayScaleSetOpacity((Bitmap)shapeBrushPreviewBox.Image, opacityBar.Value);

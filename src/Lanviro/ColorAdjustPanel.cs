@@ -47,8 +47,8 @@ namespace Lanviro
 
 			mainForm = mf;
 			setImage(img);
-			// ResetToDefault does not redraw, so the preview stays unadjusted until a slider moves
-			// or Reset is pressed.
+			// ResetToDefault does not redraw, so the preview stays unadjusted until a slider moves,
+			// a value is entered or Reset is pressed.
 			ResetToDefault();
 		}
 
@@ -589,7 +589,8 @@ namespace Lanviro
 			// accumulate.
 			gp.DrawImage(previewImage, new Rectangle(0, 0, previewImage.Width, previewImage.Height),
 				0, 0, previewImage.Width, previewImage.Height, GraphicsUnit.Pixel, imAttr);
-			
+			gp.Dispose();
+			previewBox.Image.Dispose();
 			previewBox.Image=bmp;
 
 		}
@@ -604,8 +605,8 @@ namespace Lanviro
                 {
                     int v = Int32.Parse(txtBoxBrightness.Text);
                     // The value is clamped because TrackBar.Value throws outside Minimum..Maximum.
-                    // Assigning Value does not raise Scroll, so neither the preview nor the text
-                    // is updated here.
+                    // Assigning Value does not raise Scroll, so its handler is called to redraw the
+                    // preview and show the clamped value.
                     if (v < brightnessBar.Minimum)
                     {
                         brightnessBar.Value = brightnessBar.Minimum;
@@ -618,6 +619,7 @@ namespace Lanviro
                     {
                         brightnessBar.Value = v;
                     }
+                    brightnessBar_Scroll(sender, e);
                 }
                 catch
                 {
@@ -644,6 +646,7 @@ namespace Lanviro
                     {
                         contrastBar.Value = v;
                     }
+                    contrastBar_Scroll(sender, e);
                 }
                 catch
                 {
@@ -671,6 +674,7 @@ namespace Lanviro
                     {
                         cwBar.Value = v;
                     }
+                    cwBar_Scroll(sender, e);
                 }
                 catch
                 {
@@ -697,6 +701,7 @@ namespace Lanviro
                     {
                         satBar.Value = v;
                     }
+                    satBar_Scroll(sender, e);
                 }
                 catch
                 {
@@ -723,6 +728,7 @@ namespace Lanviro
                     {
                         gammaBar.Value = v;
                     }
+                    gammaBar_Scroll(sender, e);
                 }
                 catch
                 {
@@ -749,6 +755,7 @@ namespace Lanviro
                     {
                         alphaBar.Value = v;
                     }
+                    alphaBar_Scroll(sender, e);
                 }
                 catch
                 {

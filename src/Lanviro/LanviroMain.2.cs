@@ -1042,7 +1042,7 @@ namespace Lanviro
             // LayerNewImageMI
             // 
             this.LayerNewImageMI.Index = 7;
-            this.LayerNewImageMI.Shortcut = System.Windows.Forms.Shortcut.CtrlN;
+            this.LayerNewImageMI.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftN;
             this.LayerNewImageMI.Text = "Make current layer a new image";
             this.LayerNewImageMI.Click +=new EventHandler(LayerNewImageMI_Click);
             // 
@@ -1054,7 +1054,7 @@ namespace Lanviro
             // LayerMoveCenterMI
             // 
             this.LayerMoveCenterMI.Index = 9;
-            this.LayerMoveCenterMI.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftC;
+            this.LayerMoveCenterMI.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftL;
             this.LayerMoveCenterMI.Text = "Move current layer to center";
             this.LayerMoveCenterMI.Click +=new EventHandler(LayerMoveCenterMI_Click);
             // 

@@ -165,12 +165,9 @@ namespace Lanviro
                 if (cntrl.Controls.Count > 0)
                 {
                     System.Collections.IEnumerator myEnumerator = cntrl.Controls.GetEnumerator();
-                    // Each child's Text goes through Translate here and again at the top of the
-                    // recursive call. A translated value that is itself a key is therefore
-                    // translated a second time.
+                    // Each child's Text is translated once, at the top of the recursive call.
                     while (myEnumerator.MoveNext())
                     {
-                        ((Control)myEnumerator.Current).Text = Translate(((Control)myEnumerator.Current).Text);
                         TranslateControlRecursive((Control)myEnumerator.Current);
                     }
                 }
@@ -186,10 +183,9 @@ namespace Lanviro
                 if (mi.IsParent)
                 {
                     System.Collections.IEnumerator myEnumerator = mi.MenuItems.GetEnumerator();
-                    // Submenu items pass through Translate twice, as controls do above.
+                    // Submenu items are translated once, at the top of the recursive call.
                     while (myEnumerator.MoveNext())
                     {
-                        ((MenuItem)myEnumerator.Current).Text = Translate(((MenuItem)myEnumerator.Current).Text);
                         TranslateMenuItemRecursive((MenuItem)myEnumerator.Current);
                     }
                 }
@@ -202,17 +198,17 @@ namespace Lanviro
             String dir;
             try
             {
-                // OpenSubKey returns null for a missing key, so GetValue throws and control falls
-                // through to the machine-wide key.
-                RegistryKey rk = Registry.CurrentUser.OpenSubKey(LanviroSetup.regKey, false);
-                dir = (String)rk.GetValue("");
+                // OpenSubKey returns null for a missing key and GetValue null for a missing default
+                // value; either throws here and control falls through to the machine-wide key.
+                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(LanviroSetup.regKey, false))
+                    dir = rk.GetValue("").ToString();
                 return dir;
             }
             catch (Exception ex)
             {
                 try
                 {
-                    dir = (String)Registry.LocalMachine.OpenSubKey(LanviroSetup.regKey, false).GetValue("");
+                    dir = Registry.LocalMachine.OpenSubKey(LanviroSetup.regKey, false).GetValue("").ToString();
                     return dir;
                 }
                 catch (Exception ex1)
