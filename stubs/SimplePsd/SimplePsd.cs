@@ -41,11 +41,11 @@ namespace SimplePsd
 			Composite = new Bitmap(width, height, PixelFormat.Format32bppArgb);
 			BitmapData data = Composite.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
 			int[] px = new int[width * height];
-			int color = mode == 3 ? 3 : 1;
+			int colorChannels = mode == 3 ? 3 : 1;
 			for (int i = 0; i < px.Length; i++)
 			{
-				int red = planes[0][i], green = planes[color == 3 ? 1 : 0][i], blue = planes[color == 3 ? 2 : 0][i];
-				int alpha = channels > color ? planes[color][i] : 255;
+				int red = planes[0][i], green = planes[colorChannels == 3 ? 1 : 0][i], blue = planes[colorChannels == 3 ? 2 : 0][i];
+				int alpha = channels > colorChannels ? planes[colorChannels][i] : 255;
 				px[i] = (alpha << 24) | (red << 16) | (green << 8) | blue;
 			}
 			System.Runtime.InteropServices.Marshal.Copy(px, 0, data.Scan0, px.Length);
