@@ -681,7 +681,6 @@ namespace Lanviro.GifTools
 				if((age.Additive&&preBitmap!=null) || (globalTransp==false && preBitmap!=null))
 				{
 					LayerImageWrapper wrapper=this.lanviro.curPanel.GetLayer(i).GetTransformedImg();
-					Point loc=wrapper.loc;
 					rect=new Rectangle(wrapper.loc,wrapper.bmp.Size);
 					rect.Intersect(new Rectangle(new Point(0,0),this.lanviro.curPanel.getBgImageSize()));
 					wrapper.bmp.Dispose();
