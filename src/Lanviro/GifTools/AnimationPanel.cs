@@ -717,7 +717,7 @@ namespace Lanviro.GifTools
 				{
 					withTransp=true;
 					// Global transparency can only be switched on by the first written frame in
-					// non-additive mode; after that, later frames are diffed against their
+					// non-additive mode; once it is on, later frames are written whole, not diffed against their
 					// predecessor.
 					if(age.Additive==false && preBitmap==null && globalTransp==false)
 					{
