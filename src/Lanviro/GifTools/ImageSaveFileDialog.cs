@@ -14,10 +14,10 @@ namespace Lanviro.GifTools
 		private SaveFileDialog dialog=new SaveFileDialog();
 		private ArrayList exts;
 
-		public ImageSaveFileDialog(string filterDesc,string filterValue,ArrayList exts)
+		public ImageSaveFileDialog(string defaultExt,string filterValue,ArrayList exts)
 		{
 			this.exts=exts;
-			dialog.DefaultExt=filterDesc;
+			dialog.DefaultExt=defaultExt;
 			dialog.Filter=filterValue;
 		}
 
