@@ -681,7 +681,6 @@ namespace Lanviro.GifTools
 				if((age.Additive&&preBitmap!=null) || (globalTransp==false && preBitmap!=null))
 				{
 					LayerImageWrapper wrapper=this.lanviro.curPanel.GetLayer(i).GetTransformedImg();
-					Point loc=wrapper.loc;
 					rect=new Rectangle(wrapper.loc,wrapper.bmp.Size);
 					rect.Intersect(new Rectangle(new Point(0,0),this.lanviro.curPanel.getBgImageSize()));
 					wrapper.bmp.Dispose();
@@ -718,7 +717,7 @@ namespace Lanviro.GifTools
 				{
 					withTransp=true;
 					// Global transparency can only be switched on by the first written frame in
-					// non-additive mode; after that, later frames are diffed against their
+					// non-additive mode; once it is on, later frames are written whole, not diffed against their
 					// predecessor.
 					if(age.Additive==false && preBitmap==null && globalTransp==false)
 					{
