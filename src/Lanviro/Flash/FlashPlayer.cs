@@ -899,12 +899,12 @@ namespace Lanviro.Flash
 				System.Data.DataRowView theRow = PlayListView.AddNew();
 				// Missing attributes throw here and abort the whole load; Check is true only for
 				// the text "true" in any letter case.
-				theRow["Check"] = (((System.Xml.XmlNode)attCollection["Check"]).Value.ToUpper().Equals("TRUE")) ? true : false;
-				theRow["Description"] = ((System.Xml.XmlNode)attCollection["Description"]).Value;
-				theRow["Path"] = ((System.Xml.XmlNode)attCollection["Path"]).Value;
-				theRow["Thumb"] = ((System.Xml.XmlNode)attCollection["Thumb"]).Value;
-				theRow["Width"] = ((System.Xml.XmlNode)attCollection["Width"]).Value;
-				theRow["Height"] = ((System.Xml.XmlNode)attCollection["Height"]).Value;
+				theRow["Check"] = attCollection["Check"].Value.ToUpper().Equals("TRUE");
+				theRow["Description"] = attCollection["Description"].Value;
+				theRow["Path"] = attCollection["Path"].Value;
+				theRow["Thumb"] = attCollection["Thumb"].Value;
+				theRow["Width"] = attCollection["Width"].Value;
+				theRow["Height"] = attCollection["Height"].Value;
 			}
 			// Adding then deleting a blank row via the view commits any pending AddNew edit from
 			// the loop, so the last parsed row is kept; the blank row itself never stays.
@@ -1021,25 +1021,23 @@ namespace Lanviro.Flash
 			if(openFileDialog.ShowDialog().Equals(System.Windows.Forms.DialogResult.OK))
 			{
 				int tempIndex = PlayListView.Count;
-				string pathInfo = "";
 				for(int i=0; i<openFileDialog.FileNames.Length; i++)
 				{
 					System.Data.DataRowView theRow = PlayListView.AddNew();
 					theRow.Row["Check"] = true;
 					theRow.Row["Description"] = "Local file";
 					theRow.Row["Path"] = openFileDialog.FileNames[i];
-					pathInfo += openFileDialog.FileNames[i]+"\n";
 				}
 				// Same commit trick as in openPlayList: the extra blank row ends the pending edit
 				// on the last added file, then is removed.
-				System.Data.DataRowView cRow = PlayListView.AddNew();
+				PlayListView.AddNew();
 				PlayListView.Delete(PlayListView.Count-1);
 				PlayListDataSet.AcceptChanges();
 				this.playList.Refresh();
 
 				// Remembers the folder of the first picked file as the start folder for later
 				// dialogs.
-				Lanviro.LanviroSetup.lastFlashPath = (System.IO.Directory.GetParent(((string[])openFileDialog.FileNames)[0])).FullName;
+				Lanviro.LanviroSetup.lastFlashPath = System.IO.Directory.GetParent(openFileDialog.FileNames[0]).FullName;
 
 				// tempIndex is the row count before adding, which is never negative, so the first
 				// new row gets selected.
@@ -1113,8 +1111,7 @@ namespace Lanviro.Flash
 		public static bool IsURLPrefix( String path )
 		{
 			CompareInfo myComp = CultureInfo.InvariantCulture.CompareInfo;
-			bool isPre = myComp.IsPrefix( path, "http://" );
-			return isPre;
+			return myComp.IsPrefix( path, "http://" );
 		}
 		public static bool IsURLValid( String url )
 		{
