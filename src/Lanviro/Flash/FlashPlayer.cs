@@ -66,7 +66,7 @@ namespace Lanviro.Flash
 		private static int DefaultMovieHeight = 560;
 
 		private bool repeatFlag = false;
-		private bool stopThreadFlag = true;
+		private bool stopFlag = true;
 
 		public FlashPlayer()
 		{
@@ -861,7 +861,7 @@ namespace Lanviro.Flash
 		public void setStopFlag(bool flag)
 		{
 			System.Threading.Monitor.Enter(Lanviro.LanviroSetup.monitorObj);
-			this.stopThreadFlag = flag;
+			this.stopFlag = flag;
 			System.Threading.Monitor.Exit(Lanviro.LanviroSetup.monitorObj);
 		}
 
@@ -1273,11 +1273,11 @@ namespace Lanviro.Flash
 		{
 			// The flag is tested outside and inside the try; the stop flag stops advancing even
 			// while repeatFlag keeps the timer calling here.
-			if(this.stopThreadFlag == false)
+			if(this.stopFlag == false)
 			{
 				try
 				{
-					if(this.stopThreadFlag == false)
+					if(this.stopFlag == false)
 					{
 						// Advances only after the current movie finished, so the one-second timer
 						// does not cut a movie short.
@@ -1448,19 +1448,17 @@ namespace Lanviro.Flash
 
 		public void SetupLocation()
 		{
-			int a = this.Width;
-			int b = this.Height;
+			int areaWidth = this.Width;
 			if(WindowState == System.Windows.Forms.FormWindowState.Maximized)
 			{
-				a = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
-				b = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+				areaWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
 			}
 			// Centres the stage and the movie horizontally in the window, or in the primary
 			// screen's working area when maximised; the movie sits 35 pixels from the top.
-			this.screenPictureBox.Location = new Point(a/2-this.screenPictureBox.Width/2, 1);
-			this.FlashPanel.Location = new Point(a/2-this.FlashPanel.Width/2, 35);
+			this.screenPictureBox.Location = new Point(areaWidth/2-this.screenPictureBox.Width/2, 1);
+			this.FlashPanel.Location = new Point(areaWidth/2-this.FlashPanel.Width/2, 35);
 
-			this.bar1.Location = new Point(a/2-this.bar1.Width/2, this.bar1.Location.Y);
+			this.bar1.Location = new Point(areaWidth/2-this.bar1.Width/2, this.bar1.Location.Y);
 		}
 
 		private void FlashPlayer_Load(object sender, System.EventArgs e)
@@ -1471,11 +1469,11 @@ namespace Lanviro.Flash
 			// adding at the end moves Check to the last column position, which the index lookups
 			// elsewhere rely on.
 			this.dgStyle.GridColumnStyles.RemoveAt(0);
-			DataGridColumnStyle tbcs = new DataGridBoolColumn();
-			tbcs.HeaderText = "Check";
-			tbcs.MappingName = "Check";
-			tbcs.Width = 45;
-			this.dgStyle.GridColumnStyles.Add(tbcs);
+			DataGridColumnStyle checkBoolColumn = new DataGridBoolColumn();
+			checkBoolColumn.HeaderText = "Check";
+			checkBoolColumn.MappingName = "Check";
+			checkBoolColumn.Width = 45;
+			this.dgStyle.GridColumnStyles.Add(checkBoolColumn);
 			// The grid was bound in InitializeComponent; binding it again makes it take up the new column.
 			this.playList.DataSource = null;
 			this.playList.DataSource = this.PlayListTable;
