@@ -1058,8 +1058,8 @@ namespace Lanviro.Flash
 			try
 			{
 				// Walks every other row once, wrapping with modulo, and ends on the current row
-				// itself; e.g. with 5 rows and current 3 it tests 4,0,1,2,3. An empty view makes
-				// the modulo throw, which the empty catch swallows.
+				// itself; e.g. with 5 rows and current 3 it tests 4,0,1,2,3. An empty view skips
+				// the loop, so the modulo never divides by zero.
 				for(int i=this.playList.CurrentRowIndex+1; i <= PlayListView.Count+this.playList.CurrentRowIndex; i++ )
 				{
 					int j=i%PlayListView.Count;
@@ -1506,7 +1506,7 @@ namespace Lanviro.Flash
 		private void FitTheMovie()
 		{
 			// Keeps the current aspect while the width tracks the stage minus 120; e.g. 660x560 on
-			// an 800 stage stays 680 wide by about 577 high.
+			// an 800 stage becomes 680x576.
 			double ratio = (double)this.FlashPanel.Width / (double)this.FlashPanel.Height;
 			this.FlashPanel.Width = this.screenPictureBox.Width - 120;
 			this.FlashPanel.Height = (int)(this.FlashPanel.Width / ratio);
