@@ -66,7 +66,7 @@ namespace Lanviro.Flash
 		private static int DefaultMovieHeight = 560;
 
 		private bool repeatFlag = false;
-		private bool stopThreadFlag = true;
+		private bool stopFlag = true;
 
 		public FlashPlayer()
 		{
@@ -861,7 +861,7 @@ namespace Lanviro.Flash
 		public void setStopFlag(bool flag)
 		{
 			System.Threading.Monitor.Enter(Lanviro.LanviroSetup.monitorObj);
-			this.stopThreadFlag = flag;
+			this.stopFlag = flag;
 			System.Threading.Monitor.Exit(Lanviro.LanviroSetup.monitorObj);
 		}
 
@@ -899,12 +899,12 @@ namespace Lanviro.Flash
 				System.Data.DataRowView theRow = PlayListView.AddNew();
 				// Missing attributes throw here and abort the whole load; Check is true only for
 				// the text "true" in any letter case.
-				theRow["Check"] = (((System.Xml.XmlNode)attCollection["Check"]).Value.ToUpper().Equals("TRUE")) ? true : false;
-				theRow["Description"] = ((System.Xml.XmlNode)attCollection["Description"]).Value;
-				theRow["Path"] = ((System.Xml.XmlNode)attCollection["Path"]).Value;
-				theRow["Thumb"] = ((System.Xml.XmlNode)attCollection["Thumb"]).Value;
-				theRow["Width"] = ((System.Xml.XmlNode)attCollection["Width"]).Value;
-				theRow["Height"] = ((System.Xml.XmlNode)attCollection["Height"]).Value;
+				theRow["Check"] = attCollection["Check"].Value.ToUpper().Equals("TRUE");
+				theRow["Description"] = attCollection["Description"].Value;
+				theRow["Path"] = attCollection["Path"].Value;
+				theRow["Thumb"] = attCollection["Thumb"].Value;
+				theRow["Width"] = attCollection["Width"].Value;
+				theRow["Height"] = attCollection["Height"].Value;
 			}
 			// Adding then deleting a blank row via the view commits any pending AddNew edit from
 			// the loop, so the last parsed row is kept; the blank row itself never stays.
@@ -1021,25 +1021,23 @@ namespace Lanviro.Flash
 			if(openFileDialog.ShowDialog().Equals(System.Windows.Forms.DialogResult.OK))
 			{
 				int tempIndex = PlayListView.Count;
-				string pathInfo = "";
 				for(int i=0; i<openFileDialog.FileNames.Length; i++)
 				{
 					System.Data.DataRowView theRow = PlayListView.AddNew();
 					theRow.Row["Check"] = true;
 					theRow.Row["Description"] = "Local file";
 					theRow.Row["Path"] = openFileDialog.FileNames[i];
-					pathInfo += openFileDialog.FileNames[i]+"\n";
 				}
 				// Same commit trick as in openPlayList: the extra blank row ends the pending edit
 				// on the last added file, then is removed.
-				System.Data.DataRowView cRow = PlayListView.AddNew();
+				PlayListView.AddNew();
 				PlayListView.Delete(PlayListView.Count-1);
 				PlayListDataSet.AcceptChanges();
 				this.playList.Refresh();
 
 				// Remembers the folder of the first picked file as the start folder for later
 				// dialogs.
-				Lanviro.LanviroSetup.lastFlashPath = (System.IO.Directory.GetParent(((string[])openFileDialog.FileNames)[0])).FullName;
+				Lanviro.LanviroSetup.lastFlashPath = System.IO.Directory.GetParent(openFileDialog.FileNames[0]).FullName;
 
 				// tempIndex is the row count before adding, which is never negative, so the first
 				// new row gets selected.
@@ -1060,8 +1058,8 @@ namespace Lanviro.Flash
 			try
 			{
 				// Walks every other row once, wrapping with modulo, and ends on the current row
-				// itself; e.g. with 5 rows and current 3 it tests 4,0,1,2,3. An empty view makes
-				// the modulo throw, which the empty catch swallows.
+				// itself; e.g. with 5 rows and current 3 it tests 4,0,1,2,3. An empty view skips
+				// the loop, so the modulo never divides by zero.
 				for(int i=this.playList.CurrentRowIndex+1; i <= PlayListView.Count+this.playList.CurrentRowIndex; i++ )
 				{
 					int j=i%PlayListView.Count;
@@ -1113,8 +1111,7 @@ namespace Lanviro.Flash
 		public static bool IsURLPrefix( String path )
 		{
 			CompareInfo myComp = CultureInfo.InvariantCulture.CompareInfo;
-			bool isPre = myComp.IsPrefix( path, "http://" );
-			return isPre;
+			return myComp.IsPrefix( path, "http://" );
 		}
 		public static bool IsURLValid( String url )
 		{
@@ -1276,11 +1273,11 @@ namespace Lanviro.Flash
 		{
 			// The flag is tested outside and inside the try; the stop flag stops advancing even
 			// while repeatFlag keeps the timer calling here.
-			if(this.stopThreadFlag == false)
+			if(this.stopFlag == false)
 			{
 				try
 				{
-					if(this.stopThreadFlag == false)
+					if(this.stopFlag == false)
 					{
 						// Advances only after the current movie finished, so the one-second timer
 						// does not cut a movie short.
@@ -1451,19 +1448,17 @@ namespace Lanviro.Flash
 
 		public void SetupLocation()
 		{
-			int a = this.Width;
-			int b = this.Height;
+			int areaWidth = this.Width;
 			if(WindowState == System.Windows.Forms.FormWindowState.Maximized)
 			{
-				a = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
-				b = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+				areaWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
 			}
 			// Centres the stage and the movie horizontally in the window, or in the primary
 			// screen's working area when maximised; the movie sits 35 pixels from the top.
-			this.screenPictureBox.Location = new Point(a/2-this.screenPictureBox.Width/2, 1);
-			this.FlashPanel.Location = new Point(a/2-this.FlashPanel.Width/2, 35);
+			this.screenPictureBox.Location = new Point(areaWidth/2-this.screenPictureBox.Width/2, 1);
+			this.FlashPanel.Location = new Point(areaWidth/2-this.FlashPanel.Width/2, 35);
 
-			this.bar1.Location = new Point(a/2-this.bar1.Width/2, this.bar1.Location.Y);
+			this.bar1.Location = new Point(areaWidth/2-this.bar1.Width/2, this.bar1.Location.Y);
 		}
 
 		private void FlashPlayer_Load(object sender, System.EventArgs e)
@@ -1474,11 +1469,11 @@ namespace Lanviro.Flash
 			// adding at the end moves Check to the last column position, which the index lookups
 			// elsewhere rely on.
 			this.dgStyle.GridColumnStyles.RemoveAt(0);
-			DataGridColumnStyle tbcs = new DataGridBoolColumn();
-			tbcs.HeaderText = "Check";
-			tbcs.MappingName = "Check";
-			tbcs.Width = 45;
-			this.dgStyle.GridColumnStyles.Add(tbcs);
+			DataGridColumnStyle checkBoolColumn = new DataGridBoolColumn();
+			checkBoolColumn.HeaderText = "Check";
+			checkBoolColumn.MappingName = "Check";
+			checkBoolColumn.Width = 45;
+			this.dgStyle.GridColumnStyles.Add(checkBoolColumn);
 			// The grid was bound in InitializeComponent; binding it again makes it take up the new column.
 			this.playList.DataSource = null;
 			this.playList.DataSource = this.PlayListTable;
@@ -1511,7 +1506,7 @@ namespace Lanviro.Flash
 		private void FitTheMovie()
 		{
 			// Keeps the current aspect while the width tracks the stage minus 120; e.g. 660x560 on
-			// an 800 stage stays 680 wide by about 577 high.
+			// an 800 stage becomes 680x576.
 			double ratio = (double)this.FlashPanel.Width / (double)this.FlashPanel.Height;
 			this.FlashPanel.Width = this.screenPictureBox.Width - 120;
 			this.FlashPanel.Height = (int)(this.FlashPanel.Width / ratio);
