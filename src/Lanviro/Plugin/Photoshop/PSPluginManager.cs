@@ -67,7 +67,7 @@ namespace Lanviro.Plugin.Photoshop
 				k++;
 			}
 			tabControl1.SelectedTabIndex = 0;
-			pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabItem1.Text];
+			pluginEntryGrid.DataSource = pc.ht[tabItem1.Text];
 		}
 
 		/// <summary>
@@ -340,7 +340,7 @@ namespace Lanviro.Plugin.Photoshop
 					// All tabs share one panel and grid. Selecting a tab moves the panel onto it
 					// and binds that category's list.
 					tabControl1.SelectedTab.AttachedControl = this.tabControlPanel1;
-					pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabControl1.SelectedTab.Text];
+					pluginEntryGrid.DataSource = pc.ht[tabControl1.SelectedTab.Text];
 				}
 			}
 			catch (Exception)
@@ -440,7 +440,7 @@ namespace Lanviro.Plugin.Photoshop
 			// The grid is cleared first because assigning the same ArrayList again would not make
 			// it re-read the changed list.
 			pluginEntryGrid.DataSource = null;
-			pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabControl1.SelectedTab.Text];
+			pluginEntryGrid.DataSource = pc.ht[tabControl1.SelectedTab.Text];
 		}
 
 		private void cmdDeletePlugins_Click(object sender, System.EventArgs e)
@@ -476,7 +476,7 @@ namespace Lanviro.Plugin.Photoshop
 			{
 				((ArrayList) (pc.ht[tabControl1.SelectedTab.Text])).RemoveAt ((int) (delSelectedIndexList[k]));
 			}
-			pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabControl1.SelectedTab.Text];
+			pluginEntryGrid.DataSource = pc.ht[tabControl1.SelectedTab.Text];
 		}
 
 		private void controlBar_ItemClick(object sender, System.EventArgs e)
@@ -546,7 +546,7 @@ namespace Lanviro.Plugin.Photoshop
 				if (!tabControl1.Tabs.Contains (tabItem1))
 					tabControl1.Tabs.Insert (0, tabItem1);
 				tabItem1.AttachedControl = this.tabControlPanel1;
-				pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabItem1.Text];
+				pluginEntryGrid.DataSource = pc.ht[tabItem1.Text];
 				tabControl1.SelectedTab = tabItem1;
 			}
 			else
