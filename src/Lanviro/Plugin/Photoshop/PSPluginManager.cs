@@ -489,16 +489,16 @@ namespace Lanviro.Plugin.Photoshop
 			{
 				return;
 			}
-			ArrayList delSelectedIndexList = new ArrayList ();
+			ArrayList selectedIndexList = new ArrayList ();
 			for (int i=((ArrayList) (pc.ht[tabControl1.SelectedTab.Text])).Count-1; i>=0; i--)
 			{
 				if (pluginEntryGrid.IsSelected (i))
 				{
-					delSelectedIndexList.Add (i);
+					selectedIndexList.Add (i);
 				}
 			}
 			// The path changes only when exactly one row is selected. Otherwise nothing happens.
-			if (delSelectedIndexList.Count == 1)
+			if (selectedIndexList.Count == 1)
 			{
 				OpenFileDialog ofd = new OpenFileDialog ();
 				ofd.DefaultExt = ".8bf";
@@ -507,10 +507,10 @@ namespace Lanviro.Plugin.Photoshop
 				ofd.InitialDirectory = LanviroSetup.PluginDir;
 				if (ofd.ShowDialog ().Equals (DialogResult.OK))
 				{
-					((PSPluginEntry) ((ArrayList) (pc.ht[tabControl1.SelectedTab.Text]))[(int) delSelectedIndexList[0]]).Path = ofd.FileName;
+					((PSPluginEntry) ((ArrayList) (pc.ht[tabControl1.SelectedTab.Text]))[(int) selectedIndexList[0]]).Path = ofd.FileName;
 					RefreshList ();
 					// After rebinding, the cursor returns to the edited row.
-					pluginEntryGrid.CurrentRowIndex = (int) delSelectedIndexList[0];
+					pluginEntryGrid.CurrentRowIndex = (int) selectedIndexList[0];
 				}
 			}
 		}
