@@ -200,7 +200,7 @@ namespace Lanviro.Plugin.Photoshop
 		{
 			width = img.Width;
 			height = img.Height;
-			if (width > 32767 || height > 32767)
+			if (width > short.MaxValue || height > short.MaxValue)
 				throw new ArgumentException("image too large for the filter record");
 			Rectangle all = new Rectangle(0, 0, width, height);
 			Bitmap dst = img.Clone(all, PixelFormat.Format32bppArgb);
