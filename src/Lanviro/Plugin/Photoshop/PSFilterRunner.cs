@@ -297,8 +297,8 @@ namespace Lanviro.Plugin.Photoshop
 			r.planes = 3;
 			r.background = RGB(BackColor);
 			r.foreground = RGB(ForeColor);
-			r.backColor = Filter(BackColor);
-			r.foreColor = Filter(ForeColor);
+			r.backColor = ToFilterColor(BackColor);
+			r.foreColor = ToFilterColor(ForeColor);
 			r.maxSpace = r.bufferSpace = BufferSpace();
 			r.hostSig = 0x4C4E5652; // 'LNVR'
 			r.imageMode = 3; // plugInModeRGBColor
@@ -324,7 +324,7 @@ namespace Lanviro.Plugin.Photoshop
 			return r;
 		}
 
-		static FilterColor Filter(Color c)
+		static FilterColor ToFilterColor(Color c)
 		{
 			FilterColor f = new FilterColor();
 			f.red = (char) c.R;
