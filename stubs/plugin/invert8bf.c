@@ -48,14 +48,14 @@ enum { filterSelectorAbout, filterSelectorParameters, filterSelectorPrepare, fil
 #define BAND 16
 
 /* The PiPL property list, as a Windows .8bf carries it in its "PIPL" resource; here it is the ELF section "PiPL" */
-#define K(a, b, c, d) d, c, b, a
-#define I(n) (n) & 255, ((n) >> 8) & 255, 0, 0
+#define OSTYPE(a, b, c, d) d, c, b, a
+#define INT32LE(n) (n) & 255, ((n) >> 8) & 255, 0, 0
 __attribute__((section("PiPL"), used)) static const unsigned char pipl[] = {
-	1, 0, I(0), I(4),
-	K('8','B','I','M'), K('k','i','n','d'), I(0), I(4), K('8','B','F','M'),
-	K('8','B','I','M'), K('n','a','m','e'), I(0), I(7), 6, 'I','n','v','e','r','t', 0,
-	K('8','B','I','M'), K('c','a','t','g'), I(0), I(9), 8, 'S','t','a','n','d','-','i','n', 0, 0, 0,
-	K('8','B','I','M'), K('8','6','6','4'), I(0), I(11), 'P','l','u','g','i','n','M','a','i','n', 0, 0
+	1, 0, INT32LE(0), INT32LE(4),
+	OSTYPE('8','B','I','M'), OSTYPE('k','i','n','d'), INT32LE(0), INT32LE(4), OSTYPE('8','B','F','M'),
+	OSTYPE('8','B','I','M'), OSTYPE('n','a','m','e'), INT32LE(0), INT32LE(7), 6, 'I','n','v','e','r','t', 0,
+	OSTYPE('8','B','I','M'), OSTYPE('c','a','t','g'), INT32LE(0), INT32LE(9), 8, 'S','t','a','n','d','-','i','n', 0, 0, 0,
+	OSTYPE('8','B','I','M'), OSTYPE('8','6','6','4'), INT32LE(0), INT32LE(11), 'P','l','u','g','i','n','M','a','i','n', 0, 0
 };
 
 static void invert(FilterRecord *fr)
