@@ -535,7 +535,6 @@ namespace Lanviro.Plugin.Photoshop
 		{
 			String key = tabControl1.SelectedTab.Text;
 			TabItem ti = tabControl1.SelectedTab;
-			int k = tabControl1.SelectedTabIndex;
 			// The tab at index 0 is treated as the default category and is never removed.
 			if (tabControl1.SelectedTabIndex > 0)
 			{
