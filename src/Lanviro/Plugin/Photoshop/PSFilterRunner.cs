@@ -200,7 +200,7 @@ namespace Lanviro.Plugin.Photoshop
 		{
 			width = img.Width;
 			height = img.Height;
-			if (width > 32767 || height > 32767)
+			if (width > short.MaxValue || height > short.MaxValue)
 				throw new ArgumentException("image too large for the filter record");
 			Rectangle all = new Rectangle(0, 0, width, height);
 			Bitmap dst = img.Clone(all, PixelFormat.Format32bppArgb);
@@ -297,8 +297,8 @@ namespace Lanviro.Plugin.Photoshop
 			r.planes = 3;
 			r.background = RGB(BackColor);
 			r.foreground = RGB(ForeColor);
-			r.backColor = Filter(BackColor);
-			r.foreColor = Filter(ForeColor);
+			r.backColor = ToFilterColor(BackColor);
+			r.foreColor = ToFilterColor(ForeColor);
 			r.maxSpace = r.bufferSpace = BufferSpace();
 			r.hostSig = 0x4C4E5652; // 'LNVR'
 			r.imageMode = 3; // plugInModeRGBColor
@@ -324,7 +324,7 @@ namespace Lanviro.Plugin.Photoshop
 			return r;
 		}
 
-		static FilterColor Filter(Color c)
+		static FilterColor ToFilterColor(Color c)
 		{
 			FilterColor f = new FilterColor();
 			f.red = (char) c.R;

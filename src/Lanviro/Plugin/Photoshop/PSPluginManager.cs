@@ -67,7 +67,7 @@ namespace Lanviro.Plugin.Photoshop
 				k++;
 			}
 			tabControl1.SelectedTabIndex = 0;
-			pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabItem1.Text];
+			pluginEntryGrid.DataSource = pc.ht[tabItem1.Text];
 		}
 
 		/// <summary>
@@ -340,7 +340,7 @@ namespace Lanviro.Plugin.Photoshop
 					// All tabs share one panel and grid. Selecting a tab moves the panel onto it
 					// and binds that category's list.
 					tabControl1.SelectedTab.AttachedControl = this.tabControlPanel1;
-					pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabControl1.SelectedTab.Text];
+					pluginEntryGrid.DataSource = pc.ht[tabControl1.SelectedTab.Text];
 				}
 			}
 			catch (Exception)
@@ -440,7 +440,7 @@ namespace Lanviro.Plugin.Photoshop
 			// The grid is cleared first because assigning the same ArrayList again would not make
 			// it re-read the changed list.
 			pluginEntryGrid.DataSource = null;
-			pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabControl1.SelectedTab.Text];
+			pluginEntryGrid.DataSource = pc.ht[tabControl1.SelectedTab.Text];
 		}
 
 		private void cmdDeletePlugins_Click(object sender, System.EventArgs e)
@@ -476,7 +476,7 @@ namespace Lanviro.Plugin.Photoshop
 			{
 				((ArrayList) (pc.ht[tabControl1.SelectedTab.Text])).RemoveAt ((int) (delSelectedIndexList[k]));
 			}
-			pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabControl1.SelectedTab.Text];
+			pluginEntryGrid.DataSource = pc.ht[tabControl1.SelectedTab.Text];
 		}
 
 		private void controlBar_ItemClick(object sender, System.EventArgs e)
@@ -489,16 +489,16 @@ namespace Lanviro.Plugin.Photoshop
 			{
 				return;
 			}
-			ArrayList delSelectedIndexList = new ArrayList ();
+			ArrayList selectedIndexList = new ArrayList ();
 			for (int i=((ArrayList) (pc.ht[tabControl1.SelectedTab.Text])).Count-1; i>=0; i--)
 			{
 				if (pluginEntryGrid.IsSelected (i))
 				{
-					delSelectedIndexList.Add (i);
+					selectedIndexList.Add (i);
 				}
 			}
 			// The path changes only when exactly one row is selected. Otherwise nothing happens.
-			if (delSelectedIndexList.Count == 1)
+			if (selectedIndexList.Count == 1)
 			{
 				OpenFileDialog ofd = new OpenFileDialog ();
 				ofd.DefaultExt = ".8bf";
@@ -507,10 +507,10 @@ namespace Lanviro.Plugin.Photoshop
 				ofd.InitialDirectory = LanviroSetup.PluginDir;
 				if (ofd.ShowDialog ().Equals (DialogResult.OK))
 				{
-					((PSPluginEntry) ((ArrayList) (pc.ht[tabControl1.SelectedTab.Text]))[(int) delSelectedIndexList[0]]).Path = ofd.FileName;
+					((PSPluginEntry) ((ArrayList) (pc.ht[tabControl1.SelectedTab.Text]))[(int) selectedIndexList[0]]).Path = ofd.FileName;
 					RefreshList ();
 					// After rebinding, the cursor returns to the edited row.
-					pluginEntryGrid.CurrentRowIndex = (int) delSelectedIndexList[0];
+					pluginEntryGrid.CurrentRowIndex = (int) selectedIndexList[0];
 				}
 			}
 		}
@@ -535,7 +535,6 @@ namespace Lanviro.Plugin.Photoshop
 		{
 			String key = tabControl1.SelectedTab.Text;
 			TabItem ti = tabControl1.SelectedTab;
-			int k = tabControl1.SelectedTabIndex;
 			// The tab at index 0 is treated as the default category and is never removed.
 			if (tabControl1.SelectedTabIndex > 0)
 			{
@@ -546,7 +545,7 @@ namespace Lanviro.Plugin.Photoshop
 				if (!tabControl1.Tabs.Contains (tabItem1))
 					tabControl1.Tabs.Insert (0, tabItem1);
 				tabItem1.AttachedControl = this.tabControlPanel1;
-				pluginEntryGrid.DataSource = (ArrayList) pc.ht[tabItem1.Text];
+				pluginEntryGrid.DataSource = pc.ht[tabItem1.Text];
 				tabControl1.SelectedTab = tabItem1;
 			}
 			else
