@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Lanviro.Coloring.Controls;namespace Lanviro
+
+namespace Lanviro
 {
 	partial class LanviroMain 
 	{	void PaletteOpenBt_Click(object sender,EventArgs e)

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
-using System.Drawing;namespace Lanviro
+using System.Drawing;
+
+namespace Lanviro
 {
 	partial class LanviroMain : System.Windows.Forms.Form
 	{
