@@ -6,8 +6,8 @@ namespace Lanviro.Coloring.Filters
 {
 	internal class FilterBits
 	{
-		internal static int Cl(int v, int n) { return v < 0 ? 0 : v >= n ? n - 1 : v; }
-		internal static int B(int v) { return v < 0 ? 0 : v > 255 ? 255 : v; }
+		internal static int ClampIndex(int v, int n) { return v < 0 ? 0 : v >= n ? n - 1 : v; }
+		internal static int ClampByte(int v) { return v < 0 ? 0 : v > 255 ? 255 : v; }
 		// bilinear sample at (x, y), clamped to the image
 		internal static int Sample(int[] p, int w, int h, double x, double y)
 		{
@@ -50,28 +50,28 @@ namespace Lanviro.Coloring.Filters
 						{
 							int k = Kernel[j, i];
 							if (k == 0) continue;
-							int p = s[FilterBits.Cl(y + j - kh / 2, h) * w + FilterBits.Cl(x + i - kw / 2, w)];
+							int p = s[FilterBits.ClampIndex(y + j - kh / 2, h) * w + FilterBits.ClampIndex(x + i - kw / 2, w)];
 							r += k * (p >> 16 & 255); g += k * (p >> 8 & 255); b += k * (p & 255);
 						}
-					o[y * w + x] = s[y * w + x] & ~0xFFFFFF | FilterBits.B(r / dv + Offset) << 16 | FilterBits.B(g / dv + Offset) << 8 | FilterBits.B(b / dv + Offset);
+					o[y * w + x] = s[y * w + x] & ~0xFFFFFF | FilterBits.ClampByte(r / dv + Offset) << 16 | FilterBits.ClampByte(g / dv + Offset) << 8 | FilterBits.ClampByte(b / dv + Offset);
 				}
 			return ImageUtil.WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), o);
 		}
 
-		static ConvolutionFilter K(int divisor, int offset, params int[] k)
+		static ConvolutionFilter FromKernel(int divisor, int offset, params int[] k)
 		{
 			int n = (int)System.Math.Sqrt(k.Length);
 			int[,] m = new int[n, n];
 			for (int i = 0; i < k.Length; i++) m[i / n, i % n] = k[i];
 			return new ConvolutionFilter(m, divisor, offset);
 		}
-		public static ConvolutionFilter Smooth() { return K(9, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1); }
-		public static ConvolutionFilter Sharpen() { return K(1, 0, 0, -1, 0, -1, 5, -1, 0, -1, 0); }
-		public static ConvolutionFilter Gaussian() { return K(16, 0, 1, 2, 1, 2, 4, 2, 1, 2, 1); }
-		public static ConvolutionFilter Laplacian() { return K(1, 0, -1, -1, -1, -1, 8, -1, -1, -1, -1); }
-		public static ConvolutionFilter EdgeEnhance() { return K(2, 0, -1, -1, -1, -1, 10, -1, -1, -1, -1); }
-		public static ConvolutionFilter EdgeDetectVertical() { return K(1, 128, -1, 0, 1, -2, 0, 2, -1, 0, 1); }
-		public static ConvolutionFilter EdgeDetectHorizontal() { return K(1, 128, -1, -2, -1, 0, 0, 0, 1, 2, 1); }
-		public static ConvolutionFilter Negative() { return K(1, 255, -1); }
+		public static ConvolutionFilter Smooth() { return FromKernel(9, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1); }
+		public static ConvolutionFilter Sharpen() { return FromKernel(1, 0, 0, -1, 0, -1, 5, -1, 0, -1, 0); }
+		public static ConvolutionFilter Gaussian() { return FromKernel(16, 0, 1, 2, 1, 2, 4, 2, 1, 2, 1); }
+		public static ConvolutionFilter Laplacian() { return FromKernel(1, 0, -1, -1, -1, -1, 8, -1, -1, -1, -1); }
+		public static ConvolutionFilter EdgeEnhance() { return FromKernel(2, 0, -1, -1, -1, -1, 10, -1, -1, -1, -1); }
+		public static ConvolutionFilter EdgeDetectVertical() { return FromKernel(1, 128, -1, 0, 1, -2, 0, 2, -1, 0, 1); }
+		public static ConvolutionFilter EdgeDetectHorizontal() { return FromKernel(1, 128, -1, -2, -1, 0, 0, 0, 1, 2, 1); }
+		public static ConvolutionFilter Negative() { return FromKernel(1, 255, -1); }
 	}
 }

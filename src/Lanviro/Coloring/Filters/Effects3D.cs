@@ -54,7 +54,7 @@ namespace Lanviro.Coloring.Filters
 						c = frame; k = (2 * m < d) == lit ? 64 : -64;
 					}
 					else k = (lit ? 96 : -96) * System.Math.Max(0, d - m) / d;
-					o[i] = c & ~0xFFFFFF | FilterBits.B((c >> 16 & 255) + k) << 16 | FilterBits.B((c >> 8 & 255) + k) << 8 | FilterBits.B((c & 255) + k);
+					o[i] = c & ~0xFFFFFF | FilterBits.ClampByte((c >> 16 & 255) + k) << 16 | FilterBits.ClampByte((c >> 8 & 255) + k) << 8 | FilterBits.ClampByte((c & 255) + k);
 				}
 			return ImageUtil.WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), o);
 		}

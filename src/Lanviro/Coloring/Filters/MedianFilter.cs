@@ -24,7 +24,7 @@ namespace Lanviro.Coloring.Filters
 					for (int j = -n; j <= n; j++)
 						for (int i = -n; i <= n; i++, k++)
 						{
-							int p = s[FilterBits.Cl(y + j, h) * w + FilterBits.Cl(x + i, w)];
+							int p = s[FilterBits.ClampIndex(y + j, h) * w + FilterBits.ClampIndex(x + i, w)];
 							r[k] = p >> 16 & 255; g[k] = p >> 8 & 255; b[k] = p & 255;
 						}
 					Array.Sort(r); Array.Sort(g); Array.Sort(b);
