@@ -50,7 +50,7 @@ namespace Lanviro
                    String strInputs = "", strKey, strValue;
                     while (sr.Peek() >= 0)
                     {
-                        line = ((String)sr.ReadLine()).Trim();
+                        line = sr.ReadLine().Trim();
 
                         // A line needs at least two characters before "==". For example, "  Open
                         // File == Ouvrir" gives key "open file" and value "Ouvrir".
