@@ -232,7 +232,7 @@ namespace Lanviro.Tests
         }
 
         [Fact]
-        public void WithNoCanvasEachFilterJobReportsIt()
+        public void WithNoCanvasEachFilterCommandReportsIt()
         {
             using (LanviroMain main = FormDriver.Open())
             {
