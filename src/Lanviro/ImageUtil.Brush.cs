@@ -10,9 +10,9 @@ namespace Lanviro
 		/// <summary>
 		/// A new 32bpp bitmap of exactly width x height holding src stretched by bilinear filtering of alpha-weighted
 		/// colours, edges clamped (no faded border); where it shrinks, each target pixel averages bilinear samples
-		/// spread over the source under it. flag true disposes src.
+		/// spread over the source under it. disposeSrc true disposes src.
 		/// </summary>
-		public static Bitmap ResizeBitmap(Bitmap src, int width, int height, bool flag)
+		public static Bitmap ResizeBitmap(Bitmap src, int width, int height, bool disposeSrc)
 		{
 			int sw = src.Width, sh = src.Height, w = Math.Max(1, width), h = Math.Max(1, height);
 			int nx = (sw + w - 1) / w, ny = (sh + h - 1) / h;
@@ -38,7 +38,7 @@ namespace Lanviro
 					}
 					if (a >= 0.5) d[y * w + x] = (int)(a + 0.5) << 24 | (int)(r / a + 0.5) << 16 | (int)(g / a + 0.5) << 8 | (int)(b / a + 0.5);
 				}
-			if (flag) src.Dispose();
+			if (disposeSrc) src.Dispose();
 			return WritePixels32(new Bitmap(w, h, PixelFormat.Format32bppArgb), d);
 		}
 
