@@ -46,7 +46,7 @@ namespace Lanviro.Tests
         }
 
         [Fact]
-        public void WithoutCanvasOrCheckedLayersTheJobsReport()
+        public void WithoutCanvasOrCheckedLayersTheCommandsReport()
         {
             using (LanviroMain main = FormDriver.Open())
             {

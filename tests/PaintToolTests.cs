@@ -268,7 +268,7 @@ namespace Lanviro.Tests
                 int black = 0, yellow = 0;
                 for (int x = 30; x < 50; x++) { int c = Px(p, x, 40).ToArgb(); if (c == Color.Black.ToArgb()) black++; if (c == Color.Yellow.ToArgb()) yellow++; }
                 Assert.True(black > 0 && yellow > black);
-                string file = Path.Combine(Path.GetTempPath(), "t7green.png");
+                string file = Path.Combine(Path.GetTempPath(), "test-green.png");
                 using (Bitmap b = FormDriver.Solid(4, 4, Color.Lime)) b.Save(file);
                 m.AddTextureImage(file);
                 F<CheckBox>(m, "TextureUseImageCheck").Checked = true;
@@ -276,9 +276,9 @@ namespace Lanviro.Tests
                 Drag(p, 0, 0, 79, 79);
                 Assert.Equal(Color.Lime.ToArgb(), Px(p, 40, 40).ToArgb());
                 int n = LanviroSetup.TextureImageBrushFileInfo.Length;
-                m.RemoveTextureImage(Array.FindIndex(LanviroSetup.TextureImageBrushFileInfo, f => f.Name == "t7green.png"));
+                m.RemoveTextureImage(Array.FindIndex(LanviroSetup.TextureImageBrushFileInfo, f => f.Name == "test-green.png"));
                 Assert.Equal(n - 1, F<ComboBox>(m, "TextureImageBrushCB").Items.Count);
-                Assert.False(File.Exists(Path.Combine(LanviroSetup.TextureDir.Replace('\\', '/'), "t7green.png")));
+                Assert.False(File.Exists(Path.Combine(LanviroSetup.TextureDir.Replace('\\', '/'), "test-green.png")));
             });
         }
 
@@ -295,11 +295,11 @@ namespace Lanviro.Tests
                 Assert.True(Px(p, 40, 40).B > 200 && Px(p, 40, 40).R < 60 && Px(p, 40, 5).R == 255);
                 ListView list = F<ListView>(m, "shapeBrushList");
                 int n = list.Items.Count;
-                string file = Path.Combine(Path.GetTempPath(), "t7brush.png");
+                string file = Path.Combine(Path.GetTempPath(), "test-brush.png");
                 using (Bitmap b = new Bitmap(8, 8)) b.Save(file);
                 m.AddBrushImage(file);
                 Assert.Equal(n + 1, list.Items.Count);
-                m.RemoveBrushImage(Array.FindIndex(LanviroSetup.ImageBrushFileInfo, f => f.Name == "t7brush.jpg"));
+                m.RemoveBrushImage(Array.FindIndex(LanviroSetup.ImageBrushFileInfo, f => f.Name == "test-brush.jpg"));
                 Assert.Equal(n, list.Items.Count);
                 Assert.Single(FormDriver.Messages(() => m.RemoveBrushImage(0)));
                 Assert.Equal(n, list.Items.Count);
@@ -312,10 +312,10 @@ namespace Lanviro.Tests
             OnCanvas(Color.White, (m, p) =>
             {
                 m.colorLable.BackColor = Color.Blue;
-                string file = Path.Combine(Path.GetTempPath(), "t18red.png");
+                string file = Path.Combine(Path.GetTempPath(), "test-red.png");
                 using (Bitmap b = FormDriver.Solid(8, 8, Color.Red)) b.Save(file);
                 m.AddBrushImage(file);
-                int i = Array.FindIndex(LanviroSetup.ImageBrushFileInfo, f => f.Name == "t18red.jpg");
+                int i = Array.FindIndex(LanviroSetup.ImageBrushFileInfo, f => f.Name == "test-red.jpg");
                 try
                 {
                     F<ListView>(m, "shapeBrushList").Items[i].Selected = true;
