@@ -591,10 +591,10 @@ namespace Lanviro
 			Begin(p);
 			Layer l = p.CurLayer;
 			int w = l.bmp.Width, h = l.bmp.Height, tol = LanviroSetup.FuzzyTolerance;
-			bool[] done = ImageUtil.FloodMask(ImageUtil.ReadPixels32(l.bmp), w, h, seed, tol, int.MaxValue);
+			bool[] flooded = ImageUtil.FloodMask(ImageUtil.ReadPixels32(l.bmp), w, h, seed, tol, int.MaxValue);
 			int left = w, top = h, right = 0, bottom = 0;
-			for (int i = 0; i < done.Length; i++)
-				if (done[i])
+			for (int i = 0; i < flooded.Length; i++)
+				if (flooded[i])
 				{
 					left = Math.Min(left, i % w); right = Math.Max(right, i % w + 1);
 					top = Math.Min(top, i / w); bottom = i / w + 1;
@@ -613,7 +613,7 @@ namespace Lanviro
 				EachPixel(p, l.Bounds, delegate(int x, int y, int c)
 				{
 					int i = (y - l.loc.Y) * w + x - l.loc.X;
-					return done[i] ? PhotoPanel.BlendPixel(c, sp[i], BlendMode.NORMAL) : c;
+					return flooded[i] ? PhotoPanel.BlendPixel(c, sp[i], BlendMode.NORMAL) : c;
 				});
 			}
 			p.Changed();
