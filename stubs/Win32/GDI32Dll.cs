@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 
 namespace Lanviro
@@ -36,7 +37,7 @@ namespace Lanviro
 			b.Scan0 = Marshal.AllocHGlobal(Math.Max(nWidth * nHeight * 4, 4));
 			for (uint* p = (uint*)b.Scan0, end = p + nWidth * nHeight; p < end; p++) *p = 0xFF000000;
 			IntPtr h;
-			if (GdipCreateBitmapFromScan0(nWidth, nHeight, nWidth * 4, 0x26200A, b.Scan0, out h) != 0)
+			if (GdipCreateBitmapFromScan0(nWidth, nHeight, nWidth * 4, (int)PixelFormat.Format32bppArgb, b.Scan0, out h) != 0)
 			{
 				Marshal.FreeHGlobal(b.Scan0);
 				return IntPtr.Zero;
