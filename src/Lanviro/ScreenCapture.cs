@@ -26,12 +26,10 @@ namespace Lanviro
             // GetCursorInfo requires cbSize to be set to the structure size before the call.
             pci.cbSize = Marshal.SizeOf(typeof(User32.CURSORINFO));
             User32.GetCursorInfo(out pci);
-            System.Windows.Forms.Cursor cursor = new System.Windows.Forms.Cursor(pci.hCursor);
             Bitmap bmp = new Bitmap(SystemInformation.CursorSize.Width, SystemInformation.CursorSize.Height);
             Graphics g = Graphics.FromImage(bmp);
 
-            Point pt = new Point(0, 0);
-            User32.DrawIcon(g, pt.X, pt.Y, pci.hCursor);
+            User32.DrawIcon(g, 0, 0, pci.hCursor);
             g.Dispose();
 
             return bmp;
@@ -46,7 +44,6 @@ namespace Lanviro
             User32.CURSORINFO pci;
             pci.cbSize = Marshal.SizeOf(typeof(User32.CURSORINFO));
             User32.GetCursorInfo(out pci);
-            System.Windows.Forms.Cursor cursor = new System.Windows.Forms.Cursor(pci.hCursor);
 
             Image img = CaptureScreen();
 
@@ -540,7 +537,6 @@ namespace Lanviro
             int targethWnd;
             System.Text.StringBuilder text = new System.Text.StringBuilder(256);
             System.Text.StringBuilder classText = new System.Text.StringBuilder(256);
-            string returnTxt = "";
 
             User32.POINT cur;
             cur.X = p.X;
@@ -550,9 +546,8 @@ namespace Lanviro
             // WM_GETTEXT copies at most 255 characters plus the terminating null into the
             // 256-character buffer, so longer text is cut.
             User32.SendMessageGetText(targethWnd, WindowsMessages.WM_GETTEXT, 256, text);
-            returnTxt = returnTxt + text.ToString().Trim();
 
-            return returnTxt;
+            return text.ToString().Trim();
         }
         public void CaptureControlText()
         {
@@ -670,7 +665,6 @@ namespace Lanviro
                 // Only titles of two or more characters are shown.
                 if (strText.ToString().Length > 1)
                 {
-                    Callback myCallBack = new Callback(EnumControlGetValue);
                     MessageBox.Show("hWnd: " + hWnd  + " Title: " + strText.ToString().Trim() + " Module: " + strMod.ToString().Trim());
                 }
             }
@@ -683,12 +677,11 @@ namespace Lanviro
             // Using sizeof on this struct needs the unsafe context the method is declared with.
             scrollBarInfo.cbSize = sizeof(User32.SCROLLINFO);
             scrollBarInfo.fMask = 0x17; // SIF_ALL: range, page, position and track position
-            int result = 0;
             if (User32.GetScrollInfo((IntPtr)hWnd, 1, ref scrollBarInfo))
             {
                 MessageBox.Show("max: " + scrollBarInfo.nMax + " min: " + scrollBarInfo.nMin + " pages: " + scrollBarInfo.nPage + " nPos: " + scrollBarInfo.nPos);
             }
-            return result;
+            return 0;
         }
         public int EnumControlGetValue(int hWnd, int lParam)
         {
