@@ -415,7 +415,7 @@ namespace Lanviro
 			Bitmap bmpLow = (Bitmap)CaptureWindow(wH);
 
 			int lineHeight = 0;
-			int showlineHeight = 20;
+			int scrollBarWidth = 20;
 
 			// If one line down changed nothing, the window does not scroll, and the single capture
 			// is the result.
@@ -429,8 +429,8 @@ namespace Lanviro
 				// The right-hand 20 pixels are cut off these captures and every later one, so
 				// those columns take no part in any comparison.
 				Bitmap oldHigh = bmpHigh, oldLow = bmpLow;
-				bmpHigh = bmpHigh.Clone(new Rectangle(0, 0, bmpHigh.Width - showlineHeight, bmpHigh.Height), PixelFormat.Format32bppArgb);
-				bmpLow = bmpLow.Clone(new Rectangle(0, 0, bmpLow.Width - showlineHeight, bmpLow.Height), PixelFormat.Format32bppArgb);
+				bmpHigh = bmpHigh.Clone(new Rectangle(0, 0, bmpHigh.Width - scrollBarWidth, bmpHigh.Height), PixelFormat.Format32bppArgb);
+				bmpLow = bmpLow.Clone(new Rectangle(0, 0, bmpLow.Width - scrollBarWidth, bmpLow.Height), PixelFormat.Format32bppArgb);
 				oldHigh.Dispose();
 				oldLow.Dispose();
 
@@ -468,7 +468,7 @@ namespace Lanviro
 						User32.SendMessage(wH, Message.WM_VSCROLL, (IntPtr)ScrollBar.SB_LINEDOWN, 0);
 						System.Threading.Thread.Sleep(10);
 						Bitmap full = (Bitmap)CaptureWindow(wH);
-						Bitmap curr = full.Clone(new Rectangle(0, 0, full.Width - showlineHeight, full.Height - scrollSize), PixelFormat.Format32bppArgb);
+						Bitmap curr = full.Clone(new Rectangle(0, 0, full.Width - scrollBarWidth, full.Height - scrollSize), PixelFormat.Format32bppArgb);
 						full.Dispose();
 
 						// When scrolling no longer changes the window, the bottom has been reached
