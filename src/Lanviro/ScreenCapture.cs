@@ -128,10 +128,8 @@ namespace Lanviro
         static ArrayList tmpBmpArray = new ArrayList();
 
         /// <summary>
-        /// Contains pieces of the scrolled images, firstOne contains the entire image, other images contains only the bottom parts.
+        /// The window that CaptureActiveWindowScroll(false) captures, picked under the cursor on the first call after a merge.
         /// </summary>
-        /// <param name="finishing">true if we are calling this method for the last time</param>
-        /// <returns>Bitmap which is the result. NULL if finishing=false.</returns>
         static IntPtr savedHWnd;
 
         /// <summary>
