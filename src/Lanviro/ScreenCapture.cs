@@ -26,12 +26,10 @@ namespace Lanviro
             // GetCursorInfo requires cbSize to be set to the structure size before the call.
             pci.cbSize = Marshal.SizeOf(typeof(User32.CURSORINFO));
             User32.GetCursorInfo(out pci);
-            System.Windows.Forms.Cursor cursor = new System.Windows.Forms.Cursor(pci.hCursor);
             Bitmap bmp = new Bitmap(SystemInformation.CursorSize.Width, SystemInformation.CursorSize.Height);
             Graphics g = Graphics.FromImage(bmp);
 
-            Point pt = new Point(0, 0);
-            User32.DrawIcon(g, pt.X, pt.Y, pci.hCursor);
+            User32.DrawIcon(g, 0, 0, pci.hCursor);
             g.Dispose();
 
             return bmp;
@@ -46,7 +44,6 @@ namespace Lanviro
             User32.CURSORINFO pci;
             pci.cbSize = Marshal.SizeOf(typeof(User32.CURSORINFO));
             User32.GetCursorInfo(out pci);
-            System.Windows.Forms.Cursor cursor = new System.Windows.Forms.Cursor(pci.hCursor);
 
             Image img = CaptureScreen();
 
@@ -131,10 +128,8 @@ namespace Lanviro
         static ArrayList tmpBmpArray = new ArrayList();
 
         /// <summary>
-        /// Contains pieces of the scrolled images, firstOne contains the entire image, other images contains only the bottom parts.
+        /// The window that CaptureActiveWindowScroll(false) captures, picked under the cursor on the first call after a merge.
         /// </summary>
-        /// <param name="finishing">true if we are calling this method for the last time</param>
-        /// <returns>Bitmap which is the result. NULL if finishing=false.</returns>
         static IntPtr savedHWnd;
 
         /// <summary>
@@ -418,7 +413,7 @@ namespace Lanviro
 			Bitmap bmpLow = (Bitmap)CaptureWindow(wH);
 
 			int lineHeight = 0;
-			int showlineHeight = 20;
+			int scrollBarWidth = 20;
 
 			// If one line down changed nothing, the window does not scroll, and the single capture
 			// is the result.
@@ -432,8 +427,8 @@ namespace Lanviro
 				// The right-hand 20 pixels are cut off these captures and every later one, so
 				// those columns take no part in any comparison.
 				Bitmap oldHigh = bmpHigh, oldLow = bmpLow;
-				bmpHigh = bmpHigh.Clone(new Rectangle(0, 0, bmpHigh.Width - showlineHeight, bmpHigh.Height), PixelFormat.Format32bppArgb);
-				bmpLow = bmpLow.Clone(new Rectangle(0, 0, bmpLow.Width - showlineHeight, bmpLow.Height), PixelFormat.Format32bppArgb);
+				bmpHigh = bmpHigh.Clone(new Rectangle(0, 0, bmpHigh.Width - scrollBarWidth, bmpHigh.Height), PixelFormat.Format32bppArgb);
+				bmpLow = bmpLow.Clone(new Rectangle(0, 0, bmpLow.Width - scrollBarWidth, bmpLow.Height), PixelFormat.Format32bppArgb);
 				oldHigh.Dispose();
 				oldLow.Dispose();
 
@@ -471,7 +466,7 @@ namespace Lanviro
 						User32.SendMessage(wH, Message.WM_VSCROLL, (IntPtr)ScrollBar.SB_LINEDOWN, 0);
 						System.Threading.Thread.Sleep(10);
 						Bitmap full = (Bitmap)CaptureWindow(wH);
-						Bitmap curr = full.Clone(new Rectangle(0, 0, full.Width - showlineHeight, full.Height - scrollSize), PixelFormat.Format32bppArgb);
+						Bitmap curr = full.Clone(new Rectangle(0, 0, full.Width - scrollBarWidth, full.Height - scrollSize), PixelFormat.Format32bppArgb);
 						full.Dispose();
 
 						// When scrolling no longer changes the window, the bottom has been reached
@@ -540,7 +535,6 @@ namespace Lanviro
             int targethWnd;
             System.Text.StringBuilder text = new System.Text.StringBuilder(256);
             System.Text.StringBuilder classText = new System.Text.StringBuilder(256);
-            string returnTxt = "";
 
             User32.POINT cur;
             cur.X = p.X;
@@ -550,9 +544,8 @@ namespace Lanviro
             // WM_GETTEXT copies at most 255 characters plus the terminating null into the
             // 256-character buffer, so longer text is cut.
             User32.SendMessageGetText(targethWnd, WindowsMessages.WM_GETTEXT, 256, text);
-            returnTxt = returnTxt + text.ToString().Trim();
 
-            return returnTxt;
+            return text.ToString().Trim();
         }
         public void CaptureControlText()
         {
@@ -670,7 +663,6 @@ namespace Lanviro
                 // Only titles of two or more characters are shown.
                 if (strText.ToString().Length > 1)
                 {
-                    Callback myCallBack = new Callback(EnumControlGetValue);
                     MessageBox.Show("hWnd: " + hWnd  + " Title: " + strText.ToString().Trim() + " Module: " + strMod.ToString().Trim());
                 }
             }
@@ -683,12 +675,11 @@ namespace Lanviro
             // Using sizeof on this struct needs the unsafe context the method is declared with.
             scrollBarInfo.cbSize = sizeof(User32.SCROLLINFO);
             scrollBarInfo.fMask = 0x17; // SIF_ALL: range, page, position and track position
-            int result = 0;
             if (User32.GetScrollInfo((IntPtr)hWnd, 1, ref scrollBarInfo))
             {
                 MessageBox.Show("max: " + scrollBarInfo.nMax + " min: " + scrollBarInfo.nMin + " pages: " + scrollBarInfo.nPage + " nPos: " + scrollBarInfo.nPos);
             }
-            return result;
+            return 0;
         }
         public int EnumControlGetValue(int hWnd, int lParam)
         {
