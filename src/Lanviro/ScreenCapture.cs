@@ -426,23 +426,16 @@ namespace Lanviro
 			{
 				// The right-hand 20 pixels are cut off these captures and every later one, so
 				// those columns take no part in any comparison.
-				Bitmap oldHigh = bmpHigh, oldLow = bmpLow;
-				bmpHigh = bmpHigh.Clone(new Rectangle(0, 0, bmpHigh.Width - scrollBarWidth, bmpHigh.Height), PixelFormat.Format32bppArgb);
-				bmpLow = bmpLow.Clone(new Rectangle(0, 0, bmpLow.Width - scrollBarWidth, bmpLow.Height), PixelFormat.Format32bppArgb);
-				oldHigh.Dispose();
-				oldLow.Dispose();
+				bmpHigh = CropAndDispose(bmpHigh, bmpHigh.Width - scrollBarWidth, bmpHigh.Height);
+				bmpLow = CropAndDispose(bmpLow, bmpLow.Width - scrollBarWidth, bmpLow.Height);
 
 				int scrollSize = getScrollbarSize(bmpHigh, bmpLow);
                 // Only an identical bottom band 15 to 25 rows tall is cut off. For anything else
                 // scrollSize is set to 0, so the later crops subtract nothing.
                 if (scrollSize >= 15 && scrollSize <= 25)
 				{
-					oldHigh = bmpHigh;
-					oldLow = bmpLow;
-					bmpHigh = bmpHigh.Clone(new Rectangle(0, 0, bmpHigh.Width, bmpHigh.Height - scrollSize), PixelFormat.Format32bppArgb);
-					bmpLow = bmpLow.Clone(new Rectangle(0, 0, bmpLow.Width, bmpLow.Height - scrollSize), PixelFormat.Format32bppArgb);
-					oldHigh.Dispose();
-					oldLow.Dispose();
+					bmpHigh = CropAndDispose(bmpHigh, bmpHigh.Width, bmpHigh.Height - scrollSize);
+					bmpLow = CropAndDispose(bmpLow, bmpLow.Width, bmpLow.Height - scrollSize);
 				}
                 else
                     scrollSize = 0;
@@ -466,8 +459,7 @@ namespace Lanviro
 						User32.SendMessage(wH, Message.WM_VSCROLL, (IntPtr)ScrollBar.SB_LINEDOWN, 0);
 						System.Threading.Thread.Sleep(10);
 						Bitmap full = (Bitmap)CaptureWindow(wH);
-						Bitmap curr = full.Clone(new Rectangle(0, 0, full.Width - scrollBarWidth, full.Height - scrollSize), PixelFormat.Format32bppArgb);
-						full.Dispose();
+						Bitmap curr = CropAndDispose(full, full.Width - scrollBarWidth, full.Height - scrollSize);
 
 						// When scrolling no longer changes the window, the bottom has been reached
 						// and the loop stops.
@@ -705,8 +697,16 @@ namespace Lanviro
             int height = bmp.Height;
             int scrollBarSize = Lanviro.LanviroSetup.ScrollBarSize;
             // ScrollBarSize pixels are cut off both the right edge and the bottom edge.
-            Bitmap cropped = bmp.Clone(new Rectangle(0, 0, width - scrollBarSize, height - scrollBarSize), PixelFormat.Format32bppArgb);
-            bmp.Dispose();
+            return CropAndDispose(bmp, width - scrollBarSize, height - scrollBarSize);
+        }
+
+        /// <summary>
+        /// The top-left width x height of src as a new 32bpp bitmap; src is disposed.
+        /// </summary>
+        static Bitmap CropAndDispose(Bitmap src, int width, int height)
+        {
+            Bitmap cropped = src.Clone(new Rectangle(0, 0, width, height), PixelFormat.Format32bppArgb);
+            src.Dispose();
             return cropped;
         }
 
